@@ -1,0 +1,9 @@
+namespace Common
+{
+    public struct RGB
+    {
+        public byte R;
+        public byte G;
+        public byte B;
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalreRio
+{
+    public enum ControlState
+    {
+        Normal = 0,
+        Hover,
+        Pressed
+    }
+}
