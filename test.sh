@@ -1,9 +1,10 @@
 #!/usr/bin/env bash
-# Builds Program and runs its tests under Mono. Run it under a display: xvfb-run -a bash test.sh
+# Builds Program and runs its tests under Mono, through the Windows and mouse stand-in
+# (stubs/win32). Run it under a display: xvfb-run -a bash test.sh
 set -e
 cd "$(dirname "$0")"
 dotnet build Program.sln -nologo -v q
-export MONO_IOMAP=all
+source stubs/win32/env.sh
 export XDG_CONFIG_HOME="$(mktemp -d)"
 cd tests/bin/Debug/net48
 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -noshadow "$@"
