@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace ControlExs
+namespace Common
 {
     /// <summary>
     /// 显示消息文本

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace ControlExs
+namespace Common
 {
     /// <summary>
     /// 自定义PictureBox控件，目的是方便感知鼠标经过，离开事件

@@ -1059,16 +1059,16 @@ namespace LORVEZA
                     switch (myLED.Attributes["MyLightMode"].Value.ToString())
                     {
                         case "关闭":
-                            MyLEDentity.Mode = Common.LEDentity.LightMode.Off;
+                            MyLEDentity.Mode = Common.LEDentity.LightMode.关闭;
                             break;
                         case "常亮":
-                            MyLEDentity.Mode = Common.LEDentity.LightMode.StableMode;
+                            MyLEDentity.Mode = Common.LEDentity.LightMode.常亮;
                             break;
                         case "呼吸":
-                            MyLEDentity.Mode = Common.LEDentity.LightMode.BreathMode;
+                            MyLEDentity.Mode = Common.LEDentity.LightMode.呼吸;
                             break;
                         case "七彩循环":
-                            MyLEDentity.Mode = Common.LEDentity.LightMode.ColorCycle;
+                            MyLEDentity.Mode = Common.LEDentity.LightMode.七彩循环;
                             break;
                     }
                     MyLEDentity.ModeIndex = Convert.ToInt32(myLED.Attributes["MyLightIndex"].Value);

@@ -238,19 +238,19 @@ namespace JALLAVAN.子界面
 			this.Index = this.LEDentity.ModeIndex;
 			switch (this.LEDentity.Mode)
 			{
-			case LEDentity.LightMode.静态模式:
+			case LEDentity.LightMode.七彩循环:
 				this.myEffect.SelectedIndex = 3;
 				break;
-			case LEDentity.LightMode.关灯模式:
+			case LEDentity.LightMode.关闭:
 				this.myEffect.SelectedIndex = 4;
 				break;
-			case LEDentity.LightMode.呼吸模式:
+			case LEDentity.LightMode.呼吸:
 				this.myEffect.SelectedIndex = 1;
 				break;
-			case LEDentity.LightMode.常亮模式:
+			case LEDentity.LightMode.常亮:
 				this.myEffect.SelectedIndex = 0;
 				break;
-			case LEDentity.LightMode.自定义色:
+			case LEDentity.LightMode.用户自定义:
 				this.myEffect.SelectedIndex = 2;
 				break;
 			}
@@ -394,7 +394,7 @@ namespace JALLAVAN.子界面
 		/// </summary>
 		private void ROGColor_ColorChanged(object sender, EventArgs e)
 		{
-			if (this.LEDentity.Mode != LEDentity.LightMode.呼吸模式 && this.LEDentity.Mode != LEDentity.LightMode.常亮模式 && this.LEDentity.Mode != LEDentity.LightMode.自定义色)
+			if (this.LEDentity.Mode != LEDentity.LightMode.呼吸 && this.LEDentity.Mode != LEDentity.LightMode.常亮 && this.LEDentity.Mode != LEDentity.LightMode.用户自定义)
 			{
 				return;
 			}
@@ -557,19 +557,19 @@ namespace JALLAVAN.子界面
 			Thread.Sleep(500);
 			switch (this.LEDentity.Mode)
 			{
-			case LEDentity.LightMode.静态模式:
+			case LEDentity.LightMode.七彩循环:
 				this.IsPlay = true;
 				this.QICaiBrightThread = new Thread(new ThreadStart(this.QiCaiColor));
 				this.QICaiBrightThread.IsBackground = true;
 				this.QICaiBrightThread.Start();
 				break;
-			case LEDentity.LightMode.呼吸模式:
+			case LEDentity.LightMode.呼吸:
 				this.IsPlay = true;
 				this.BrightThead = new Thread(new ThreadStart(this.delayColor));
 				this.BrightThead.IsBackground = true;
 				this.BrightThead.Start();
 				break;
-			case LEDentity.LightMode.自定义色:
+			case LEDentity.LightMode.用户自定义:
 				this.IsPlay = true;
 				this.CustomizeColorThread = new Thread(new ThreadStart(this.CustomizeColor));
 				this.CustomizeColorThread.IsBackground = true;
@@ -590,27 +590,27 @@ namespace JALLAVAN.子界面
 			}
 			int count = 0;
 			this.DisposeThread();
-			if (this.LEDentity.Mode == LEDentity.LightMode.关灯模式)
+			if (this.LEDentity.Mode == LEDentity.LightMode.关闭)
 			{
 				return;
 			}
-			if (this.LEDentity.Mode == LEDentity.LightMode.静态模式)
+			if (this.LEDentity.Mode == LEDentity.LightMode.七彩循环)
 			{
 				return;
 			}
 			switch (this.LEDentity.Mode)
 			{
-			case LEDentity.LightMode.静态模式:
+			case LEDentity.LightMode.七彩循环:
 				break;
-			case LEDentity.LightMode.关灯模式:
+			case LEDentity.LightMode.关闭:
 				break;
-			case LEDentity.LightMode.呼吸模式:
+			case LEDentity.LightMode.呼吸:
 				this.BrightColor(sender);
 				break;
-			case LEDentity.LightMode.常亮模式:
+			case LEDentity.LightMode.常亮:
 				this.Alawlas(sender);
 				break;
-			case LEDentity.LightMode.自定义色:
+			case LEDentity.LightMode.用户自定义:
 				this.UserColor(count, sender);
 				break;
 			}
@@ -825,7 +825,7 @@ namespace JALLAVAN.子界面
 			switch (this.myEffect.SelectedIndex)
 			{
 			case 0:
-				this.LEDentity.Mode = LEDentity.LightMode.常亮模式;
+				this.LEDentity.Mode = LEDentity.LightMode.常亮;
 				this.myColorTempo.Enabled = false;
 				this.myTempo.Enabled = false;
 				this.myBrightnessBar.Enabled = true;
@@ -857,7 +857,7 @@ namespace JALLAVAN.子界面
 				}
 				break;
 			case 1:
-				this.LEDentity.Mode = LEDentity.LightMode.呼吸模式;
+				this.LEDentity.Mode = LEDentity.LightMode.呼吸;
 				this.ColorBacEnabled(true, true);
 				this.myTempo.Enabled = true;
 				this.HxNa();
@@ -890,7 +890,7 @@ namespace JALLAVAN.子界面
 				this.BrightThead.Start();
 				break;
 			case 2:
-				this.LEDentity.Mode = LEDentity.LightMode.自定义色;
+				this.LEDentity.Mode = LEDentity.LightMode.用户自定义;
 				this.ColorBacEnabled(true, true);
 				this.myTempo.Enabled = false;
 				this.myColorTempo.Enabled = false;
@@ -938,7 +938,7 @@ namespace JALLAVAN.子界面
 				this.CustomizeColorThread.Start();
 				break;
 			case 3:
-				this.LEDentity.Mode = LEDentity.LightMode.静态模式;
+				this.LEDentity.Mode = LEDentity.LightMode.七彩循环;
 				this.labR.Text = "0";
 				this.labG.Text = "0";
 				this.labB.Text = "0";
@@ -962,7 +962,7 @@ namespace JALLAVAN.子界面
 				this.QICaiBrightThread.Start();
 				break;
 			case 4:
-				this.LEDentity.Mode = LEDentity.LightMode.关灯模式;
+				this.LEDentity.Mode = LEDentity.LightMode.关闭;
 				this.ColorBacEnabled(false, false);
 				this.myTempo.Enabled = false;
 				this.myColorTempo.Enabled = false;
@@ -1119,26 +1119,26 @@ namespace JALLAVAN.子界面
 			this.picColor.BackColor = this.ColorList[this.Index].UserColor;
 			this.ColorList[this.Index].Invalidate();
 			this.DisposeThread();
-			if (this.LEDentity.Mode == LEDentity.LightMode.关灯模式)
+			if (this.LEDentity.Mode == LEDentity.LightMode.关闭)
 			{
 				return;
 			}
-			if (this.LEDentity.Mode == LEDentity.LightMode.静态模式)
+			if (this.LEDentity.Mode == LEDentity.LightMode.七彩循环)
 			{
 				return;
 			}
 			switch (this.LEDentity.Mode)
 			{
-			case LEDentity.LightMode.静态模式:
+			case LEDentity.LightMode.七彩循环:
 				break;
-			case LEDentity.LightMode.关灯模式:
+			case LEDentity.LightMode.关闭:
 				break;
-			case LEDentity.LightMode.呼吸模式:
+			case LEDentity.LightMode.呼吸:
 				this.BrightThead = new Thread(new ThreadStart(this.delayColor));
 				this.BrightThead.IsBackground = true;
 				this.BrightThead.Start();
 				break;
-			case LEDentity.LightMode.常亮模式:
+			case LEDentity.LightMode.常亮:
 				this.Alawlas(sender);
 				break;
 			}
@@ -1353,7 +1353,7 @@ namespace JALLAVAN.子界面
 			this.LEDentity.ColorCycleFrame = 30;
 			this.LEDentity.customerFrame = 30;
 			this.LEDentity.ColorIndex = 1;
-			this.LEDentity.Mode = LEDentity.LightMode.静态模式;
+			this.LEDentity.Mode = LEDentity.LightMode.七彩循环;
 			this.LEDentity.LightBreather = 255;
 			this.LEDentity.CustomizeColorIndex = 127;
 			// Report bytes 21-41 are the seven factory RGB triples.

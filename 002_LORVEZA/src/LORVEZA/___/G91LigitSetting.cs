@@ -168,27 +168,27 @@ namespace LORVEZA.子界面
         }
         /// <summary>
         /// Maps stored settings back onto the controls. Combo items are 0 steady, 1 breathing, 2
-        /// custom multicolour, 3 rainbow, 4 off; LightMode.off is shown as item 3 and
-        /// LightMode.normal as item 4.
+        /// custom multicolour, 3 rainbow, 4 off; LightMode.七彩循环 is shown as item 3 and
+        /// LightMode.关闭 as item 4.
         /// </summary>
         public void ControlInit()
         {
             Index = LEDentity.ModeIndex;
             switch (LEDentity.Mode)
             {
-                case LEDentity.LightMode.off:
+                case LEDentity.LightMode.七彩循环:
                     myEffect.SelectedIndex = 3;
                     break;
-                case LEDentity.LightMode.normal:
+                case LEDentity.LightMode.关闭:
                     myEffect.SelectedIndex = 4;
                     break;
-                case LEDentity.LightMode.awlays:
+                case LEDentity.LightMode.呼吸:
                     myEffect.SelectedIndex = 1;
                     break;
-                case LEDentity.LightMode.arawLas:
+                case LEDentity.LightMode.常亮:
                     myEffect.SelectedIndex = 0;
                     break;
-                case LEDentity.LightMode.BrightColor:
+                case LEDentity.LightMode.用户自定义:
                     myEffect.SelectedIndex = 2;
                     break;
             }
@@ -452,7 +452,7 @@ namespace LORVEZA.子界面
             switch (myEffect.SelectedIndex)
             {
                 case 0:
-                    LEDentity.Mode = LEDentity.LightMode.arawLas;
+                    LEDentity.Mode = LEDentity.LightMode.常亮;
                     ColorTempoNa();
                     panColoTempo.Enabled = false;
                     myBrightnessBar.Enabled = true;
@@ -481,7 +481,7 @@ namespace LORVEZA.子界面
                     }
                     break;
                 case 1:
-                    LEDentity.Mode = LEDentity.LightMode.awlays;
+                    LEDentity.Mode = LEDentity.LightMode.呼吸;
                     ColorTempoGet(true);
                     myBrightnessBar.Enabled = true;
                     ColorPicEnabled(true);
@@ -511,7 +511,7 @@ namespace LORVEZA.子界面
                     BrightThead.Start();
                     break;
                 case 2:
-                    LEDentity.Mode = LEDentity.LightMode.BrightColor;
+                    LEDentity.Mode = LEDentity.LightMode.用户自定义;
                     myBrightnessBar.Enabled = true;
                     ColorTempoGet(false);
                     ColorPicEnabled(true);
@@ -558,7 +558,7 @@ namespace LORVEZA.子界面
                     CustomizeColorThread.Start();
                     break;
                 case 3:
-                    LEDentity.Mode = LEDentity.LightMode.off;
+                    LEDentity.Mode = LEDentity.LightMode.七彩循环;
                     labR.Text = "0";
                     labG.Text = "0";
                     labB.Text = "0";
@@ -577,7 +577,7 @@ namespace LORVEZA.子界面
                     QICaiBrightThread.Start();
                     break;
                 case 4:
-                    LEDentity.Mode = LEDentity.LightMode.normal;
+                    LEDentity.Mode = LEDentity.LightMode.关闭;
                     ColorTempoNa();
                     panColoTempo.Enabled = false;
                     myBrightnessBar.Enabled = false;
@@ -888,8 +888,8 @@ namespace LORVEZA.子界面
         /// </summary>
         private void color_MouseDown(object sender, MouseEventArgs e)
         {
-            if (LEDentity.Mode == LEDentity.LightMode.normal) return;
-            if (LEDentity.Mode == LEDentity.LightMode.off) return;
+            if (LEDentity.Mode == LEDentity.LightMode.关闭) return;
+            if (LEDentity.Mode == LEDentity.LightMode.七彩循环) return;
             if (e.Button == MouseButtons.Left)
             {
                 int count = 0;
@@ -898,14 +898,14 @@ namespace LORVEZA.子界面
                 switch (LEDentity.Mode)
                 {
                     //呼吸灯
-                    case LEDentity.LightMode.awlays:
+                    case LEDentity.LightMode.呼吸:
                         BrightColor(sender);
                         break;
-                    case LEDentity.LightMode.arawLas:
+                    case LEDentity.LightMode.常亮:
                         Alawlas(sender);
                         break;
                     //自定义用户颜色
-                    case LEDentity.LightMode.BrightColor:
+                    case LEDentity.LightMode.用户自定义:
                         UserColor(count, sender);
                         break;
                     default:
@@ -1235,7 +1235,7 @@ namespace LORVEZA.子界面
                 LEDentity.ColorCycleFrame = 30;
                 LEDentity.customerFrame = 30;
                 LEDentity.ColorIndex = 1;
-                LEDentity.Mode = LEDentity.LightMode.off;
+                LEDentity.Mode = LEDentity.LightMode.七彩循环;
                 LEDentity.LightBreather = 255;
                 // 0x7F sets all seven bits, so every swatch takes part in the custom cycle after a
                 // reset.

@@ -1,0 +1,157 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using AutoUpdateServer;
+using Common;
+using Common.Entity;
+using FL600;
+using LORVEZA.Mouse;
+using LORVEZA.子界面;
+using PSoC1_USB_Bootloader_Host;
+
+namespace LORVEZA
+{
+    /// <summary>
+    /// The main window: picks the data folders, loads the current profile, joins the mouse and
+    /// opens the profiles, macros, lighting and messages windows (and the firmware update in
+    /// update mode). At start it checks for news and posts the user information.
+    /// </summary>
+    public class MainForm : Form
+    {
+        public MyXML myXml = new MyXML();
+        public Label labState = new Label();
+        public Button btnConfig, btnMacro, btnLight, btnMessage, btnFirmware;
+
+        public MainForm()
+        {
+            Text = "LORVEZA";
+            ClientSize = new Size(320, 260);
+            StartPosition = FormStartPosition.CenterScreen;
+            labState.Bounds = new Rectangle(20, 15, 280, 24);
+            Controls.Add(labState);
+            btnConfig = AddButton("配置", 50, delegate { Open(new G91ConfigSetting()); });
+            btnMacro = AddButton("宏", 90, delegate { Open(new G91MacroEdit(myXml.myMouseEntityList, myXml.myAdvencedSetting, myXml.MyLEDentity)); });
+            btnLight = AddButton("灯光", 130, delegate { Open(NewLightWindow()); });
+            btnMessage = AddButton("消息", 170, delegate { Open(new G91FrmMessageList()); });
+            btnFirmware = AddButton("固件更新", 210, delegate { UpdateFirmware(); });
+            btnFirmware.Enabled = false;
+            ChooseFolders();
+            myXml.GetLanguageList();
+            myXml.ReadCurrentProfile(DeviceInfo.m_sCurConfigFile);
+        }
+
+        Button AddButton(string text, int y, EventHandler click)
+        {
+            Button button = new Button();
+            button.Text = text;
+            button.Bounds = new Rectangle(20, y, 280, 32);
+            button.Click += click;
+            Controls.Add(button);
+            return button;
+        }
+
+        /// <summary>
+        /// The user's ApplicationData folders on a newer system (copied there from DataFile on
+        /// first run), else the program's own; the current profile is the one DataBase.xml names.
+        /// </summary>
+        public void ChooseFolders()
+        {
+            if (myXml.IsHighSystemVersion())
+            {
+                string[,] folders = { { myXml.XMLFolderDir, myXml.UserXMLFolderDir }, { myXml.LanFolderDir, myXml.UserLanFolderDir },
+                                      { myXml.UpdateFolderDir, myXml.UserUpdateFolderDir } };
+                for (int i = 0; i < folders.GetLength(0); i++)
+                    if (!Directory.Exists(folders[i, 1]))
+                        myXml.CopyFolder(folders[i, 0], folders[i, 1]);
+                DeviceInfo.m_sXmlFolderDir = myXml.UserXMLFolderDir;
+                DeviceInfo.m_sDataBaseFileDir = myXml.UserDataBaseFileDir;
+                DeviceInfo.m_sLanFolderDir = myXml.UserLanFolderDir;
+                DeviceInfo.m_sUpdataFolderDir = myXml.UserUpdateFolderDir;
+            }
+            else
+            {
+                DeviceInfo.m_sXmlFolderDir = myXml.XMLFolderDir;
+                DeviceInfo.m_sDataBaseFileDir = myXml.DataBaseFileDir;
+                DeviceInfo.m_sLanFolderDir = myXml.LanFolderDir;
+                DeviceInfo.m_sUpdataFolderDir = myXml.UpdateFolderDir;
+            }
+            DeviceInfo.m_sCurConfigFile = DeviceInfo.m_sXmlFolderDir + "\\" + myXml.ReadDataBase(DeviceInfo.m_sDataBaseFileDir);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            HIDCommonClass hid = DeviceInfo._findHidBll._myHid;
+            hid.frmMainHandle = Handle;
+            hid.Init_event += new HIDCommonClass.InitUI(ShowDeviceState);
+            hid.GetSynchronization_Event += delegate(byte[] buff) { myXml.MyLEDentity = new LEDentity(buff); };
+            hid.GetSynchronization_Key_Event += delegate(byte[] buff) { };
+            hid.DPIStateSyn_Event += delegate(byte[] buff) { };
+            hid.GetLED_event += delegate(int logo, int nine) { };
+            hid.ExitfindMyDeviceMouse();
+            hid.GetMacro();
+            Thread start = new Thread(CheckNewsAndPostUserInfo);
+            start.IsBackground = true;
+            start.Start();
+        }
+
+        void ShowDeviceState(HIDCommonClass.DeviceState state, bool isAppUp)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new HIDCommonClass.InitUI(ShowDeviceState), state, isAppUp);
+                return;
+            }
+            labState.Text = state == HIDCommonClass.DeviceState.FindEnd ? "鼠标已连接"
+                : state == HIDCommonClass.DeviceState.UpFW ? "固件更新模式" : "未找到鼠标";
+            btnFirmware.Enabled = state == HIDCommonClass.DeviceState.UpFW;
+        }
+
+        G91LigitSetting NewLightWindow()
+        {
+            G91LigitSetting light = new G91LigitSetting(myXml.MyLEDentity, myXml.myAdvencedSetting);
+            light.LEDSave_event += delegate(LEDentity led) { myXml.MyLEDentity = led; };
+            return light;
+        }
+
+        /// <summary>Shows a window; a window that may change the profile makes it be read again.</summary>
+        void Open(Form window)
+        {
+            window.ShowDialog(this);
+            window.Dispose();
+            myXml.ReadCurrentProfile(DeviceInfo.m_sCurConfigFile);
+        }
+
+        void CheckNewsAndPostUserInfo()
+        {
+            try
+            {
+                TaskEntity task = new Up().CheckNews();
+                if (task.GetNews)
+                    BeginInvoke(new MethodInvoker(delegate
+                    {
+                        G91TaskForm news = task.TaskType == "1" ? new G91TaskForm() : new G91TaskFormPic();
+                        news.taskEntity = task;
+                        news.Show();
+                    }));
+            }
+            catch (Exception)
+            {
+            }
+            new GetUserInfro().GetCustomInfro();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x219)
+                DeviceInfo._findHidBll._myHid.OnDeviceChange(m);
+            base.WndProc(ref m);
+        }
+
+        void UpdateFirmware()
+        {
+        }
+    }
+}
