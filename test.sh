@@ -7,4 +7,7 @@ dotnet build Program.sln -nologo -v q
 source stubs/win32/env.sh
 export XDG_CONFIG_HOME="$(mktemp -d)"
 cd tests/bin/Debug/net48
-mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -noshadow "$@"
+# The runner runs from the output folder, so Application.StartupPath is the folder of the tests'
+# own copy of the program's data files.
+cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* .
+mono xunit.console.exe Tests.dll -noshadow "$@"

@@ -13,6 +13,7 @@ namespace CCWin
         public SkinMain()
         {
             FormBorderStyle = FormBorderStyle.None;
+            BackgroundImageLayout = ImageLayout.Stretch;
             SkinMobile = true;
         }
 

@@ -136,11 +136,11 @@ namespace LORVEZA
                         news.taskEntity = task;
                         news.Show();
                     }));
+                new GetUserInfro().GetCustomInfro();
             }
             catch (Exception)
             {
             }
-            new GetUserInfro().GetCustomInfro();
         }
 
         protected override void WndProc(ref Message m)
