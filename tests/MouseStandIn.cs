@@ -34,8 +34,10 @@ namespace Tests
             return hid;
         }
 
+        /// <summary>Empties the mouse's macros (08 02) and stops the reader, so the next test starts afresh.</summary>
         public static void Stop(HIDCommonClass hid)
         {
+            hid.SendToDevice64(Report(0, 8, 2));
             hid.endthreadMouse = true;
             if (hid.myMouseThread != null) hid.myMouseThread.Join();
         }

@@ -1469,10 +1469,12 @@ namespace LORVEZA.Mouse
 							case 8:
 								Index++;
 								this.ShowItem0xff(8, ref Index);
+								Index += 3;
 								break;
 							case 9:
 								Index++;
 								this.ShowItem0xff(9, ref Index);
+								Index += 3;
 								break;
 							default:
 								Index++;
@@ -1609,7 +1611,7 @@ namespace LORVEZA.Mouse
 			}
 			case 8:
 				listBoxItem.Num = this.num.ToString();
-				listBoxItem.EventType = (int)System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
+				listBoxItem.EventType = title;
 				num = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
 				num2 = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 2]);
 				time = (num << 8) + num2;
@@ -1620,7 +1622,7 @@ namespace LORVEZA.Mouse
 				break;
 			case 9:
 				listBoxItem.Num = this.num.ToString();
-				listBoxItem.EventType = (int)System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
+				listBoxItem.EventType = title;
 				num = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
 				num2 = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 2]);
 				time = (num << 8) + num2;
