@@ -49,7 +49,10 @@ static struct { int valid, ev; unsigned char data[REPORT]; } undo;
 
 typedef struct { int id, type, length, base, complete; unsigned char *data; } macro_t;
 static macro_t macros[MAX_MACROS];
-static unsigned char report15[REPORT] = { 0, 0x15, 1 }, report16[REPORT] = { 0, 0x16, 1 };
+/* The settings the mouse leaves the factory with: DPI levels, report rate, steady light, seven colours. */
+static unsigned char report15[REPORT] = { 0, 0x15, 1, 0xA5, 4, 8, 16, 24, 32, 48, 64, 1, 1, 0xA5, 0, 30, 30, 30, 0, 255, 0x7F,
+                                          255, 0, 0, 0, 255, 0, 0, 0, 255, 255, 255, 0, 0, 255, 255, 255, 0, 255, 255, 255, 255 };
+static unsigned char report16[REPORT] = { 0, 0x16, 1 };
 static unsigned char boot_header[12];
 static int boot_low, boot_records;
 
