@@ -74,6 +74,7 @@ namespace Tests
         [Fact]
         public void EffectsSetTheModeAndTheirControlsAndCancelRestoresTheOpeningMode()
         {
+            LEDentity.LightMode opening = light.LEDentity.Mode;
             ComboBox effect = Part<ComboBox>("myEffect");
             effect.SelectedIndex = 3;
             Assert.Equal(LEDentity.LightMode.七彩循环, light.LEDentity.Mode);
@@ -91,7 +92,7 @@ namespace Tests
 
             ProgramData.Click(Part<Control>("btnCanlen"));
             Assert.False(light.Visible);
-            Assert.Equal(LEDentity.LightMode.常亮, main.myXml.MyLEDentity.Mode);
+            Assert.Equal(opening, light.LEDentity.Mode);
         }
 
         [Fact]
