@@ -198,10 +198,10 @@ namespace FL600
                     taskEntity.content = mEntity.MessageContent;
                     taskEntity.linkUrl = mEntity.MessageUrl;
                     taskEntity.Base64Img = mEntity.MessageBase64Img;
-                    if (!string.IsNullOrEmpty(taskEntity.Base64Img))
+                    if (mEntity.MessageType != "1" && !string.IsNullOrEmpty(taskEntity.Base64Img))
                     {
-                        // The stored value is used as an image file path. A missing file throws,
-                        // and no popup opens.
+                        // The stored value is used as an image file path; only the picture popup
+                        // needs it. A missing file throws, and no popup opens.
                         taskEntity.img = Image.FromFile(taskEntity.Base64Img);
                     }
                     taskEntity.TaskType = mEntity.MessageType;
