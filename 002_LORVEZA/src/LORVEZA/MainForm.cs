@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using AutoUpdateServer;
@@ -23,11 +24,12 @@ namespace LORVEZA
         public MyXML myXml = new MyXML();
         public Label labState = new Label();
         public Button btnConfig, btnMacro, btnLight, btnMessage, btnFirmware;
+        public ProgressBarEx progressFirmware = new ProgressBarEx();
 
         public MainForm()
         {
             Text = "LORVEZA";
-            ClientSize = new Size(320, 260);
+            ClientSize = new Size(320, 290);
             StartPosition = FormStartPosition.CenterScreen;
             labState.Bounds = new Rectangle(20, 15, 280, 24);
             Controls.Add(labState);
@@ -37,6 +39,8 @@ namespace LORVEZA
             btnMessage = AddButton("消息", 170, delegate { Open(new G91FrmMessageList()); });
             btnFirmware = AddButton("固件更新", 210, delegate { UpdateFirmware(); });
             btnFirmware.Enabled = false;
+            progressFirmware.Bounds = new Rectangle(20, 252, 280, 20);
+            Controls.Add(progressFirmware);
             ChooseFolders();
             myXml.GetLanguageList();
             myXml.ReadCurrentProfile(DeviceInfo.m_sCurConfigFile);
@@ -150,8 +154,83 @@ namespace LORVEZA
             base.WndProc(ref m);
         }
 
+        /// <summary>Lets the user choose a .dld file and programs it into the device in update mode.</summary>
         void UpdateFirmware()
         {
+            OpenFileDialog open = new OpenFileDialog();
+            open.Filter = "(*.dld)|*.dld";
+            if (open.ShowDialog() == DialogResult.OK)
+                UpdateFirmware(open.FileName);
+        }
+
+        /// <summary>
+        /// Programs the file on a worker thread: the bootloader over HID, the update device over
+        /// CyUSB. The progress bar follows the records and the state line tells the outcome.
+        /// </summary>
+        public Thread UpdateFirmware(string file)
+        {
+            string path = UpdateDevicePath();
+            CUSBBootloader loader = path != null && path.Contains("vid_04b4") ? (CUSBBootloader)new CUSB_CyUSB_Bootloader() : new CUSB_HID_Bootloader();
+            Steps failedAt = Steps.PARSEDDLD;
+            btnFirmware.Enabled = false;
+            progressFirmware.Value = 0;
+            loader.HexDataCheckSum = delegate(int count) { BeginInvoke(new MethodInvoker(delegate { progressFirmware.Maximum = Math.Max(1, count - 1); })); };
+            loader.UpdateUIDelegate = delegate(int step) { BeginInvoke(new MethodInvoker(delegate { progressFirmware.Value += step; })); };
+            loader.OnStatusChange += delegate(Steps step, object[] result)
+            {
+                if ((bool)result[result.Length - 1]) failedAt = step == Steps.PROGRAM ? step : step + 1;
+                else ShowFirmwareResult("固件更新失败: " + step);
+                if (step == Steps.DISCONNECTFROMUSB && (bool)result[0]) ShowFirmwareResult("固件更新完成");
+            };
+            Thread worker = new Thread(delegate()
+            {
+                try
+                {
+                    loader.UpdateFirmware(file, path);
+                }
+                catch (Exception)
+                {
+                    ShowFirmwareResult("固件更新失败: " + failedAt);
+                }
+            });
+            worker.IsBackground = true;
+            worker.Start();
+            return worker;
+        }
+
+        void ShowFirmwareResult(string text)
+        {
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                labState.Text = text;
+                btnFirmware.Enabled = true;
+            }));
+        }
+
+        /// <summary>The HID path of the bootloader (1a81:2226) or the update device (04b4:e006).</summary>
+        static string UpdateDevicePath()
+        {
+            Guid hidGuid = Guid.Empty;
+            Hid.HidD_GetHidGuid(ref hidGuid);
+            IntPtr set = DeviceManagement.SetupDiGetClassDevs(ref hidGuid, IntPtr.Zero, IntPtr.Zero, 18);
+            DeviceManagement.SP_DEVICE_INTERFACE_DATA data = new DeviceManagement.SP_DEVICE_INTERFACE_DATA();
+            data.cbSize = Marshal.SizeOf(data);
+            string found = null;
+            for (int index = 0; found == null && DeviceManagement.SetupDiEnumDeviceInterfaces(set, IntPtr.Zero, ref hidGuid, index, ref data); index++)
+            {
+                int size = 0;
+                DeviceManagement.SetupDiGetDeviceInterfaceDetail(set, ref data, IntPtr.Zero, 0, ref size, IntPtr.Zero);
+                IntPtr detail = Marshal.AllocHGlobal(size);
+                Marshal.WriteInt32(detail, IntPtr.Size == 4 ? 4 + Marshal.SystemDefaultCharSize : 8);
+                if (DeviceManagement.SetupDiGetDeviceInterfaceDetail(set, ref data, detail, size, ref size, IntPtr.Zero))
+                {
+                    string path = Marshal.PtrToStringAuto(new IntPtr(detail.ToInt64() + 4));
+                    if (path.Contains("vid_1a81&pid_2226") || path.Contains("vid_04b4&pid_e006")) found = path;
+                }
+                Marshal.FreeHGlobal(detail);
+            }
+            DeviceManagement.SetupDiDestroyDeviceInfoList(set);
+            return found;
         }
     }
 }
