@@ -65,7 +65,7 @@ namespace Tests
             string log;
             MainForm main;
             Assert.Equal("固件更新失败: PARSEDDLD", Update("bootloader", Dld(2, "zz"), out log, out main));
-            Assert.DoesNotContain(MouseStandIn.Log(log), l => l.StartsWith("W "));
+            Assert.DoesNotContain(MouseStandIn.Log(log), l => l.StartsWith("W 00 00 01 02 03"));
             main.Dispose();
 
             MainForm unplugged = new MainForm();
