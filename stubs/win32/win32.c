@@ -108,18 +108,24 @@ static int event_index(intptr_t h)
     return i >= 0 && i < MAX_EVENTS && events[i].used ? (int)i : -1;
 }
 
+/* Takes the oldest reply off the queue into buf (len bytes of it) and logs it. Lock held. */
+static void take(unsigned char *buf, uint32_t len)
+{
+    memcpy(buf, queue[q_head], len < REPORT ? len : REPORT);
+    logreport("R", queue[q_head]);
+    q_head = (q_head + 1) % MAX_QUEUE;
+    q_count--;
+}
+
 /* Copies the oldest reply into a waiting overlapped read. Called with the lock held. */
 static void deliver(void)
 {
     if (!pending.active || !q_count)
         return;
-    memcpy(pending.buf, queue[q_head], REPORT);
     memcpy(undo.data, queue[q_head], REPORT);
     undo.valid = 1;
     undo.ev = pending.ev;
-    logreport("R", queue[q_head]);
-    q_head = (q_head + 1) % MAX_QUEUE;
-    q_count--;
+    take(pending.buf, REPORT);
     pending.ovl->Internal = 0;
     pending.ovl->InternalHigh = REPORT;
     pending.active = 0;
@@ -379,10 +385,7 @@ BOOL ReadFile(intptr_t h, unsigned char *buf, uint32_t len, uint32_t *read, OVER
         while (!q_count && pthread_cond_timedwait(&changed, &lock, &until) == 0)
             ;
         if (q_count) {
-            memcpy(buf, queue[q_head], len < REPORT ? len : REPORT);
-            logreport("R", queue[q_head]);
-            q_head = (q_head + 1) % MAX_QUEUE;
-            q_count--;
+            take(buf, len);
             if (read)
                 *read = len < REPORT ? len : REPORT;
             done = 1;
