@@ -50,25 +50,36 @@ namespace Tests
         }
 
         [Fact]
-        public void ApplySendsTheChosenModeAndColoursAndStoresThemInTheProfile()
+        public void ApplySendsTheChosenModeAndColoursAndAReopenedWindowShowsThem()
         {
-            Part<ComboBox>("myEffect").SelectedIndex = 1;
+            Part<ComboBox>("myEffect").SelectedIndex = 2;
             ProgramData.Click(Part<Control>("Color3"));
             ProgramData.Click(Part<Control>("panelsepu"));
-            Color picked = light.ColorList[2].UserColor;
+            Color picked = light.ColorList[light.Index].UserColor;
             Assert.NotEqual(Color.Black.ToArgb(), picked.ToArgb());
 
             Assert.Equal(typeof(LORVEZA.小界面.G91Message), ProgramData.AnswerNextWindow(() => ProgramData.Click(Part<Control>("btnApp")), DialogResult.OK));
 
             byte[] kept = KeptReport();
-            Assert.Equal(1, kept[14]);
-            Assert.Equal(2, kept[18]);
-            Assert.Equal(new[] { picked.R, picked.G, picked.B }, new[] { kept[27], kept[28], kept[29] });
+            Assert.Equal(4, kept[14]);
+            Assert.Equal(0x7F & ~4, kept[20]);
+            Assert.Equal(new[] { picked.R, picked.G, picked.B }, kept.Skip(21 + 3 * light.Index).Take(3));
             MyXML profile = new MyXML();
             profile.ReadCurrentProfile(DeviceInfo.m_sCurConfigFile);
-            Assert.Equal(LEDentity.LightMode.呼吸, profile.MyLEDentity.Mode);
-            Assert.Equal(1, profile.MyLEDentity.ModeIndex);
+            Assert.Equal(LEDentity.LightMode.用户自定义, profile.MyLEDentity.Mode);
             Assert.Equal(kept.Skip(21).Take(21), profile.MyLEDentity.ColorBuff);
+
+            light.IsPlay = false;
+            light.Close();
+            ProgramData.Field<MyXML>(main, "myXml").ReadCurrentProfile(DeviceInfo.m_sCurConfigFile);
+            using (G91LigitSetting again = (G91LigitSetting)ProgramData.Invoke(main, "NewLightWindow"))
+            {
+                again.Show();
+                Assert.Equal(2, ProgramData.Field<ComboBox>(again, "myEffect").SelectedIndex);
+                ProgramData.AnswerNextWindow(() => ProgramData.Click(ProgramData.Field<Control>(again, "btnApp")), DialogResult.OK);
+                Assert.Equal(4, KeptReport()[14]);
+                again.IsPlay = false;
+            }
         }
 
         [Fact]

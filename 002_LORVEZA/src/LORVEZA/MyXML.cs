@@ -1054,7 +1054,7 @@ namespace LORVEZA
             {
                 if (myLED.Attributes["MyLightMode"] != null)
                 {
-                    // Only these four labels set Mode. Any other text leaves the Mode already in
+                    // Only these five labels set Mode. Any other text leaves the Mode already in
                     // MyLEDentity.
                     switch (myLED.Attributes["MyLightMode"].Value.ToString())
                     {
@@ -1069,6 +1069,9 @@ namespace LORVEZA
                             break;
                         case "七彩循环":
                             MyLEDentity.Mode = Common.LEDentity.LightMode.七彩循环;
+                            break;
+                        case "用户自定义":
+                            MyLEDentity.Mode = Common.LEDentity.LightMode.用户自定义;
                             break;
                     }
                     MyLEDentity.ModeIndex = Convert.ToInt32(myLED.Attributes["MyLightIndex"].Value);

@@ -751,7 +751,7 @@ namespace LORVEZA.子界面
                         default:
                             break;
                     }
-                    picLogo.BackColor = Color.FromArgb(R, G, B);
+                    picLogo.BeginInvoke(new Action<Color>(c => picLogo.BackColor = c), Color.FromArgb(R, G, B));
                     Thread.Sleep(20);
                 }
             }
@@ -823,7 +823,7 @@ namespace LORVEZA.子界面
                     if (R < 0) R = 0;
                     if (G < 0) G = 0;
                     if (B < 0) B = 0;
-                    picLogo.BackColor = Color.FromArgb(R, G, B);
+                    picLogo.BeginInvoke(new Action<Color>(c => picLogo.BackColor = c), Color.FromArgb(R, G, B));
                     Thread.Sleep(10);
                 }
             }
@@ -855,7 +855,7 @@ namespace LORVEZA.子界面
                     if (B < ResB & isChange) B++;
                     if (R == 0 && G == 0 && B == 0) isChange = true;
                     if (R >= ResR && G >= ResG && B >= ResB) isChange = false;
-                    picLogo.BackColor = Color.FromArgb(R, G, B);
+                    picLogo.BeginInvoke(new Action<Color>(c => picLogo.BackColor = c), Color.FromArgb(R, G, B));
                     Thread.Sleep(Tempo);
                 }
             }
