@@ -77,6 +77,7 @@ namespace Tests
         [Fact]
         public void RenameByDoubleClickAndEnterRenamesTheFileButNotTheActiveProfile()
         {
+            string current = DeviceInfo.m_sCurConfigFile;
             ProgramData.Click(Button("btnNew"));
             Select("配置_2");
             ProgramData.Invoke(List, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 25, 0));
@@ -84,9 +85,21 @@ namespace Tests
             Assert.True(edit.Visible);
             edit.Text = "办公";
             List.KeyDowns(edit, new KeyEventArgs(Keys.Enter));
+            // Mono raises the hidden box's LostFocus only at the next click.
+            ProgramData.Invoke(edit, "OnLostFocus", EventArgs.Empty);
             Assert.Equal(new[] { "配置_1", "办公" }, Titles);
             Assert.True(File.Exists(Profile("办公")));
             Assert.False(File.Exists(Profile("配置_2")));
+            Assert.Equal(current, DeviceInfo.m_sCurConfigFile);
+
+            ProgramData.Invoke(List, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 25, 0));
+            edit.Text = " ";
+            List.KeyDowns(edit, new KeyEventArgs(Keys.Enter));
+            Assert.True(edit.Visible);
+            edit.Text = "配置_1";
+            List.KeyDowns(edit, new KeyEventArgs(Keys.Enter));
+            Assert.Equal(new[] { "配置_1", "办公" }, Titles);
+            Assert.True(File.Exists(Profile("办公")));
 
             Select("配置_1");
             ProgramData.Invoke(List, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));

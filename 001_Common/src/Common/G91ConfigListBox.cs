@@ -106,8 +106,8 @@ namespace Common
             this.SetStyle(ControlStyles.DoubleBuffer, true);
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             this.ItemHeight = 20;
-            // Losing focus cancels the edit. The renaming only takes effect through Enter in
-            // KeyDowns.
+            // Losing focus while the box shows cancels the edit. The renaming only takes effect
+            // through Enter in KeyDowns.
             txtEdit.LostFocus += new EventHandler(LostFocus);
             txtEdit.KeyDown += new KeyEventHandler(KeyDowns);
             txtEdit.KeyPress += new KeyPressEventHandler(textBox_KeyPress);
@@ -115,6 +115,7 @@ namespace Common
 
         public void LostFocus(object sender, EventArgs e)
         {
+            if (!txtEdit.Visible) return;
             try
             {
                 // clickItem stays null until the first double-click; the catch absorbs that case.

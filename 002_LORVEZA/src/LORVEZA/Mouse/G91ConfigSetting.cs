@@ -780,11 +780,7 @@ namespace LORVEZA.Mouse
                 {
                     string strAppPath = DeviceInfo.m_sXmlFolderDir + "\\" + MyListBoxConfig.OldProfilePath.ToString() + ".xml";
                     string temlPath = DeviceInfo.m_sXmlFolderDir + "\\" + item.Title + ".xml";
-                    if (myxmlApp.ModifyFileName(strAppPath, temlPath))
-                    {
-                            DeviceInfo.m_sCurConfigFile = temlPath;
-                    }
-                    else
+                    if (!myxmlApp.ModifyFileName(strAppPath, temlPath))
                     {
                         item.Title = MyListBoxConfig.OldProfilePath;
                     }
