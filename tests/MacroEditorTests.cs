@@ -113,21 +113,33 @@ namespace Tests
         }
 
         [Fact]
-        public void SavedMacroIsListedByTheMouseStoredInTheProfileAndReadBackWithItsWheelEntry()
+        public void EntriesInsertedAfterTheSelectedOneKeepTheirOrderWhenSavedAndReadBackFromTheMouse()
         {
             NewMacro("脚本_1");
             RecordKeyAndWheel();
+            ProgramData.Field<ListBox>(editor, "listMacroData").SelectedIndex = 0;
+            ProgramData.Click(Part("btnInsert"));
+            Key(Keys.C, 256);
+            Key(Keys.C, 257);
+            Control clickArea = Part("btnMouseClick");
+            MouseEventArgs middle = new MouseEventArgs(MouseButtons.Middle, 1, 5, 5, 0);
+            ProgramData.Invoke(clickArea, "OnMouseDown", middle);
+            ProgramData.Invoke(clickArea, "OnMouseUp", middle);
+            ProgramData.Invoke(clickArea, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 5, 5, -120));
+            ProgramData.Click(Part("btnStop"));
+            string[] titles = { "A", "C", "C", "中键", "中键", "向下滚动", "A", "向上滚动" };
+            Assert.Equal(titles, Entries(editor).Select(e => e.Title));
             Save("脚本_1");
             Assert.Contains("MacroID=\"1\"", File.ReadAllText(DeviceInfo.m_sCurConfigFile));
 
             G91MacroEdit reopened = Open();
             try
             {
-                Assert.True(ProgramData.PumpUntil(() => Entries(reopened).Length == 3));
+                Assert.True(ProgramData.PumpUntil(() => Entries(reopened).Length == 8));
                 ListBoxItem[] entries = Entries(reopened);
-                Assert.Equal(new[] { 2, 3, 8 }, entries.Select(e => e.EventType));
-                Assert.Equal(new[] { "A", "A", "向上滚动" }, entries.Select(e => e.Title));
-                Assert.Equal(10, entries[2].Time);
+                Assert.Equal(new[] { 2, 2, 3, 4, 5, 9, 3, 8 }, entries.Select(e => e.EventType));
+                Assert.Equal(titles, entries.Select(e => e.Title));
+                Assert.Equal(10, entries[7].Time);
             }
             finally
             {

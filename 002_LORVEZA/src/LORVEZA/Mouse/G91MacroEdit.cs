@@ -1700,7 +1700,7 @@ namespace LORVEZA.Mouse
 									num = 0;
 								}
 								this.dSkinScrollBar.Value = num;
-								this.listMacroData.Items.Insert(this.InsertIndex, listBoxItem);
+								this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 								this.MacroNoPaixun();
 								this.InsertIndex++;
 							}
@@ -1753,7 +1753,7 @@ namespace LORVEZA.Mouse
 								num = 0;
 							}
 							this.dSkinScrollBar.Value = num;
-							this.listMacroData.Items.Insert(this.InsertIndex, listBoxItem);
+							this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 							this.MacroNoPaixun();
 							this.InsertIndex++;
 						}
@@ -1806,7 +1806,7 @@ namespace LORVEZA.Mouse
 							num = 0;
 						}
 						this.dSkinScrollBar.Value = num;
-						this.listMacroData.Items.Insert(this.InsertIndex, listBoxItem);
+						this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 						this.MacroNoPaixun();
 						this.InsertIndex++;
 					}
@@ -1864,7 +1864,7 @@ namespace LORVEZA.Mouse
 							num = 0;
 						}
 						this.dSkinScrollBar.Value = num;
-						this.listMacroData.Items.Insert(this.InsertIndex, listBoxItem);
+						this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 						this.MacroNoPaixun();
 						this.InsertIndex++;
 					}
@@ -1908,7 +1908,7 @@ namespace LORVEZA.Mouse
 							num = 0;
 						}
 						this.dSkinScrollBar.Value = num;
-						this.listMacroData.Items.Insert(this.InsertIndex, listBoxItem);
+						this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 						this.MacroNoPaixun();
 						this.InsertIndex++;
 					}
@@ -2012,8 +2012,6 @@ namespace LORVEZA.Mouse
 							num = 0;
 						}
 						this.dSkinScrollBar.Value = num;
-						// Keyboard entries go after the entry at InsertIndex, while mouse and
-						// wheel entries go at InsertIndex itself.
 						this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 						this.listMacroData.SelectedItem = listBoxItem;
 						this.MacroNoPaixun();
