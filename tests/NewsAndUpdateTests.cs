@@ -50,7 +50,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewsCheckStoresANewerTaskAndIgnoresItOnceStored()
+        public void NewsCheckStoresANewerTaskWhosePictureOpensFromTheMessageListAndIgnoresItOnceStored()
         {
             TaskEntity task = new Up().CheckNews();
             Assert.True(task.GetNews);
@@ -59,6 +59,14 @@ namespace Tests
             stored.Load(Settings("TaskNews.xml"));
             Assert.Equal("2", stored.SelectSingleNode("//NewsTaskList/*/@TaskID").Value);
             Assert.Equal("新灯效", stored.SelectSingleNode("//NewsHistory/MessageTitle").InnerText);
+            using (G91FrmMessageList list = new G91FrmMessageList())
+            {
+                list.Show();
+                ProgramData.Invoke(ProgramData.Field<ListView>(list, "lvList").Controls[0], "OnClick", EventArgs.Empty);
+                G91TaskFormPic shown = Application.OpenForms.OfType<G91TaskFormPic>().Single();
+                Assert.NotNull(shown.taskEntity.img);
+                shown.Close();
+            }
 
             Assert.False(new Up().CheckNews().GetNews);
             stored.Load(Settings("TaskNews.xml"));

@@ -211,7 +211,7 @@ namespace AutoUpdateServer
                 {
                     if (!Directory.Exists(image_path)) Directory.CreateDirectory(image_path);
                     string path = image_path + DateTime.Now.Ticks + ".png";
-                    entity.img.Save(path);
+                    using (FileStream file = File.Create(path)) entity.img.Save(file, System.Drawing.Imaging.ImageFormat.Png);
                     messageImageBase64Str.InnerText = path;  //存储图片名称
                 }
 

@@ -202,7 +202,7 @@ namespace FL600
                     {
                         // The stored value is used as an image file path; only the picture popup
                         // needs it. A missing file throws, and no popup opens.
-                        taskEntity.img = Image.FromFile(taskEntity.Base64Img);
+                        taskEntity.img = Image.FromStream(System.IO.File.OpenRead(taskEntity.Base64Img));
                     }
                     taskEntity.TaskType = mEntity.MessageType;
                     taskEntity.creatTime = mEntity.ReceviceTime;

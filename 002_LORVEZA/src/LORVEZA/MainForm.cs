@@ -95,7 +95,6 @@ namespace LORVEZA
             hid.DPIStateSyn_Event += delegate(byte[] buff) { };
             hid.GetLED_event += delegate(int logo, int nine) { };
             hid.ExitfindMyDeviceMouse();
-            hid.GetMacro();
             Thread start = new Thread(CheckNewsAndPostUserInfo);
             start.IsBackground = true;
             start.Start();
@@ -111,6 +110,8 @@ namespace LORVEZA
             labState.Text = state == HIDCommonClass.DeviceState.FindEnd ? "鼠标已连接"
                 : state == HIDCommonClass.DeviceState.UpFW ? "固件更新模式" : "未找到鼠标";
             btnFirmware.Enabled = state == HIDCommonClass.DeviceState.UpFW;
+            // At start and whenever the mouse comes back, its macro names and settings are read.
+            if (state == HIDCommonClass.DeviceState.FindEnd) DeviceInfo._findHidBll._myHid.GetMacro();
         }
 
         G91LigitSetting NewLightWindow()
