@@ -29,6 +29,28 @@ namespace Tests
         }
 
         [Fact]
+        public void AReportNobodyHandlesIsDroppedAndTheReaderGoesOn()
+        {
+            MouseStandIn.Plug("mouse");
+            HIDCommonClass hid = new HIDCommonClass();
+            hid.Init_event += (state, isAppUp) => { };
+            Assert.True(hid.ExitfindMyDeviceMouse());
+            try
+            {
+                var read = new ManualResetEvent(false);
+                hid.MacroDataSave_Event += (data, id) => read.Set();
+                // No GetSynchronization_Event subscriber for the 15 reply.
+                hid.GetSynchronizationBuff();
+                hid.SendToDevice64(MouseStandIn.Report(0, 7, 1, 9));
+                Assert.True(read.WaitOne(20000));
+            }
+            finally
+            {
+                MouseStandIn.Stop(hid);
+            }
+        }
+
+        [Fact]
         public void MacroSentWithHandshakeIsListedAndReadBack()
         {
             string log = MouseStandIn.Plug("mouse");

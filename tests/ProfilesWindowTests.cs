@@ -78,6 +78,8 @@ namespace Tests
         public void RenameByDoubleClickAndEnterRenamesTheFileButNotTheActiveProfile()
         {
             string current = DeviceInfo.m_sCurConfigFile;
+            int renamed = 0;
+            List.UpdateChanged += delegate { renamed++; };
             ProgramData.Click(Button("btnNew"));
             Select("配置_2");
             ProgramData.Invoke(List, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 25, 0));
@@ -99,6 +101,7 @@ namespace Tests
             edit.Text = "配置_1";
             List.KeyDowns(edit, new KeyEventArgs(Keys.Enter));
             Assert.Equal(new[] { "配置_1", "办公" }, Titles);
+            Assert.Equal(1, renamed);
             Assert.True(File.Exists(Profile("办公")));
 
             Select("配置_1");

@@ -157,11 +157,14 @@ namespace Common
                 if (BtnNormalStateBgImg == null)
                 { return; }
 
-                // Disabled wins over any mouse state, and the state stays Disable after
-                // re-enabling until a mouse event or a committed selection changes it.
+                // Disabled wins over any mouse state; once enabled again the normal look returns.
                 if (!Enabled)
                 {
                     _state = State.Disable;
+                }
+                else if (_state == State.Disable)
+                {
+                    _state = State.MouseLeave;
                 }
 
                 //GΪtextBoxTime. ΪPaintEventArgsĶgraphics
@@ -254,9 +257,18 @@ namespace Common
                         }
                         break;
                 }
+                pathOuter.Dispose();
+                mLinearGradientBrush.Dispose();
+                pathMiddle.Dispose();
+                pthGrBrush.Dispose();
+                defaultPen.Dispose();
             }
             catch { }
-            ResumeLayout(false);
+            finally
+            {
+                // Also after the early returns, so every SuspendLayout is matched.
+                ResumeLayout(false);
+            }
         }
 
         ///<summary> OnDrawItem </summary>
@@ -297,6 +309,7 @@ namespace Common
                         e.Graphics.DrawString(text, Font, (SolidBrush)brush, rect, stringFormat);
                     }
                 }
+                stringFormat.Dispose();
             }
         }
 
@@ -332,6 +345,8 @@ namespace Common
                 // Only on explicit disposal; a finalizer call must not touch other managed
                 // objects.
                 BtnNormalStateBgImg.Dispose();
+                BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -126,6 +126,8 @@ namespace Common
           bool bManualReset,
          bool bInitialState,
          string lpName);
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern bool CloseHandle(IntPtr hObject);
         [DllImport("kernel32.dll", SetLastError = true, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         public static extern SafeFileHandle CreateFile(
             string lpFileName,
@@ -183,7 +185,7 @@ namespace Common
         [DllImport("user32.dll", SetLastError = true)] //把虚拟键值转换为与设备相关的扫描码  
         public static extern byte MapVirtualKey(byte wCode, int wMap);  
 
-        [DllImport("user32.dll", SetLastError = true)]
+        [DllImport("user32.dll", EntryPoint = "SetCursorPos", SetLastError = true)]
         public static extern bool setcursorpos(int x, int y);   //设置鼠标位置  
         
         [DllImport("user32.dll", SetLastError = true)]

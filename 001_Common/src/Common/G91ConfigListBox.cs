@@ -157,17 +157,12 @@ namespace Common
                             break;
                         }
                     }
-                    // A name matching another entry is still applied and reported. Only the other
-                    // branch re-selects the item and requires the trimmed text to differ from
-                    // OldProfilePath.
+                    // A name matching another entry is refused: the edit is cancelled as on
+                    // LostFocus and the title keeps OldProfilePath. Only the other branch
+                    // re-selects the item, applies the name and reports it.
                     if (isContain)
                     {
-                        // Hiding the focused box can raise LostFocus, which writes OldProfilePath
-                        // back. The new title is assigned after that, so it is not overwritten.
-                        // Keep this order. The title is stored untrimmed.
                         txtEdit.Visible = false;
-                        clickItem.Title = txtEdit.Text;
-                        OnUpdateChanged(EventArgs.Empty);
                     }
                     else
                     {
@@ -195,8 +190,9 @@ namespace Common
                   new System.Text.RegularExpressions.Regex("^[一-龥_a-zA-Z0-9]+$");
             // IsHanZi counts the pending key as well, so the check applies to the length the name
             // would reach. Example: "ab12" is 4, and typing one CJK character makes it 6. The
-            // limit of 20 allows 20 letters or digits, or 10 wide characters.
-            if (IsHanZi(e) <= 20)
+            // limit of 20 allows 20 letters or digits, or 10 wide characters. Backspace always
+            // passes, so a name over the limit can still be shortened.
+            if (IsHanZi(e) <= 20 || e.KeyChar == (char)8)
             {
 
                 // Only the CJK ideograph range, underscore, ASCII letters and digits pass.
@@ -234,7 +230,8 @@ namespace Common
             bool isNumber = false;
             int number = 0;
             int issnumber = 0;
-            // The pending key is weighed first, then every character already in the box.
+            // The pending key is weighed first, then every character already in the box except
+            // the selected ones, which the key replaces.
             if (regexzimu.IsMatch(e.KeyChar.ToString()))
             {
                 isZimu = true;
@@ -250,7 +247,7 @@ namespace Common
                 isNumber = true;
                 number += 1;
             }
-            foreach (char ss in txtEdit.Text)
+            foreach (char ss in txtEdit.Text.Remove(txtEdit.SelectionStart, txtEdit.SelectionLength))
             {
                 if (regexzimu.IsMatch(ss.ToString()))
                 {
@@ -309,6 +306,7 @@ namespace Common
             {
                 pe.Graphics.DrawString(item.Title, this.Font, whiteBrush, 25f, rec.Y + 4);
             }
+            whiteBrush.Dispose();
         }
         private void DrawNormalItems(PaintEventArgs pe, int Index, Rectangle rec)
         {
@@ -362,6 +360,7 @@ namespace Common
             PaintEventArgs pes = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             OnPaint(pes);
             this.Refresh();
+            pes.Graphics.Dispose();
         }
         /// <summary>
         /// An invalid pattern returns false instead of throwing.
@@ -392,12 +391,14 @@ namespace Common
             PaintEventArgs pes = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             OnPaint(pes);
             this.Refresh();
+            pes.Graphics.Dispose();
         }
         protected override void OnMouseDoubleClick(System.Windows.Forms.MouseEventArgs e)
         {
             PaintEventArgs pes = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             OnPaint(pes);
             this.Refresh();
+            pes.Graphics.Dispose();
             // Entries with CheckImage cannot be renamed.
             if (this.SelectedIndex >= 0 && !((ListBoxItem)Items[this.SelectedIndex]).CheckImage)
             {
@@ -460,6 +461,8 @@ namespace Common
             DescriptionColor = DescriptionColor.IsEmpty ? Color.Black : DescriptionColor;
             BodyColor = BodyColor.IsEmpty ? Color.LightSteelBlue : BodyColor;
             SelectedColor = SelectedColor.IsEmpty ? Color.White : SelectedColor;
+            // The brushes and pen of the last paint are released before new ones are made.
+            if (TitleBrush != null) { TitleBrush.Dispose(); DescriptionBrush.Dispose(); BorderPens.Dispose(); SelectedBrush.Dispose(); }
             TitleBrush = new SolidBrush(TitleColor);
             DescriptionBrush = new SolidBrush(DescriptionColor);
             BorderPens = new Pen(BodyColor);

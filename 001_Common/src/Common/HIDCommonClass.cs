@@ -322,7 +322,9 @@ namespace Common
                             // This probe handle is only for reading attributes. It is opened with
                             // shared read and write so other programs holding the device are not
                             // blocked. For the matching device it stays open as hidHandleMouse and
-                            // is used below for capabilities and buffer counts.
+                            // is used below for capabilities and buffer counts. The one kept by an
+                            // earlier search is closed first.
+                            if (hidHandleMouse != null) hidHandleMouse.Close();
                             hidHandleMouse = FileIO.CreateFile(devicePathName, FileIO.GENERIC_READ, FileIO.FILE_SHARE_READ | FileIO.FILE_SHARE_WRITE, IntPtr.Zero, FileIO.OPEN_EXISTING, FileIO.FILE_FLAG_OVERLAPPED, 0);
                             if (!hidHandleMouse.IsInvalid)
                             {
@@ -426,6 +428,10 @@ namespace Common
                         GetMouseInputReportBufferSize();
                         endthreadMouse = true;
 
+                        // The handles of an earlier search are closed first; its reader thread
+                        // has ended by now.
+                        if (readHandleMouse != null) readHandleMouse.Close();
+                        if (writeHandleMouse != null) writeHandleMouse.Close();
                         //创建读句柄
                         readHandleMouse = FileIO.CreateFile(myDevicePathMouseName, FileIO.GENERIC_READ, FileIO.FILE_SHARE_READ | FileIO.FILE_SHARE_WRITE, IntPtr.Zero, FileIO.OPEN_EXISTING, FileIO.FILE_FLAG_OVERLAPPED, 0);
 
@@ -581,8 +587,9 @@ namespace Common
         {
             // Reader thread loop. Each pass starts one overlapped ReadFile and waits for its
             // event. On completion it dispatches on inputBuffer[1], the command byte; byte 0 is
-            // the report ID. Any exception in the loop leaves through the outer catch and ends
-            // this thread until the next successful search starts a new one.
+            // the report ID. An exception while a report is handed on drops that report only; any
+            // other exception in the loop leaves through the outer catch and ends this thread
+            // until the next successful search starts a new one.
             IntPtr hEvent = IntPtr.Zero;
             NativeOverlapped HidOverlapped = new NativeOverlapped();
             IntPtr lpInBuffer = IntPtr.Zero;
@@ -641,184 +648,191 @@ namespace Common
                                 //从非托管内存块中复制数据到托管字节数组中
                                 Marshal.Copy(lpInBuffer, inputBuffer, 0, BytesRead);
 
-                                switch (inputBuffer[1])
+                                try
                                 {
-                                    case 0x01:
-                                        End = false;
-                                        // 16-bit big-endian value from bytes 4 and 5. For example
-                                        // 0x01, 0x2C gives 300. Clearing End here re-enables the
-                                        // Mousedown_event forwarding in case 0x02.
-                                        DataAccessMouse = (((int)inputBuffer[4]) << 8) + inputBuffer[5];
-                                        if (Mousedown_event != null)
-                                            Mousedown_event(inputBuffer[3]);
-                                        if (MacroCofigUpdate_event != null)
-                                            MacroCofigUpdate_event(DataAccessMouse);
-                                        break;
-                                    case 0x02:
-                                        // Same big-endian form as case 0x01, but read from bytes 3
-                                        // and 4.
-                                        LastAccessMouse = (((int)inputBuffer[3]) << 8) + inputBuffer[4];
-                                        if (Mousedown_event != null && !End)
-                                            Mousedown_event(inputBuffer[2]);
-                                        if (MacroCofigUpdate_event != null)
-                                            MacroCofigUpdate_event(LastAccessMouse);
-                                        break;
-                                    case 0x03:
-                                        if (inputBuffer[2] != 0)
-                                        {
-                                            MacroNameList.myMouseMacroName.Clear();
-                                            isDelMacroID = true;
-                                            byte[] buff = new byte[65];
-                                            buff[0] = 0x00;
-                                            buff[1] = 0x07;
-                                            buff[2] = 0x02;
-                                            // This overload does not clear the name list itself,
-                                            // so the list is cleared above before the 0x07/0x02
-                                            // request. Otherwise the replies would be appended to
-                                            // old entries.
-                                            SendToDevice64(buff, false, 1);
-                                        }
+                                    switch (inputBuffer[1])
+                                    {
+                                        case 0x01:
+                                            End = false;
+                                            // 16-bit big-endian value from bytes 4 and 5. For example
+                                            // 0x01, 0x2C gives 300. Clearing End here re-enables the
+                                            // Mousedown_event forwarding in case 0x02.
+                                            DataAccessMouse = (((int)inputBuffer[4]) << 8) + inputBuffer[5];
+                                            if (Mousedown_event != null)
+                                                Mousedown_event(inputBuffer[3]);
+                                            if (MacroCofigUpdate_event != null)
+                                                MacroCofigUpdate_event(DataAccessMouse);
+                                            break;
+                                        case 0x02:
+                                            // Same big-endian form as case 0x01, but read from bytes 3
+                                            // and 4.
+                                            LastAccessMouse = (((int)inputBuffer[3]) << 8) + inputBuffer[4];
+                                            if (Mousedown_event != null && !End)
+                                                Mousedown_event(inputBuffer[2]);
+                                            if (MacroCofigUpdate_event != null)
+                                                MacroCofigUpdate_event(LastAccessMouse);
+                                            break;
+                                        case 0x03:
+                                            if (inputBuffer[2] != 0)
+                                            {
+                                                MacroNameList.myMouseMacroName.Clear();
+                                                isDelMacroID = true;
+                                                byte[] buff = new byte[65];
+                                                buff[0] = 0x00;
+                                                buff[1] = 0x07;
+                                                buff[2] = 0x02;
+                                                // This overload does not clear the name list itself,
+                                                // so the list is cleared above before the 0x07/0x02
+                                                // request. Otherwise the replies would be appended to
+                                                // old entries.
+                                                SendToDevice64(buff, false, 1);
+                                            }
 
-                                        break;
-                                    case 0x05:
-                                        #region
-                                        // Flash size is big-endian in bytes 2 and 3. For example
-                                        // 0x02, 0x00 gives 512.
-                                        MouseFLASHSize = (inputBuffer[2]) << 8;
-                                        MouseFLASHSize |= inputBuffer[3];
-                                        #endregion
-                                        break;
-                                    case 0x07:
-                                        switch (inputBuffer[2])
-                                        {
-                                            case 0x01:
-                                                // Byte 4 is the number of macro data bytes, starting
-                                                // at byte 5. It must be at most 60 to stay inside
-                                                // the 65-byte report. A count of 0 marks the end of
-                                                // the macro, and the collected data is then handed
-                                                // on together with the ID in byte 3.
-                                                if (inputBuffer[4] != 0)
-                                                {
-                                                    int kk = inputBuffer[4];
-                                                    for (int ii = 0; ii < kk; ii++)
+                                            break;
+                                        case 0x05:
+                                            #region
+                                            // Flash size is big-endian in bytes 2 and 3. For example
+                                            // 0x02, 0x00 gives 512.
+                                            MouseFLASHSize = (inputBuffer[2]) << 8;
+                                            MouseFLASHSize |= inputBuffer[3];
+                                            #endregion
+                                            break;
+                                        case 0x07:
+                                            switch (inputBuffer[2])
+                                            {
+                                                case 0x01:
+                                                    // Byte 4 is the number of macro data bytes, starting
+                                                    // at byte 5. It must be at most 60 to stay inside
+                                                    // the 65-byte report. A count of 0 marks the end of
+                                                    // the macro, and the collected data is then handed
+                                                    // on together with the ID in byte 3.
+                                                    if (inputBuffer[4] != 0)
                                                     {
-                                                        MacroNameList.myMouseMacroData.Add(inputBuffer[ii + 5]);
+                                                        int kk = inputBuffer[4];
+                                                        for (int ii = 0; ii < kk; ii++)
+                                                        {
+                                                            MacroNameList.myMouseMacroData.Add(inputBuffer[ii + 5]);
+                                                        }
                                                     }
-                                                }
-                                                else
-                                                {
-                                                    if (MouseReadMacro_event != null)
-                                                        MouseReadMacro_event();
+                                                    else
+                                                    {
+                                                        if (MouseReadMacro_event != null)
+                                                            MouseReadMacro_event();
 
-                                                    if (MacroDataSave_Event != null)
-                                                        MacroDataSave_Event(MacroNameList.myMouseMacroData, inputBuffer[3]);
-                                                }
-                                                break;
-                                            case 0x02:
+                                                        if (MacroDataSave_Event != null)
+                                                            MacroDataSave_Event(MacroNameList.myMouseMacroData, inputBuffer[3]);
+                                                    }
+                                                    break;
+                                                case 0x02:
 
-                                                //  析取宏的名字 和 ID
-                                                if (inputBuffer[3] != 0)
-                                                {
-                                                    // A name record holds 30 name bytes from byte 5 (15
-                                                    // UTF-16 big-endian chars). The size is big-endian
-                                                    // in bytes 35 and 36. The ID is in byte 3 and the
-                                                    // power type in byte 4. The zero padding after byte
-                                                    // 30 is dropped by ByteTOWore.
-                                                    byte[] key = new byte[65];
-                                                    Array.Copy(inputBuffer, 5, key, 0, 30);
-                                                    string Name = ByteTOWore(key);
-                                                    MacroNameStruct pp = new MacroNameStruct();
-                                                    pp.Size = (inputBuffer[35] << 8);
-                                                    pp.Size |= inputBuffer[36];
+                                                    //  析取宏的名字 和 ID
+                                                    if (inputBuffer[3] != 0)
+                                                    {
+                                                        // A name record holds 30 name bytes from byte 5 (15
+                                                        // UTF-16 big-endian chars). The size is big-endian
+                                                        // in bytes 35 and 36. The ID is in byte 3 and the
+                                                        // power type in byte 4. The zero padding after byte
+                                                        // 30 is dropped by ByteTOWore.
+                                                        byte[] key = new byte[65];
+                                                        Array.Copy(inputBuffer, 5, key, 0, 30);
+                                                        string Name = ByteTOWore(key);
+                                                        MacroNameStruct pp = new MacroNameStruct();
+                                                        pp.Size = (inputBuffer[35] << 8);
+                                                        pp.Size |= inputBuffer[36];
 
-                                                    pp.MacroID = inputBuffer[3];
-                                                    pp.PowerType = inputBuffer[4];
-                                                    pp.Name = Name;
-                                                    MacroNameList.myMouseMacroName.Add(pp);
-                                                }
-                                                // ID 0 ends the name list, which chains into the
-                                                // synchronization request.
+                                                        pp.MacroID = inputBuffer[3];
+                                                        pp.PowerType = inputBuffer[4];
+                                                        pp.Name = Name;
+                                                        MacroNameList.myMouseMacroName.Add(pp);
+                                                    }
+                                                    // ID 0 ends the name list, which chains into the
+                                                    // synchronization request.
+                                                    if (inputBuffer[3] == 0)
+                                                    {
+                                                        //自动触发整键盘同步信息的读取指令
+                                                        GetSynchronizationBuff();
+                                                    }
+                                                    break;
+                                            }
+                                            break;
+                                        case 0x08:
+                                            break;
+                                        case 0x09:
+                                            if (inputBuffer[2] == 0x01)
+                                            {
+                                                // PostMessage returns without waiting for the window,
+                                                // so the reader is never blocked by the UI. The window
+                                                // tells these replies apart by wParam and gets byte 3
+                                                // as lParam.
+                                                FileIO.PostMessage(this.frmMainHandle, 0x0465, 1094, inputBuffer[3]);
+                                            }
+
+                                            if (inputBuffer[2] == 0x03)
+                                            {
                                                 if (inputBuffer[3] == 0)
                                                 {
-                                                    //自动触发整键盘同步信息的读取指令
-                                                    GetSynchronizationBuff();
+                                                    // Only the 0 state posts a message. State 1 only
+                                                    // sets IsDPIaction.
+                                                    IsDPIaction = false;
+                                                    FileIO.PostMessage(this.frmMainHandle, 0x0465, 1093, inputBuffer[3]);
                                                 }
-                                                break;
-                                        }
-                                        break;
-                                    case 0x08:
-                                        break;
-                                    case 0x09:
-                                        if (inputBuffer[2] == 0x01)
-                                        {
-                                            // PostMessage returns without waiting for the window,
-                                            // so the reader is never blocked by the UI. The window
-                                            // tells these replies apart by wParam and gets byte 3
-                                            // as lParam.
-                                            FileIO.PostMessage(this.frmMainHandle, 0x0465, 1094, inputBuffer[3]);
-                                        }
-
-                                        if (inputBuffer[2] == 0x03)
-                                        {
-                                            if (inputBuffer[3] == 0)
-                                            {
-                                                // Only the 0 state posts a message. State 1 only
-                                                // sets IsDPIaction.
-                                                IsDPIaction = false;
-                                                FileIO.PostMessage(this.frmMainHandle, 0x0465, 1093, inputBuffer[3]);
+                                                if (inputBuffer[3] == 1)
+                                                {
+                                                    IsDPIaction = true;
+                                                }
                                             }
-                                            if (inputBuffer[3] == 1)
+
+                                            if (inputBuffer[2] == 0x02)
                                             {
-                                                IsDPIaction = true;
+                                                // X and Y are single bytes, so each ranges from 0 to
+                                                // 255.
+                                                DPIvalueX = inputBuffer[4];
+                                                DPIvalueY = inputBuffer[5];
+                                                FileIO.PostMessage(this.frmMainHandle, 0x0465, 1009, inputBuffer[3]);
                                             }
-                                        }
 
-                                        if (inputBuffer[2] == 0x02)
-                                        {
-                                            // X and Y are single bytes, so each ranges from 0 to
-                                            // 255.
-                                            DPIvalueX = inputBuffer[4];
-                                            DPIvalueY = inputBuffer[5];
-                                            FileIO.PostMessage(this.frmMainHandle, 0x0465, 1009, inputBuffer[3]);
-                                        }
-
-                                        break;
-                                    case 0x0B:
-                                        // These events are raised on the reader thread, so
-                                        // WinForms handlers must marshal to the UI thread
-                                        // themselves. With no subscriber the call throws and the
-                                        // reader thread ends.
-                                        DPIStateSyn_Event(inputBuffer);
-                                        break;
-                                    case 0x0c:
-                                        if (inputBuffer[2] != 0)
-                                        {
-                                            byte[] buff = new byte[65];
-                                            buff[1] = 0x07;
-                                            buff[2] = 0x02;
-                                            SendToDevice64(buff, false, 1);
-                                        }
-                                        break;
-                                    case 0x0d:
-                                        if (inputBuffer[2] == 0)
-                                        {
-                                            // Byte 5 goes to LOGO_Status and byte 4 to
-                                            // Nine_Status, in that order.
-                                            GetLED_event(inputBuffer[5], inputBuffer[4]);
-                                        }
-                                        break;
-                                    case 0x0e:
-                                        break;
-                                    case 0x0f:
-                                        FileIO.PostMessage(this.frmMainHandle, 0x0465, 1099, inputBuffer[2]);
-                                        break;
-                                    case 0x15:
-                                        GetSynchronization_Event(inputBuffer); break;
-                                    case 0x16:
-                                        Debug.WriteLine("同步数据");
-                                        GetSynchronization_Key_Event(inputBuffer); break;
+                                            break;
+                                        case 0x0B:
+                                            // These events are raised on the reader thread, so
+                                            // WinForms handlers must marshal to the UI thread
+                                            // themselves. With no subscriber the call throws and only
+                                            // this report is dropped.
+                                            DPIStateSyn_Event(inputBuffer);
+                                            break;
+                                        case 0x0c:
+                                            if (inputBuffer[2] != 0)
+                                            {
+                                                byte[] buff = new byte[65];
+                                                buff[1] = 0x07;
+                                                buff[2] = 0x02;
+                                                // This overload clears the name list before the request.
+                                                SendToDevice64(buff);
+                                            }
+                                            break;
+                                        case 0x0d:
+                                            if (inputBuffer[2] == 0)
+                                            {
+                                                // Byte 5 goes to LOGO_Status and byte 4 to
+                                                // Nine_Status, in that order.
+                                                GetLED_event(inputBuffer[5], inputBuffer[4]);
+                                            }
+                                            break;
+                                        case 0x0e:
+                                            break;
+                                        case 0x0f:
+                                            FileIO.PostMessage(this.frmMainHandle, 0x0465, 1099, inputBuffer[2]);
+                                            break;
+                                        case 0x15:
+                                            GetSynchronization_Event(inputBuffer); break;
+                                        case 0x16:
+                                            Debug.WriteLine("同步数据");
+                                            GetSynchronization_Key_Event(inputBuffer); break;
 
 
+                                    }
+                                }
+                                catch (Exception)
+                                {
                                 }
                                 break;
 
@@ -849,6 +863,13 @@ namespace Common
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                // No read is pending here: each pass either completed its read or cancelled it.
+                if (hEvent != IntPtr.Zero) FileIO.CloseHandle(hEvent);
+                Marshal.FreeHGlobal(lpInBuffer);
+                Marshal.FreeHGlobal(pInt);
             }
         }
 

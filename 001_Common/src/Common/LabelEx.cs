@@ -133,7 +133,7 @@ namespace Common
                 default:
                     // An 8-pixel pen centred on the edge has about half its width clipped outside
                     // the control.
-                    using (System.Drawing.Pen Pen1 = new System.Drawing.Pen(new System.Drawing.SolidBrush(System.Drawing.Color.Brown), 8))
+                    using (System.Drawing.Pen Pen1 = new System.Drawing.Pen(System.Drawing.Color.Brown, 8))
                     {
                         System.Drawing.Rectangle Rect = new System.Drawing.Rectangle(
                         new System.Drawing.Point(0, 0),

@@ -275,6 +275,7 @@ namespace Common
             pe.Graphics.DrawString(((ListBoxItem)(this.Items[Index])).Time.ToString() + "ms", f, selBrush, 148, rec.Y + (ItemHeight - 20));//画时间
             if (((ListBoxItem)(this.Items[Index])).ItemImage != null)
                 pe.Graphics.DrawImage(((ListBoxItem)(this.Items[Index])).ItemImage, 60, rec.Y, 10, rec.Height - 3);
+            selBrush.Dispose();
         }
         private void DrawNormalItems(PaintEventArgs pe, int Index, Rectangle rec)
         {
@@ -334,6 +335,7 @@ namespace Common
             PaintEventArgs p = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             OnPaint(p);
             this.Refresh();
+            p.Graphics.Dispose();
 
         }
 
@@ -376,6 +378,7 @@ namespace Common
             OnPaint(p);
 
             this.Refresh();
+            p.Graphics.Dispose();
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
@@ -385,6 +388,7 @@ namespace Common
             OnPaint(p);
 
             this.Refresh();
+            p.Graphics.Dispose();
             base.OnMouseDoubleClick(e);
 
             // Editing starts only when double-click is enabled and a row is selected.
@@ -433,7 +437,8 @@ namespace Common
             this.SelectedColor = this.SelectedColor == Color.Empty ? Color.White : this.SelectedColor;
 
             // Brushes and pen are rebuilt on every paint so colour changes take effect on the next
-            // repaint.
+            // repaint; those of the last paint are released first.
+            if (TitleBrush != null) { TitleBrush.Dispose(); DescriptionBrush.Dispose(); BorderPens.Dispose(); SelectedBrush.Dispose(); }
             TitleBrush = new SolidBrush(TitleColor);
             DescriptionBrush = new SolidBrush(DescriptionColor);
             BorderPens = new Pen(BodyColor);

@@ -129,9 +129,9 @@ namespace Common
             // Allows only CJK ideographs in 一-龥, underscore, ASCII letters and digits. Backspace
             // is let through, and any other control character is swallowed.
             Regex exp = new Regex("^[一-龥_a-zA-Z0-9]+$");
-            // The weight check runs before backspace is allowed, so if the current text already
-            // weighs over 15, even backspace is rejected.
-            if (IsHanZi(e) > 15)
+            // Backspace passes the weight check, so a name that already weighs over 15 can still
+            // be shortened.
+            if (IsHanZi(e) > 15 && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
@@ -206,7 +206,7 @@ namespace Common
         //判断宏Name是在允许的范围之内否
         private int IsHanZi(KeyPressEventArgs e)
         {
-            // Weighs the pressed key plus the whole current text: letters and digits count 1,
+            // Weighs the pressed key plus the current text: letters and digits count 1,
             // chars outside \x00-\xff count 2, anything else counts 0.
             int n = 0;
             Regex reg = new Regex(@"^[^\x00-\xff]");//双字节汉字字符  
@@ -235,9 +235,9 @@ namespace Common
                 numZiMu = numZiMu + 1;
             }
 
-            // Selected text that the key would replace is still counted, e.g. "ab中" weighs 4, and
-            // typing 'c' makes 5.
-            foreach (char aa in txtEdit.Text)
+            // Selected text is left out, since the key replaces it, e.g. "ab中" weighs 4, and
+            // typing 'c' makes 5, or 1 with all of it selected.
+            foreach (char aa in txtEdit.Text.Remove(txtEdit.SelectionStart, txtEdit.SelectionLength))
             {
                 if (reg1.IsMatch(aa.ToString()))
                 {
@@ -310,6 +310,7 @@ namespace Common
                 else
                     pe.Graphics.DrawString(item.Title, Font, brushitem, 12f, rec.Y + 4);
             }
+            brushitem.Dispose();
         }
         private void DrawNormalItems(PaintEventArgs pe, int Index, Rectangle rec)
         {
@@ -364,6 +365,7 @@ namespace Common
             PaintEventArgs pee = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             OnPaint(pee);
             this.Refresh();
+            pee.Graphics.Dispose();
         }
  
         private void OnMouseWheel(object sender, MouseEventArgs e)
@@ -371,6 +373,7 @@ namespace Common
             PaintEventArgs pee = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             OnPaint(pee);
             this.Refresh();
+            pee.Graphics.Dispose();
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
@@ -378,6 +381,7 @@ namespace Common
             PaintEventArgs pee = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             OnPaint(pee);
             this.Refresh();
+            pee.Graphics.Dispose();
             // With no selection there is nothing to rename, so only the base handler runs.
             int Index = this.SelectedIndex;
             if (Index < 0)
@@ -445,6 +449,8 @@ namespace Common
             this.DescriptionColor = this.DescriptionColor.IsEmpty ? Color.Black : DescriptionColor;
             this.BodyColor = this.BodyColor.IsEmpty ? Color.LightSteelBlue : BodyColor;
             this.SelectedColor = this.SelectedColor.IsEmpty ? Color.White : SelectedColor;
+            // The brushes and pen of the last paint are released before new ones are made.
+            if (TitleBrush != null) { TitleBrush.Dispose(); DescriptionBrush.Dispose(); BorderPens.Dispose(); SelectedBrush.Dispose(); }
             TitleBrush = new SolidBrush(TitleColor);
             DescriptionBrush = new SolidBrush(DescriptionColor);
             BorderPens = new Pen(BodyColor);

@@ -31,8 +31,7 @@ namespace Common
 
         readonly GraphicsPath _path = new GraphicsPath();
         /// <summary>
-        /// The polygon and _path are built only on the first invalidation, so later resizes keep
-        /// the scale taken at that moment.
+        /// The polygon and _path are built on the first invalidation and again after each resize.
         /// </summary>
         private bool _mBIsFirstSetReion = true;
         private int _RgnRadius = 2;
@@ -144,9 +143,9 @@ namespace Common
                 {
                     return;
                 }
-                // Disable overrides any state and remains until a mouse or selection event sets
-                // another.
+                // Disable overrides any state; once enabled again the normal look returns.
                 if (Enabled == false) { _state = State.Disable; }
+                else if (_state == State.Disable) { _state = State.MouseLeave; }
                 Graphics graphics = e.Graphics;
                 graphics.SmoothingMode = SmoothingMode.HighQuality;
                 graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
@@ -257,9 +256,18 @@ namespace Common
                         }
                         break;
                 }
+                path.Dispose();
+                lineGradientBrush.Dispose();
+                pathPoints.Dispose();
+                pgb.Dispose();
+                pen.Dispose();
             }
             catch { }
-            ResumeLayout(false);
+            finally
+            {
+                // Also after the early returns, so every SuspendLayout is matched.
+                ResumeLayout(false);
+            }
         }
 
         public void DrawComboBoxText(
@@ -339,6 +347,7 @@ namespace Common
                     e.Graphics.DrawString("  " + text, Font, brush, drawRect, sf);
                 }
             }
+            sf.Dispose();
         } 
 
         protected override void Dispose(bool disposing)
@@ -346,8 +355,18 @@ namespace Common
             if (disposing)
             {
                 BtnNormalStateBgImg.Dispose();
+                BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            // The next invalidation builds the polygon for the new size.
+            _path.Reset();
+            _mBIsFirstSetReion = true;
+            base.OnSizeChanged(e);
         }
 
         protected override void OnSelectionChangeCommitted(EventArgs e)

@@ -35,6 +35,8 @@ namespace Common
 
             System.Diagnostics.Debug.WriteLine(newRect.Width.ToString());
             e.Graphics.FillRectangle(brush1, 1, 2, newRect.Width+8, newRect.Height);
+            brush0.Dispose();
+            brush1.Dispose();
 
             base.OnPaint(e);
         }

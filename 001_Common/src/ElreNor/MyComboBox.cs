@@ -81,15 +81,15 @@ namespace ElreNor
         }
         protected override void OnInvalidated(InvalidateEventArgs e)
         {
-            // This runs on every invalidation, but the geometry is built only on the first call.
+            // This runs on every invalidation, but the geometry is built only when it is due.
             SetReion();
             base.OnInvalidated(e);
         }
 
         public void SetReion()
         {
-            // Points are computed once, from the size at the first invalidation; later size
-            // changes keep the old points.
+            // Points are computed at the first invalidation and again at the first one after a
+            // size change.
             if (_mBisFirstSetReion)
             {
                 float width = this.Width;
@@ -129,8 +129,8 @@ namespace ElreNor
         // 绘制下拉框
         protected override void OnPaint(PaintEventArgs e)
         {
-            // SuspendLayout is paired with ResumeLayout(false) at the end so painting triggers no
-            // layout pass.
+            // SuspendLayout is paired with ResumeLayout(false) in the finally, after the early
+            // returns too, so painting triggers no layout pass.
             this.SuspendLayout();
             try
             {
@@ -141,6 +141,11 @@ namespace ElreNor
                 {
                     // A disabled control is drawn as Disable whatever the last mouse state was.
                     this._state = State.Disable;
+                }
+                else if (this._state == State.Disable)
+                {
+                    // Enabled again: back to the normal look.
+                    this._state = State.MouseLeave;
                 }
 
                 Graphics g = e.Graphics;
@@ -243,11 +248,19 @@ namespace ElreNor
                             break;
                         }
                 }
+                outPath.Dispose();
+                bru1.Dispose();
+                insidePath.Dispose();
+                bru2.Dispose();
+                pen.Dispose();
             }
             catch
             {
             }
-            this.ResumeLayout(false);
+            finally
+            {
+                this.ResumeLayout(false);
+            }
             return;
         }
 
@@ -296,6 +309,7 @@ namespace ElreNor
                         StringFormat sf = new StringFormat();
                         //画下拉框中下拉表中的字符串
                         e.Graphics.DrawString(strText, this.Font, brush, r1, stringFormat);
+                        sf.Dispose();
                     }
                     else
                     {
@@ -310,6 +324,7 @@ namespace ElreNor
                     }
 
                 }
+                stringFormat.Dispose();
             }
         }
 
@@ -318,19 +333,24 @@ namespace ElreNor
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            // The next invalidation builds the points and the path for the new size.
+            this._path.Reset();
+            this._mBisFirstSetReion = true;
             base.OnSizeChanged(e);
            
            
         }
         
         /// <summary>
-        /// Only the normal-state image is disposed here.
+        /// Disposes both state images and the path.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
                 this.BtnNormalStateBgImg.Dispose();
+                this.BtnLightStateBgImg.Dispose();
+                this._path.Dispose();
             }
             base.Dispose(disposing);
         }
