@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -71,6 +72,7 @@ namespace Tests
 
             light.IsPlay = false;
             light.Close();
+            Assert.Equal(LEDentity.LightMode.用户自定义, light.LEDentity.Mode);
             ProgramData.Field<MyXML>(main, "myXml").ReadCurrentProfile(DeviceInfo.m_sCurConfigFile);
             using (G91LigitSetting again = (G91LigitSetting)ProgramData.Invoke(main, "NewLightWindow"))
             {
@@ -104,6 +106,24 @@ namespace Tests
             ProgramData.Click(Part<Control>("btnCanlen"));
             Assert.False(light.Visible);
             Assert.Equal(opening, light.LEDentity.Mode);
+        }
+
+        [Fact]
+        public void CustomWithNoSavedSelectionSendsTheTwoSwatchesItShows()
+        {
+            light.IsPlay = false;
+            light.Close();
+            File.WriteAllText(DeviceInfo.m_sCurConfigFile, File.ReadAllText(DeviceInfo.m_sCurConfigFile).Replace("CustomizeColorIndex=\"127\"", "CustomizeColorIndex=\"0\""));
+            ProgramData.Field<MyXML>(main, "myXml").ReadCurrentProfile(DeviceInfo.m_sCurConfigFile);
+            using (G91LigitSetting custom = (G91LigitSetting)ProgramData.Invoke(main, "NewLightWindow"))
+            {
+                custom.Show();
+                ProgramData.Field<ComboBox>(custom, "myEffect").SelectedIndex = 2;
+                Assert.Equal(new[] { true, true, false }, custom.ColorList.Take(3).Select(c => c.CurrentColor));
+                ProgramData.AnswerNextWindow(() => ProgramData.Click(ProgramData.Field<Control>(custom, "btnApp")), DialogResult.OK);
+                Assert.Equal(3, KeptReport()[20]);
+                custom.IsPlay = false;
+            }
         }
 
         [Fact]

@@ -94,6 +94,8 @@ namespace Tests
         {
             NewMacro("脚本_1");
             ProgramData.Click(Part("btnStart"));
+            // B was held when recording started.
+            Key(Keys.B, 257);
             Key(Keys.A, 256);
             Key(Keys.A, 256);
             Key(Keys.A, 257);
@@ -107,8 +109,8 @@ namespace Tests
             Assert.Null(ProgramData.Field<object>(DeviceInfo._findHidBll, "hook"));
 
             ListBoxItem[] entries = Entries(editor);
-            Assert.Equal(new[] { 2, 3, 4, 5, 9 }, entries.Select(e => e.EventType));
-            Assert.Equal(new[] { "A", "A", "右键", "右键", "向下滚动" }, entries.Select(e => e.Title));
+            Assert.Equal(new[] { 3, 2, 3, 4, 5, 9 }, entries.Select(e => e.EventType));
+            Assert.Equal(new[] { "B", "A", "A", "右键", "右键", "向下滚动" }, entries.Select(e => e.Title));
             Assert.All(entries, e => Assert.Equal(10, e.Time));
         }
 
@@ -129,6 +131,13 @@ namespace Tests
             ProgramData.Click(Part("btnStop"));
             string[] titles = { "A", "C", "C", "中键", "中键", "向下滚动", "A", "向上滚动" };
             Assert.Equal(titles, Entries(editor).Select(e => e.Title));
+            // A delay of 600 ms puts 02 in the wheel record's high delay byte.
+            ListBox data = ProgramData.Field<ListBox>(editor, "listMacroData");
+            data.SelectedIndex = 5;
+            ProgramData.Invoke(data, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+            ProgramData.Field<TextBox>(data, "txtEdit").Text = "600";
+            ProgramData.Invoke(data, "KeyDowns", data, new KeyEventArgs(Keys.Enter));
+            Assert.Equal(600, Entries(editor)[5].Time);
             Save("脚本_1");
             Assert.Contains("MacroID=\"1\"", File.ReadAllText(DeviceInfo.m_sCurConfigFile));
 
@@ -139,6 +148,7 @@ namespace Tests
                 ListBoxItem[] entries = Entries(reopened);
                 Assert.Equal(new[] { 2, 2, 3, 4, 5, 9, 3, 8 }, entries.Select(e => e.EventType));
                 Assert.Equal(titles, entries.Select(e => e.Title));
+                Assert.Equal(600, entries[5].Time);
                 Assert.Equal(10, entries[7].Time);
             }
             finally
@@ -169,12 +179,16 @@ namespace Tests
             NewMacro("脚本_1");
             RecordKeyAndWheel();
             Save("脚本_1");
+            // A profile without its lighting gets it back when the buttons are stored.
+            string profile = File.ReadAllText(DeviceInfo.m_sCurConfigFile);
+            File.WriteAllText(DeviceInfo.m_sCurConfigFile, System.Text.RegularExpressions.Regex.Replace(profile, "<MyLight .*</MyLight>", ""));
             int before = synchronized;
             ProgramData.AnswerNextWindow(() => ProgramData.Click(Part("btnDel")), DialogResult.OK);
             Assert.True(ProgramData.PumpUntil(() => synchronized > before));
             Assert.Empty(MacroNameList.myMouseMacroName);
             Assert.Empty(Names());
             Assert.DoesNotContain("MacroRoot", File.ReadAllText(DeviceInfo.m_sCurConfigFile));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(DeviceInfo.m_sCurConfigFile), "<MyLight "));
             Assert.Contains(MouseStandIn.Log(log), l => l.StartsWith("W 00 03 01"));
         }
 
@@ -183,6 +197,7 @@ namespace Tests
         {
             NewMacro("脚本_1");
             RecordKeyAndWheel();
+            Save("脚本_1");
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "导出.ini");
@@ -200,6 +215,7 @@ namespace Tests
             ProgramData.ChooseFile(() => ProgramData.Click(Part("btnImput")), file);
             Assert.True(ProgramData.PumpUntil(() => synchronized > before && Listed("导入")));
             Assert.Equal(new[] { "脚本_1", "导入" }, Names());
+            Assert.Contains(MouseStandIn.Log(log), l => l.StartsWith("W 00 01 01 02"));
         }
     }
 }

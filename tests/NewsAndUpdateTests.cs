@@ -50,6 +50,23 @@ namespace Tests
         }
 
         [Fact]
+        public void UserInformationIsNotPostedWhenTheSettingsNameNoAddressForIt()
+        {
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataFile", "UpdateFile", "TaskNews.xml");
+            string text = File.ReadAllText(settings);
+            File.WriteAllText(settings, System.Text.RegularExpressions.Regex.Replace(text, "<postIP1 [^>]*>", ""));
+            try
+            {
+                new GetUserInfro().GetCustomInfro();
+                Assert.DoesNotContain("/post1", server.Posted);
+            }
+            finally
+            {
+                File.WriteAllText(settings, text);
+            }
+        }
+
+        [Fact]
         public void NewsCheckStoresANewerTaskWhosePictureOpensFromTheMessageListAndIgnoresItOnceStored()
         {
             TaskEntity task = new Up().CheckNews();

@@ -36,6 +36,8 @@ namespace AutoUpdateServer
             }
             StreamReader streamReader = new StreamReader(myStream, encoding);
             html = streamReader.ReadToEnd();
+            // Closing the reader closes the response stream and frees the connection.
+            streamReader.Close();
 
             return html;
         }
@@ -323,7 +325,7 @@ namespace AutoUpdateServer
         public int GetSystem()
         {
             OperatingSystem osInfo = Environment.OSVersion;
-            if ((osInfo.Version.Major >= 6) && (osInfo.Version.Minor > 1))
+            if ((osInfo.Version.Major > 6) || ((osInfo.Version.Major == 6) && (osInfo.Version.Minor > 1)))
                 return 3;
             else
                 if ((osInfo.Version.Major >= 6) && (osInfo.Version.Minor == 1))
@@ -487,6 +489,13 @@ namespace AutoUpdateServer
                     {
                         Exists = true;
                     }
+                    // Closing frees the connection for the next request to this host.
+                    resp.Close();
+                }
+                catch (UriFormatException)
+                {
+                    // No address, such as an empty one when the settings lack it: not reachable.
+                    Exists = false;
                 }
                 catch (WebException ex)
                 {

@@ -48,13 +48,14 @@ namespace AutoUpdateServer
                     HttpWebRequest httpWebRequest = WebRequest.Create(myUri) as HttpWebRequest;
                     httpWebRequest.Method = "HEAD";
                     httpWebRequest.Timeout = 5000;
-                    httpWebRequest.Method = "POST";
                     WebResponse response = httpWebRequest.GetResponse();
                     HttpWebResponse httpResponse = (HttpWebResponse)response;
                     if (httpResponse.StatusCode == HttpStatusCode.OK)
                     {
                         Exists = true;
                     }
+                    // Closing frees the connection for the next request to this host.
+                    response.Close();
                 }
                 catch (WebException ex)
                 {

@@ -88,6 +88,8 @@ namespace Common
 
                 g.DrawString(MessageText, f, Brushes.Blue, MessageTextRect, sft);
             }
+            // Only the font made for this paint is released; Font belongs to the control.
+            if (!isTitle) f.Dispose();
         }
 
 

@@ -129,14 +129,14 @@ namespace Common
         protected override void OnMouseEnter(EventArgs e)
         {
             // A null ToolTipText is not string.Empty, so it still triggers the tooltip and hover
-            // image. A null HoverImage clears the picture.
+            // image. Without a HoverImage the picture stays as it is.
             if (ToolTipText != string.Empty)
             {
                 // Deactivating before re-showing makes the new text take effect.
                 HideToolTip();
                 ShowTooTip(ToolTipText);
 
-                this.Image = _HoverImage;
+                if (_HoverImage != null) this.Image = _HoverImage;
             }
 
             // Color.Empty, the default, leaves BackColor unchanged.
@@ -187,6 +187,12 @@ namespace Common
             }
 
             base.OnMouseLeave(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _toolTip.Dispose();
+            base.Dispose(disposing);
         }
 
 

@@ -107,9 +107,9 @@ namespace FL600
             this.screenHeight = rect.Height;
             this.screenWidth = rect.Width;
             // Place the form at the bottom-right of the primary working area. For example, a
-            // 1920x1040 area and a 265x170 form give (1655, 870).
-            this.currentX = screenWidth - this.Width;
-            this.currentY = screenHeight - this.Height;
+            // 1920x1040 area at (0, 0) and a 265x170 form give (1655, 870).
+            this.currentX = rect.X + screenWidth - this.Width;
+            this.currentY = rect.Y + screenHeight - this.Height;
             this.Location = new Point(currentX, currentY);
             // Slide in upward from the bottom edge over 300 ms.
             AnimateWindow(this.Handle, 300, AW_SLIDE + AW_VER_NEGATIVE); 
@@ -160,7 +160,9 @@ namespace FL600
             System.Diagnostics.Process.Start(linkUri.AbsoluteUri); 
 
             string s =  BuildClickXml();
-          
+            // A missing settings file or a failed report ends the click here; the link is open.
+            try
+            {
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
 
@@ -173,7 +175,7 @@ namespace FL600
                     doc.Load(Application.StartupPath + @"\DataFile\UpdateFile\TaskNews.xml");
                 }
                 // TaskNews.xml must contain a postIP2 element with a value attribute, or this line
-                // throws.
+                // throws and nothing is reported.
                 string postIp2 = doc.SelectSingleNode("//postIP2").Attributes["value"].Value.ToString(); 
 
                 // The click report is posted only when the HEAD probe says the address answers.
@@ -186,7 +188,10 @@ namespace FL600
                    string HtmlCode2 = this.OpenReadWithHttp(postIp2, s, "utf-8");
 
                 }
-           
+            }
+            catch (Exception)
+            {
+            }
         }
 
         public  bool CheckUrlIsExists(string url)
@@ -220,6 +225,8 @@ namespace FL600
                     {
                         isExists = true;
                     }
+                    // Closing frees the connection for the next request to this host.
+                    httpWebReponse.Close();
                 }
                 catch (WebException ex)
                 {
@@ -229,6 +236,7 @@ namespace FL600
                         // returns true. With no response at all, such as a timeout, the cast
                         // yields null. The catch then falls back to the status, which gives false.
                         isExists = (ex.Response as HttpWebResponse).StatusCode != HttpStatusCode.NotFound;
+                        ex.Response.Close();
                     }
                     catch
                     {
@@ -329,6 +337,8 @@ namespace FL600
                 break;
                 }
             }
+            queryCollection.Dispose();
+            query.Dispose();
             return mac;
         }
 

@@ -175,7 +175,7 @@ namespace LORVEZA
             Steps failedAt = Steps.PARSEDDLD;
             btnFirmware.Enabled = false;
             progressFirmware.Value = 0;
-            loader.HexDataCheckSum = delegate(int count) { BeginInvoke(new MethodInvoker(delegate { progressFirmware.Maximum = Math.Max(1, count - 1); })); };
+            loader.HexDataCheckSum = delegate(int count) { BeginInvoke(new MethodInvoker(delegate { progressFirmware.Maximum = Math.Max(1, count); })); };
             loader.UpdateUIDelegate = delegate(int step) { BeginInvoke(new MethodInvoker(delegate { progressFirmware.Value += step; })); };
             loader.OnStatusChange += delegate(Steps step, object[] result)
             {

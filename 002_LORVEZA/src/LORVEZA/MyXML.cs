@@ -302,6 +302,7 @@ namespace LORVEZA
         {
             string CurrentActiveConfig = string.Empty;
             liConfigName.Clear();
+            liConfigApp.Clear();
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(DataBaseFileDir);
             /*选择根节点*/
@@ -530,9 +531,9 @@ namespace LORVEZA
                             }
                         }
                     }
-                    xmlDoc.Save(ConfigFileDir);
                 }
-                if (myLEDLight != null)
+                // A profile without MyLight gets one; an existing one is updated in place.
+                if (myLEDLight == null)
                 {
                     string s = string.Empty;
                     for (int i = 0; i < Ledentity.ColorBuff.Length; i++)
@@ -576,6 +577,8 @@ namespace LORVEZA
                         }
                     }
                 }
+                // Saved once both parts are in the document.
+                xmlDoc.Save(ConfigFileDir);
             }
             catch (Exception)
             {
@@ -852,6 +855,11 @@ namespace LORVEZA
             catch (Exception)
             {
                 RegistryKey MyReg = Registry.CurrentUser.OpenSubKey("Software\\G91Pro\\G91Pro Driver\\Settings", true);
+                // Without the key under HKCU either, the default language is used.
+                if (MyReg == null)
+                {
+                    return "Chinese";
+                }
                 if (MyReg.GetValue("LANGUAGE") != null)
                 {
                     string settingValue = MyReg.GetValue("LANGUAGE").ToString();
@@ -1180,6 +1188,8 @@ namespace LORVEZA
                     {
                         Exists = true;
                     }
+                    // Closing frees the connection for the next request to this host.
+                    MyResp.Close();
                 }
                 catch (WebException ex)
                 {
@@ -1741,7 +1751,7 @@ namespace LORVEZA
                         tempMacro.Add(MacroID);
                         tempMacro.Add(MacroType);
                         tempMacro.Add(MacroSize);
-                        string[] tmp = MacroData.Split(',');
+                        string[] tmp = MacroData.Split(' ');
                         for (int j = 0; j < tmp.Length; j++)
                         {
                             tempMacro.Add(tmp[j]);

@@ -53,13 +53,18 @@ namespace PSoC1_USB_Bootloader_Host
                 if (HID_API.HidD_GetPreparsedData(hidHandle, ref preparsedDataPointer))
                 {
                     HID_API.HidP_GetCaps(preparsedDataPointer, ref hidCaps);
-                    hidOutputReport = new byte[hidCaps.InputReportByteLength];
-                    hidInputReport = new byte[hidCaps.OutputReportByteLength];
+                    // Only the capabilities are needed from the preparsed data.
+                    HID_API.HidD_FreePreparsedData(preparsedDataPointer);
+                    hidOutputReport = new byte[hidCaps.OutputReportByteLength];
+                    hidInputReport = new byte[hidCaps.InputReportByteLength];
                     if (hidInputReport == null || hidOutputReport == null)
                         return false;
                 }
                 else
+                {
+                    HID_API.CloseHandle(hidHandle);
                     return false;
+                }
                 // Drops stale input reports so the first read returns the reply to the first
                 // write.
                 HID_API.HidD_FlushQueue(hidHandle);
@@ -131,11 +136,12 @@ namespace PSoC1_USB_Bootloader_Host
             returnCode = HID_API.ReadFile(hidHandle, hidInputReport, hidCaps.InputReportByteLength, out numBytesRead, ref lpOverlapped);
             HID_API.CloseHandle(lpOverlapped.hEvent);
             statusPacket = hidInputReport;
-            // && binds tighter than ||, so each condition groups as A || (B && C) || D.
-            if (statusPacket[1] != 0x20 || statusPacket[2] != 0x20
-                        && statusPacket[1] != 0x21 || statusPacket[2] != 0x21)
-                if (statusPacket[0] != 0x00 && statusPacket[1] != 0x01
-                            && statusPacket[0] != 0x00 && statusPacket[1] != 0x02)
+            // After report ID 0, a status of 20 20 or 21 21, or a first byte of 01 or 02, passes;
+            // any other reply fails the read.
+            if ((statusPacket[1] != 0x20 || statusPacket[2] != 0x20)
+                        && (statusPacket[1] != 0x21 || statusPacket[2] != 0x21))
+                if ((statusPacket[0] != 0x00 || statusPacket[1] != 0x01)
+                            && (statusPacket[0] != 0x00 || statusPacket[1] != 0x02))
                     return false;
             return returnCode;
         }

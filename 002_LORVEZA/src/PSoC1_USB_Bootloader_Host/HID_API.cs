@@ -111,6 +111,9 @@ namespace PSoC1_USB_Bootloader_Host
                     ref IntPtr PreparsedData
         );
 
+        [DllImport("hid.dll", SetLastError = true)]
+        internal static extern bool HidD_FreePreparsedData(IntPtr PreparsedData);
+
         /// <summary>
         /// Returns an NTSTATUS code rather than a bool.
         /// </summary>

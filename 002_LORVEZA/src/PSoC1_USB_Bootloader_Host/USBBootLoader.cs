@@ -69,14 +69,15 @@ namespace PSoC1_USB_Bootloader_Host
             {
                 values = new Object[] { false };
                 NotifyStepCompleted(Steps.ENTERBOOTLOADER, values);
+                DisconnectFromUSBDevice();
                 return hr;
             }
             values = new Object[] { true };
             NotifyStepCompleted(Steps.ENTERBOOTLOADER, values);
             #region new 代码会出发更新进度条
-            // Receives Count - 1. With 10 lines, record 0 enters, records 1 to 8 are programmed,
-            // and record 9 exits.
-            HexDataCheckSum(m_dataList.Count - 1);
+            // Receives the number of records programmed, Count - 2. With 10 lines, record 0
+            // enters, records 1 to 8 are programmed, and record 9 exits.
+            HexDataCheckSum(m_dataList.Count - 2);
             // Skips the first and last records, which are sent by EnterBootloader and
             // ExitBootloader.
             for (int count = 1; count < m_dataList.Count - 1; count++)
@@ -90,6 +91,7 @@ namespace PSoC1_USB_Bootloader_Host
                     // order.
                     values = new Object[] { count, m_dataList.Count - 1, false };
                     NotifyStepCompleted(Steps.PROGRAM, values);
+                    DisconnectFromUSBDevice();
                     return hr;
                 }
                 UpdateUIDelegate(1);
@@ -105,6 +107,7 @@ namespace PSoC1_USB_Bootloader_Host
             {
                 values = new Object[] { false };
                 NotifyStepCompleted(Steps.EXITBOOTLOADER, values);
+                DisconnectFromUSBDevice();
                 return hr;
             }
             values = new Object[] { true };
@@ -112,8 +115,8 @@ namespace PSoC1_USB_Bootloader_Host
 
            
 
-            // Only runs after the exit command has succeeded. Earlier failures return without
-            // disconnecting.
+            // Only runs after the exit command has succeeded. Earlier failures after the connect
+            // disconnect before they return.
             if (!DisconnectFromUSBDevice())
             {
                 values = new Object[] { false };
@@ -189,6 +192,8 @@ namespace PSoC1_USB_Bootloader_Host
                 return false;
             while ((line = sr.ReadLine()) != null)
                 lines.Add(line);
+            // Closed before parsing, so a line that can't be parsed leaves no file open.
+            sr.Close();
             foreach (string r in lines)
             {
                 byte[] bytedata = new byte[78];
@@ -199,8 +204,8 @@ namespace PSoC1_USB_Bootloader_Host
                 }
                 dataList.Add(bytedata);
             }
-            sr.Close();
-            return true;
+            // A file with no records has nothing to enter the bootloader with.
+            return dataList.Count > 0;
         }
 
         //Connect to bootloader

@@ -184,7 +184,8 @@ namespace JALLAVAN.子界面
 			tempLED.customerFrame = LED.customerFrame;
 			tempLED.ColorIndex = LED.ColorIndex;
 			tempLED.ColorCycleFrame = LED.ColorCycleFrame;
-			tempLED.ColorBuff = LED.ColorBuff;
+			// A copy of the colours, so a later change to one entity leaves the other alone.
+			tempLED.ColorBuff = (byte[])LED.ColorBuff.Clone();
 			tempLED.BreatherFrame = LED.BreatherFrame;
 		}
 
@@ -235,7 +236,7 @@ namespace JALLAVAN.子界面
 
 		public void ControlInit()
 		{
-			this.Index = this.LEDentity.ModeIndex;
+			this.Index = this.LEDentity.ColorIndex;
 			switch (this.LEDentity.Mode)
 			{
 			case LEDentity.LightMode.七彩循环:
@@ -793,11 +794,12 @@ namespace JALLAVAN.子界面
 					}
 				}
 				box.Invalidate();
-				this.IsPlay = true;
-				this.CustomizeColorThread = new Thread(new ThreadStart(this.CustomizeColor));
-				this.CustomizeColorThread.IsBackground = true;
-				this.CustomizeColorThread.Start();
 			}
+			// color1_MouseDown stopped the preview; it restarts with the new set.
+			this.IsPlay = true;
+			this.CustomizeColorThread = new Thread(new ThreadStart(this.CustomizeColor));
+			this.CustomizeColorThread.IsBackground = true;
+			this.CustomizeColorThread.Start();
 		}
 
 		/// <summary>
@@ -925,7 +927,8 @@ namespace JALLAVAN.子界面
 				}
 				else
 				{
-					// With no saved selection, the first two slots are selected.
+					// With no saved selection, the first two slots are selected, and the mask says so.
+					this.LEDentity.CustomizeColorIndex = 3;
 					this.ColorList[0].CurrentColor = true;
 					this.ColorList[1].CurrentColor = true;
 					this.ColorList[0].Invalidate();
@@ -1134,12 +1137,14 @@ namespace JALLAVAN.子界面
 			case LEDentity.LightMode.关闭:
 				break;
 			case LEDentity.LightMode.呼吸:
+				this.IsPlay = true;
 				this.BrightThead = new Thread(new ThreadStart(this.delayColor));
 				this.BrightThead.IsBackground = true;
 				this.BrightThead.Start();
 				break;
 			case LEDentity.LightMode.常亮:
-				this.Alawlas(sender);
+				// The selected slot took the colour and stays the one selected.
+				this.Alawlas(this.ColorList[this.Index]);
 				break;
 			}
 		}
@@ -1364,9 +1369,13 @@ namespace JALLAVAN.子界面
 			this.ControlInit();
 			this.IsPlay = true;
 			this.myEffect.SelectedIndex = 3;
-			this.QICaiBrightThread = new Thread(new ThreadStart(this.QiCaiColor));
-			this.QICaiBrightThread.IsBackground = true;
-			this.QICaiBrightThread.Start();
+			// When ControlInit switched the effect, its handler has started the preview already.
+			if (this.QICaiBrightThread == null || !this.QICaiBrightThread.IsAlive)
+			{
+				this.QICaiBrightThread = new Thread(new ThreadStart(this.QiCaiColor));
+				this.QICaiBrightThread.IsBackground = true;
+				this.QICaiBrightThread.Start();
+			}
 		}
 
 		/// <summary>

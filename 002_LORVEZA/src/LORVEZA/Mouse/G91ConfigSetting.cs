@@ -652,10 +652,12 @@ namespace LORVEZA.Mouse
                     buffer[4] = (byte)num;
                     // The first chunk is checked against the base address the device reported.
                     // Later chunks are checked against LastAccessMouse, so a chunk is sent only
-                    // when the device's last access matches the expected address.
+                    // when the device's last access matches the expected address. Only a chunk
+                    // that is sent moves offset on, so a reply at another address skips no data.
                     if (num == rec_addr)
                     {
                         DeviceInfo._findHidBll._myHid.SendToDevice64(buffer);
+                        offset += buffer[5];
                         // A zero-length chunk marks the end of the current macro. The next one is
                         // then started through GetPower, and after the last macro, GetPower's
                         // other branch sends the settings.
@@ -668,8 +670,6 @@ namespace LORVEZA.Mouse
                             GetPower();
                         }
                     }
-
-                    offset += buffer[5];
                 }
             }
             catch (Exception)

@@ -922,35 +922,43 @@ namespace LORVEZA.Mouse
 		}
 
 		/// <summary>
-		/// Uses the same free-ID search as NewMacroNo, but leaves ID 0 out of the scan.
+		/// Uses the same free-ID search as NewMacroNo, but leaves ID 0 out of the scan. With no
+		/// other ID left, it falls back to ID 1 as NewMacroNo does.
 		/// </summary>
 		private void CopyMacroNo()
 		{
 			bool flag = true;
 			if (this.listMacroName.Items.Count > 0)
 			{
-				ArrayList arrayList = new ArrayList();
-				foreach (Common.ListBoxItem listBoxItem in this.listMacroName.Items)
+				try
 				{
-					if (listBoxItem.MacroID != 0)
+					ArrayList arrayList = new ArrayList();
+					foreach (Common.ListBoxItem listBoxItem in this.listMacroName.Items)
 					{
-						arrayList.Add(listBoxItem.MacroID);
+						if (listBoxItem.MacroID != 0)
+						{
+							arrayList.Add(listBoxItem.MacroID);
+						}
+					}
+					arrayList.Sort();
+					int num = Convert.ToInt32(arrayList[0]);
+					while (num <= arrayList.Count)
+					{
+						if (num == Convert.ToInt32(arrayList[num - 1]))
+						{
+							this.MacroID = num;
+						}
+						else
+						{
+							flag = false;
+							break;
+						}
+						num++;
 					}
 				}
-				arrayList.Sort();
-				int num = Convert.ToInt32(arrayList[0]);
-				while (num <= arrayList.Count)
+				catch (Exception)
 				{
-					if (num == Convert.ToInt32(arrayList[num - 1]))
-					{
-						this.MacroID = num;
-					}
-					else
-					{
-						flag = false;
-						break;
-					}
-					num++;
+					this.MacroID = 0;
 				}
 			}
 			else
@@ -973,6 +981,8 @@ namespace LORVEZA.Mouse
 
 		private void MacroCreate()
 		{
+			// New, copy and import all send the create command.
+			this.CmdType = 1;
 			this.PackPower();
 		}
 
@@ -1231,6 +1241,7 @@ namespace LORVEZA.Mouse
 					{
 						this.offset = 0;
 						DeviceInfo._findHidBll._myHid.End = true;
+						this.IsCreate = true;
 						this.btnSave.Enabled = DeviceInfo._findHidBll._myHid.End;
 						this.btnNew.Enabled = DeviceInfo._findHidBll._myHid.End;
 						this.btnCopy.Enabled = DeviceInfo._findHidBll._myHid.End;
@@ -2045,7 +2056,16 @@ namespace LORVEZA.Mouse
 				if (!this.InsertMacro)
 				{
 					listBoxItem.Time = 0;
-					(this.listMacroData.SelectedItem as Common.ListBoxItem).Time = this.CalcDelay();
+					// A release that comes first, of a key held when recording started, starts the
+					// clock as a first press does.
+					if (this.ItemNumber > 1)
+					{
+						(this.listMacroData.SelectedItem as Common.ListBoxItem).Time = this.CalcDelay();
+					}
+					else
+					{
+						this.TempCurrentDelay = System.DateTime.Now;
+					}
 					this.dSkinScrollBar.Value = 100;
 					if (this.dSkinScrollBar.ScrollBarLenght > 20)
 					{

@@ -60,7 +60,8 @@ namespace LORVEZA.子界面
             this.MyAdvencedSetting = _MyAdvencedSetting;
             this.LEDentity = _LEDentity;
             TempLEDentity = new LEDentity();
-            // Snapshot of the entity as it was on opening; FormClosing copies it back.
+            // Snapshot of the entity as it was on opening or last applied or reset; FormClosing
+            // copies it back.
             Copy(TempLEDentity, LEDentity);
             InItResetBuff();
             AddColor();
@@ -173,7 +174,7 @@ namespace LORVEZA.子界面
         /// </summary>
         public void ControlInit()
         {
-            Index = LEDentity.ModeIndex;
+            Index = LEDentity.ColorIndex;
             switch (LEDentity.Mode)
             {
                 case LEDentity.LightMode.七彩循环:
@@ -249,8 +250,8 @@ namespace LORVEZA.子界面
             }
         }
         /// <summary>
-        /// Copies field by field. ColorBuff is an array, so only the reference is copied and both
-        /// entities share the same colour bytes afterwards.
+        /// Copies field by field. ColorBuff is copied too, so the two entities never share the
+        /// same colour bytes.
         /// </summary>
         public void Copy(LEDentity tempLED, LEDentity LED)
         {
@@ -261,7 +262,7 @@ namespace LORVEZA.子界面
             tempLED.customerFrame = LED.customerFrame;
             tempLED.ColorIndex = LED.ColorIndex;
             tempLED.ColorCycleFrame = LED.ColorCycleFrame;
-            tempLED.ColorBuff = LED.ColorBuff;
+            tempLED.ColorBuff = (byte[])LED.ColorBuff.Clone();
             tempLED.BreatherFrame = LED.BreatherFrame;
         }
         /// <summary>
@@ -425,6 +426,8 @@ namespace LORVEZA.子界面
             DeviceInfo._findHidBll._myHid.SendToDevice64(_array);
             myxml.ModifyLED(DeviceInfo.m_sCurConfigFile, LEDentity);
             myxml.UpdateColor(DeviceInfo.m_sCurConfigFile, this.DefaultColor);
+            // What the mouse and the profile now hold is what closing the window keeps.
+            Copy(TempLEDentity, LEDentity);
             LEDSave_event(LEDentity);
             G91Message g91message = new G91Message("应用成功!", 1);
             g91message.ShowDialog();
@@ -547,6 +550,9 @@ namespace LORVEZA.子界面
                     }
                     else
                     {
+                        // With no saved selection the first two swatches are selected, and the
+                        // mask says so.
+                        LEDentity.CustomizeColorIndex = 3;
                         ColorList[0].CurrentColor = true;
                         ColorList[1].CurrentColor = true;
                         ColorList[0].Invalidate();
@@ -1032,14 +1038,14 @@ namespace LORVEZA.子界面
                         }
                     }
                     PicBox.Invalidate();
-                    // The preview thread was stopped in color_MouseDown and is restarted here with
-                    // the reduced set.
-                    IsPlay = true;
-                    CustomizeColorThread = new Thread(CustomizeColor);
-                    CustomizeColorThread.IsBackground = true;
-                    CustomizeColorThread.Start();
                 }
             }
+            // The preview thread was stopped in color_MouseDown and is restarted here with the
+            // new set.
+            IsPlay = true;
+            CustomizeColorThread = new Thread(CustomizeColor);
+            CustomizeColorThread.IsBackground = true;
+            CustomizeColorThread.Start();
         }
         private void DefaultCurrentColor()
         {
@@ -1244,14 +1250,19 @@ namespace LORVEZA.子界面
                 // buffer.
                 Array.Copy(ResetBuff, 21, LEDentity.ColorBuff, 0, 21);
                 myxml.ModifyLED(DeviceInfo.m_sCurConfigFile, LEDentity);
+                Copy(TempLEDentity, LEDentity);
                 AddColor();
                 GetColor();
                 ControlInit();
                 IsPlay = true;
                 myEffect.SelectedIndex = 3;
-                QICaiBrightThread = new Thread(QiCaiColor);
-                QICaiBrightThread.IsBackground = true;
-                QICaiBrightThread.Start();
+                // When ControlInit switched the effect, its handler has started the preview already.
+                if (QICaiBrightThread == null || !QICaiBrightThread.IsAlive)
+                {
+                    QICaiBrightThread = new Thread(QiCaiColor);
+                    QICaiBrightThread.IsBackground = true;
+                    QICaiBrightThread.Start();
+                }
             }
         }
 
