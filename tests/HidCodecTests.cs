@@ -6,13 +6,13 @@ namespace Tests
     public class HidCodecTests
     {
         [Fact]
-        public void MacroNameSurvivesChangecodeThenByteTOWore()
+        public void MacroNameSurvivesChangecodeThenByteToString()
         {
             HIDCommonClass hid = new HIDCommonClass();
             byte[] code = hid.Changecode(" 脚本_1 ");
             Assert.Equal(30, code.Length);
             Assert.Equal(new byte[] { 0x81, 0x1A, 0x67, 0x2C, 0x00, 0x5F, 0x00, 0x31 }, new byte[] { code[0], code[1], code[2], code[3], code[4], code[5], code[6], code[7] });
-            Assert.Equal("脚本_1", hid.ByteTOWore(code));
+            Assert.Equal("脚本_1", hid.ByteToString(code));
         }
 
         [Fact]

@@ -153,7 +153,7 @@ namespace Common
             devicePathNameList.Clear();
             try
             {
-                bool tes = false;
+                bool found = false;
                 // The flag must be set before Join. The reader loop only exits when it sees
                 // endthreadMouse true, so without this Join would never return.
                 endthreadMouse = true;
@@ -180,7 +180,7 @@ namespace Common
                     devicePathNameList.Clear();
                     MouseVID = Convert.ToInt32("0x1a81", 16);
                     MousePID = Convert.ToInt32("0x222B", 16);
-                    tes = FindTheHidMouse(MouseVID, MousePID, 1);
+                    found = FindTheHidMouse(MouseVID, MousePID, 1);
                     
                     // This runs whether or not the search succeeded, so the UI always gets a
                     // state. A handler must be attached to Init_event first. Invoking an event
@@ -188,7 +188,7 @@ namespace Common
                     // turns into a false return.
                     InitDeviceEvent();
                 }
-                return tes;
+                return found;
                
             }
             catch (Exception)
@@ -269,24 +269,23 @@ namespace Common
                             #region 刷机模式 判断
                             try
                             {
-                                foreach (object o in devicePathNameList)
+                                foreach (string path in devicePathNameList)
                                 {
-                                    string udd1 = (String)o;
                                     // Runs only after enumeration ends, while searching is false.
                                     // It is the only place myDeviceDetectedMouse becomes true, so
                                     // detection is decided from the full list of collected paths.
                                     // IndexOf is case-sensitive and Convert.ToString(x, 16) gives
                                     // lowercase hex without leading zeros (0x222B gives "222b"),
                                     // so the path must spell the IDs in lowercase.
-                                    if (udd1.IndexOf(Convert.ToString(MousePID, 16)) > -1)
+                                    if (path.IndexOf(Convert.ToString(MousePID, 16)) > -1)
                                     {
-                                        string abc = Convert.ToString(myProductID, 16);
+                                        string productID = Convert.ToString(myProductID, 16);
 
-                                        if (udd1.IndexOf("mi_02") > -1 && udd1.IndexOf(abc) > -1)
+                                        if (path.IndexOf("mi_02") > -1 && path.IndexOf(productID) > -1)
                                         {
 
                                             myDeviceDetectedMouse = true;
-                                            myDevicePathOutputMouse = udd1;
+                                            myDevicePathOutputMouse = path;
                                         }
                                     }
                                 }
@@ -358,20 +357,19 @@ namespace Common
                             #region   此操作用于创建byte[72]的写通道
                             try
                             {
-                                foreach (object o in devicePathNameList)
+                                foreach (string path in devicePathNameList)
                                 {
 
-                                    string udd1 = (String)o;
-                                    if (udd1.IndexOf(Convert.ToString(myVendorID, 16)) > -1)
+                                    if (path.IndexOf(Convert.ToString(myVendorID, 16)) > -1)
                                     {
                                         // The path chosen here can be replaced later. The scan
                                         // after enumeration ends also sets
                                         // myDevicePathOutputMouse, and it wins whenever it finds a
                                         // match.
-                                        string abc = "00" + Convert.ToString(myProductID, 16);
-                                        if (udd1.IndexOf("mi_02") > -1 && udd1.IndexOf(abc) > -1)
+                                        string productID = "00" + Convert.ToString(myProductID, 16);
+                                        if (path.IndexOf("mi_02") > -1 && path.IndexOf(productID) > -1)
                                         {
-                                            myDevicePathOutputMouse = udd1;
+                                            myDevicePathOutputMouse = path;
                                         }
                                     }
                                 }
@@ -459,8 +457,7 @@ namespace Common
 
                             System.Threading.ParameterizedThreadStart pts = new System.Threading.ParameterizedThreadStart(MyThreadMouseMethod);
                             myMouseThread = new System.Threading.Thread(pts);
-                            object me = null;
-                            myMouseThread.Start(me);
+                            myMouseThread.Start(null);
                             myMouseThread.IsBackground = true;
                         }
 
@@ -477,12 +474,11 @@ namespace Common
                     //更新时为off
                     if (isMouseUpdate == false)
                     {
-                        foreach (object o in devicePathNameList)
+                        foreach (string path in devicePathNameList)
                         {
-                            string udd1 = (String)o;
-                            if (udd1.IndexOf(Convert.ToString(PID, 16)) > -1)
+                            if (path.IndexOf(Convert.ToString(PID, 16)) > -1)
                             {
-                                if (udd1.IndexOf(Convert.ToString(VID, 16)) > -1)
+                                if (path.IndexOf(Convert.ToString(VID, 16)) > -1)
                                 {
                                     isMouseUpdate = true;//刷机
                                 }
@@ -491,12 +487,11 @@ namespace Common
                     }
                     if (isMouseUpdate == false)
                     {
-                        foreach (object o in devicePathNameList)
+                        foreach (string path in devicePathNameList)
                         {
-                            string udd1 = (String)o;
-                            if (udd1.IndexOf(Convert.ToString(BootloaderPID, 16)) > -1)
+                            if (path.IndexOf(Convert.ToString(BootloaderPID, 16)) > -1)
                             {
-                                if (udd1.IndexOf(Convert.ToString(BootloaderVID, 16)) > -1)
+                                if (path.IndexOf(Convert.ToString(BootloaderVID, 16)) > -1)
                                 {
                                     isMouseUpdate = true;//刷机
                                 }
@@ -573,7 +568,7 @@ namespace Common
             {
                 //Attempt to set the number of input buffers to the number specified in Hidpi.h.
                 //Applications can increase performance by handling more than one report at a time. Set NumberOfInputBuffers to a larger number to allocate more input report buffers.
-                bool success = MyHid.GetNumberOfInputBuffers(hidHandleMouse, ref numberOfInputBuffers);
+                MyHid.GetNumberOfInputBuffers(hidHandleMouse, ref numberOfInputBuffers);
             }
             catch (Exception)
             {
@@ -657,7 +652,7 @@ namespace Common
                                             // 16-bit big-endian value from bytes 4 and 5. For example
                                             // 0x01, 0x2C gives 300. Clearing End here re-enables the
                                             // Mousedown_event forwarding in case 0x02.
-                                            DataAccessMouse = (((int)inputBuffer[4]) << 8) + inputBuffer[5];
+                                            DataAccessMouse = (inputBuffer[4] << 8) + inputBuffer[5];
                                             if (Mousedown_event != null)
                                                 Mousedown_event(inputBuffer[3]);
                                             if (MacroCofigUpdate_event != null)
@@ -666,7 +661,7 @@ namespace Common
                                         case 0x02:
                                             // Same big-endian form as case 0x01, but read from bytes 3
                                             // and 4.
-                                            LastAccessMouse = (((int)inputBuffer[3]) << 8) + inputBuffer[4];
+                                            LastAccessMouse = (inputBuffer[3] << 8) + inputBuffer[4];
                                             if (Mousedown_event != null && !End)
                                                 Mousedown_event(inputBuffer[2]);
                                             if (MacroCofigUpdate_event != null)
@@ -708,10 +703,10 @@ namespace Common
                                                     // on together with the ID in byte 3.
                                                     if (inputBuffer[4] != 0)
                                                     {
-                                                        int kk = inputBuffer[4];
-                                                        for (int ii = 0; ii < kk; ii++)
+                                                        int count = inputBuffer[4];
+                                                        for (int i = 0; i < count; i++)
                                                         {
-                                                            MacroNameList.myMouseMacroData.Add(inputBuffer[ii + 5]);
+                                                            MacroNameList.myMouseMacroData.Add(inputBuffer[i + 5]);
                                                         }
                                                     }
                                                     else
@@ -732,18 +727,17 @@ namespace Common
                                                         // UTF-16 big-endian chars). The size is big-endian
                                                         // in bytes 35 and 36. The ID is in byte 3 and the
                                                         // power type in byte 4. The zero padding after byte
-                                                        // 30 is dropped by ByteTOWore.
+                                                        // 30 is dropped by ByteToString.
                                                         byte[] key = new byte[65];
                                                         Array.Copy(inputBuffer, 5, key, 0, 30);
-                                                        string Name = ByteTOWore(key);
-                                                        MacroNameStruct pp = new MacroNameStruct();
-                                                        pp.Size = (inputBuffer[35] << 8);
-                                                        pp.Size |= inputBuffer[36];
+                                                        MacroNameStruct nameRecord = new MacroNameStruct();
+                                                        nameRecord.Size = (inputBuffer[35] << 8);
+                                                        nameRecord.Size |= inputBuffer[36];
 
-                                                        pp.MacroID = inputBuffer[3];
-                                                        pp.PowerType = inputBuffer[4];
-                                                        pp.Name = Name;
-                                                        MacroNameList.myMouseMacroName.Add(pp);
+                                                        nameRecord.MacroID = inputBuffer[3];
+                                                        nameRecord.PowerType = inputBuffer[4];
+                                                        nameRecord.Name = ByteToString(key);
+                                                        MacroNameList.myMouseMacroName.Add(nameRecord);
                                                     }
                                                     // ID 0 ends the name list, which chains into the
                                                     // synchronization request.
@@ -764,7 +758,7 @@ namespace Common
                                                 // so the reader is never blocked by the UI. The window
                                                 // tells these replies apart by wParam and gets byte 3
                                                 // as lParam.
-                                                FileIO.PostMessage(this.frmMainHandle, 0x0465, 1094, inputBuffer[3]);
+                                                FileIO.PostMessage(this.frmMainHandle, FileIO.WM_MYCOSTOM, 1094, inputBuffer[3]);
                                             }
 
                                             if (inputBuffer[2] == 0x03)
@@ -774,7 +768,7 @@ namespace Common
                                                     // Only the 0 state posts a message. State 1 only
                                                     // sets IsDPIaction.
                                                     IsDPIaction = false;
-                                                    FileIO.PostMessage(this.frmMainHandle, 0x0465, 1093, inputBuffer[3]);
+                                                    FileIO.PostMessage(this.frmMainHandle, FileIO.WM_MYCOSTOM, 1093, inputBuffer[3]);
                                                 }
                                                 if (inputBuffer[3] == 1)
                                                 {
@@ -788,7 +782,7 @@ namespace Common
                                                 // 255.
                                                 DPIvalueX = inputBuffer[4];
                                                 DPIvalueY = inputBuffer[5];
-                                                FileIO.PostMessage(this.frmMainHandle, 0x0465, 1009, inputBuffer[3]);
+                                                FileIO.PostMessage(this.frmMainHandle, FileIO.WM_MYCOSTOM, 1009, inputBuffer[3]);
                                             }
 
                                             break;
@@ -820,7 +814,7 @@ namespace Common
                                         case 0x0e:
                                             break;
                                         case 0x0f:
-                                            FileIO.PostMessage(this.frmMainHandle, 0x0465, 1099, inputBuffer[2]);
+                                            FileIO.PostMessage(this.frmMainHandle, FileIO.WM_MYCOSTOM, 1099, inputBuffer[2]);
                                             break;
                                         case 0x15:
                                             GetSynchronization_Event(inputBuffer); break;
@@ -893,18 +887,13 @@ namespace Common
         {
             Byte[] tsend = new Byte[30];
             string str = text.Trim();
-            string str16 = "";
-            string str10 = "";
             if (!string.IsNullOrEmpty(str))
             {
                 for (var i = 0; i < str.Length; i++) //依次把每一个汉字转成2进制数据
                 {
-                    int chr1 = Convert.ToInt32(str[i]);
-                    str16 = chr1.ToString("x");
-                    chr1 = str[i];
-                    str10 = chr1.ToString();
-                    tsend[i * 2] = (byte)(Convert.ToInt32(str10) >> 8);
-                    tsend[i * 2 + 1] = (byte)(Convert.ToInt32(str10));
+                    int chr1 = str[i];
+                    tsend[i * 2] = (byte)(chr1 >> 8);
+                    tsend[i * 2 + 1] = (byte)chr1;
                 }
 
             }
@@ -977,8 +966,8 @@ namespace Common
             Hid.HidD_GetHidGuid(ref hidGuid);
             // Both registrations write into deviceNotificationHandle, so afterwards it holds the
             // handle from the second call.
-            bool actionBoard = MyDeviceManagement.RegisterForDeviceNotifications(myDevicePathName, this.frm_MainHandle, hidGuid, ref deviceNotificationHandle);
-            bool actionMouse = MyDeviceManagement.RegisterForDeviceNotifications(this.myDevicePathOutputMouse, this.frm_MainHandle, hidGuid, ref deviceNotificationHandle);
+            MyDeviceManagement.RegisterForDeviceNotifications(myDevicePathName, this.frm_MainHandle, hidGuid, ref deviceNotificationHandle);
+            MyDeviceManagement.RegisterForDeviceNotifications(this.myDevicePathOutputMouse, this.frm_MainHandle, hidGuid, ref deviceNotificationHandle);
         }
 
 
@@ -1062,15 +1051,15 @@ namespace Common
         /// </summary>
         /// <param name="namebyte"></param>
         /// <returns></returns>
-        public string ByteTOWore(byte[] namebyte)
+        public string ByteToString(byte[] namebyte)
         {
             ArrayList chr = new ArrayList();
             string str = "";
             for (int Vari = 0; Vari < (namebyte.Length / 2); Vari++)
             {
                 string chr1;
-                chr1 = ((byte)namebyte[Vari * 2]).ToString("x");
-                string chr2 = ((byte)namebyte[Vari * 2 + 1]).ToString("x");
+                chr1 = namebyte[Vari * 2].ToString("x");
+                string chr2 = namebyte[Vari * 2 + 1].ToString("x");
                 if (chr2.Length == 1) { chr2 = "0" + chr2; }
                 if (chr1.Length == 1) { chr1 = "0" + chr1; }
                 string chr3 = chr1 + chr2;
