@@ -132,8 +132,8 @@ namespace Common
                 var widthZoom = controlWidth / (float)imgWidth;
                 var heightZoom = controlHeight / (float)imgHeight;
 
-                _WidthScale = (float)widthZoom;
-                _HeightScale = (float)heightZoom;
+                _WidthScale = widthZoom;
+                _HeightScale = heightZoom;
                 ptArray = new Point[4];
                 // The casts truncate, so a corner can land just under one pixel inside its exact
                 // scaled position.
@@ -299,14 +299,14 @@ namespace Common
                         
                         e.Graphics.FillRectangle(brush, rect);
                         brush.Color = Color.White;  // 根据你的喜好改变字体颜色
-                        e.Graphics.DrawString(text, Font, (SolidBrush)brush, rect,stringFormat);
+                        e.Graphics.DrawString(text, Font, brush, rect,stringFormat);
                     }
                     else
                     {
                         brush.Color = Color.Firebrick;
                         e.Graphics.FillRectangle(brush, rect);
                         brush.Color = SystemColors.HighlightText;  // 根据你的喜好改变选中项时的字体颜色 
-                        e.Graphics.DrawString(text, Font, (SolidBrush)brush, rect, stringFormat);
+                        e.Graphics.DrawString(text, Font, brush, rect, stringFormat);
                     }
                 }
                 stringFormat.Dispose();
@@ -327,8 +327,8 @@ namespace Common
             var widthZoom = controlWidth / (float)imgWidth;
             var heightZoom = controlHeight / (float)imgHeight;
 
-            _WidthScale = (float)widthZoom;
-            _HeightScale = (float)heightZoom;
+            _WidthScale = widthZoom;
+            _HeightScale = heightZoom;
             ptArray = new Point[4];
             ptArray[0] = new Point((int)(0 * _WidthScale), (int)(0 * _HeightScale));
             ptArray[1] = new Point((int)(344 * _WidthScale), (int)(0 * _HeightScale));

@@ -115,11 +115,8 @@ namespace Common
 
                 // Maps image pixels to control pixels, e.g. a 172-pixel width over a 344-pixel
                 // image gives 0.5.
-                double _width_scale = width / imageWidth;
-                double _height_scale = height / imageHeight;
-
-                _widthScale = (float) _width_scale;
-                _heightScale = (float) _height_scale;
+                _widthScale = width / imageWidth;
+                _heightScale = height / imageHeight;
 
                 // Corners are in image coordinates; (int) truncates, e.g. 344 × 0.47 = 161.68
                 // becomes 161.
@@ -171,8 +168,7 @@ namespace Common
 
                 // Used only by the Enable case.
                 var pgb = new PathGradientBrush(pathPoints) {CenterColor = ControlPaint.DarkDark(Color.LightBlue)};
-                var sc = new[] {Color.Gray};
-                pgb.SurroundColors = sc;
+                pgb.SurroundColors = new[] {Color.Gray};
 
                 // Used only for the MouseDown border.
                 var pen = new Pen(Color.LightBlue, 2);
