@@ -188,11 +188,11 @@ namespace Common
         {
             System.Text.RegularExpressions.Regex regex =
                   new System.Text.RegularExpressions.Regex("^[一-龥_a-zA-Z0-9]+$");
-            // IsHanZi counts the pending key as well, so the check applies to the length the name
-            // would reach. Example: "ab12" is 4, and typing one CJK character makes it 6. The
+            // NameWeight counts the pending key as well, so the check applies to the length the
+            // name would reach. Example: "ab12" is 4, and typing one CJK character makes it 6. The
             // limit of 20 allows 20 letters or digits, or 10 wide characters. Backspace always
             // passes, so a name over the limit can still be shortened.
-            if (IsHanZi(e) <= 20 || e.KeyChar == (char)8)
+            if (NameWeight(e) <= 20 || e.KeyChar == (char)8)
             {
 
                 // Only the CJK ideograph range, underscore, ASCII letters and digits pass.
@@ -216,57 +216,46 @@ namespace Common
         /// Weighted length: ASCII letters and digits count 1, any character above U+00FF counts 2,
         /// and everything else, including underscore, counts 0.
         /// </summary>
-        private int IsHanZi(KeyPressEventArgs e)
+        private int NameWeight(KeyPressEventArgs e)
         {
-            int strLenCount = 0;
             System.Text.RegularExpressions.Regex regexDoubleType =
                           new System.Text.RegularExpressions.Regex("^[^\x00-\xff]");
-            System.Text.RegularExpressions.Regex regexzimu =
+            System.Text.RegularExpressions.Regex regexLetter =
                    new System.Text.RegularExpressions.Regex("^[a-zA-Z]");
-            System.Text.RegularExpressions.Regex regexzimu1 =
+            System.Text.RegularExpressions.Regex regexDigit =
                    new System.Text.RegularExpressions.Regex("^[0-9]");
-            bool isHanzi = false;
-            bool isZimu = false;
-            bool isNumber = false;
             int number = 0;
-            int issnumber = 0;
+            int wideNumber = 0;
             // The pending key is weighed first, then every character already in the box except
             // the selected ones, which the key replaces.
-            if (regexzimu.IsMatch(e.KeyChar.ToString()))
+            if (regexLetter.IsMatch(e.KeyChar.ToString()))
             {
-                isZimu = true;
                 number += 1;
             }
             if (regexDoubleType.IsMatch(e.KeyChar.ToString()))
             {
-                isHanzi = true;
-                issnumber += 2;
+                wideNumber += 2;
             }
-            if (regexzimu1.IsMatch(e.KeyChar.ToString()))
+            if (regexDigit.IsMatch(e.KeyChar.ToString()))
             {
-                isNumber = true;
                 number += 1;
             }
             foreach (char ss in txtEdit.Text.Remove(txtEdit.SelectionStart, txtEdit.SelectionLength))
             {
-                if (regexzimu.IsMatch(ss.ToString()))
+                if (regexLetter.IsMatch(ss.ToString()))
                 {
-                    isZimu = true;
                     number += 1;
                 }
                 else if (regexDoubleType.IsMatch(ss.ToString()))
                 {
-                    isHanzi = true;
-                    issnumber += 2;
+                    wideNumber += 2;
                 }
-                else if (regexzimu1.IsMatch(ss.ToString()))
+                else if (regexDigit.IsMatch(ss.ToString()))
                 {
-                    isNumber = true;
                     number += 1;
                 }
             }
-            strLenCount = number + issnumber;
-            return strLenCount;
+            return number + wideNumber;
         }
 
         protected override void OnPaint(PaintEventArgs pe)
@@ -348,7 +337,7 @@ namespace Common
                     
                 }
             }
-            if (Obj_Reg.IsMatch(txtEdit.Text.ToString()))
+            if (Obj_Reg.IsMatch(txtEdit.Text))
             {
                 txtEdit.Visible = false;
             }

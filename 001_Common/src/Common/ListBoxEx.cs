@@ -21,8 +21,8 @@ namespace Common
 
         protected override void WndProc(ref Message m)
         {
-            // 0x20A is WM_MOUSEWHEEL. It is swallowed, so the wheel never scrolls the list.
-            if (m.Msg == 0x20A)
+            // WM_MOUSEWHEEL is swallowed, so the wheel never scrolls the list.
+            if (m.Msg == FileIO.WM_MOUSEWHEEL)
             {
             }
             else
@@ -68,11 +68,11 @@ namespace Common
         private Color _DescriptionColor;
         private Color _BodyColor;
         private Color _SelectedColor;
-        private bool bl;
+        private bool _canDoubleClick;
         public bool canDoubleClick  // 定义public属性   
         {
-            get { return bl; }
-            set { bl = value; }
+            get { return _canDoubleClick; }
+            set { _canDoubleClick = value; }
         }
         /// <summary>
         /// 标题前景色
@@ -321,7 +321,7 @@ namespace Common
                 }
             }
 
-            if (reg.IsMatch(txtEdit.Text.ToString()))
+            if (reg.IsMatch(txtEdit.Text))
             {
                 txtEdit.Visible = false;   //隐藏文本框
 

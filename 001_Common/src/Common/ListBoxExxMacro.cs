@@ -131,7 +131,7 @@ namespace Common
             Regex exp = new Regex("^[一-龥_a-zA-Z0-9]+$");
             // Backspace passes the weight check, so a name that already weighs over 15 can still
             // be shortened.
-            if (IsHanZi(e) > 15 && e.KeyChar != '\b')
+            if (NameWeight(e) > 15 && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
@@ -204,34 +204,26 @@ namespace Common
         }
 
         //判断宏Name是在允许的范围之内否
-        private int IsHanZi(KeyPressEventArgs e)
+        private int NameWeight(KeyPressEventArgs e)
         {
             // Weighs the pressed key plus the current text: letters and digits count 1,
             // chars outside \x00-\xff count 2, anything else counts 0.
-            int n = 0;
-            Regex reg = new Regex(@"^[^\x00-\xff]");//双字节汉字字符  
-            Regex reg1 = new Regex(@"^[a-zA-Z]");//单字节字母
-            Regex reg2 = new Regex(@"^[0-9]");//单字节数字
-
-            bool isHZ = false;
-            bool isZM = false;
-            bool isNum = false;
+            Regex regexDoubleType = new Regex(@"^[^\x00-\xff]");//双字节汉字字符  
+            Regex regexLetter = new Regex(@"^[a-zA-Z]");//单字节字母
+            Regex regexDigit = new Regex(@"^[0-9]");//单字节数字
 
             int numZiMu = 0;
             int numHZ = 0;
-            if (reg1.IsMatch(e.KeyChar.ToString()))
+            if (regexLetter.IsMatch(e.KeyChar.ToString()))
             {
-                isZM = true;
                 numZiMu = numZiMu + 1;
             }
-            if (reg.IsMatch(e.KeyChar.ToString()))
+            if (regexDoubleType.IsMatch(e.KeyChar.ToString()))
             {
-                isHZ = true;
                 numHZ = numHZ + 2;
             }
-            if (reg2.IsMatch(e.KeyChar.ToString()))
+            if (regexDigit.IsMatch(e.KeyChar.ToString()))
             {
-                isNum = true;
                 numZiMu = numZiMu + 1;
             }
 
@@ -239,24 +231,20 @@ namespace Common
             // typing 'c' makes 5, or 1 with all of it selected.
             foreach (char aa in txtEdit.Text.Remove(txtEdit.SelectionStart, txtEdit.SelectionLength))
             {
-                if (reg1.IsMatch(aa.ToString()))
+                if (regexLetter.IsMatch(aa.ToString()))
                 {
-                    isZM = true;
                     numZiMu = numZiMu + 1;
                 }
-                else if (reg.IsMatch(aa.ToString()))
+                else if (regexDoubleType.IsMatch(aa.ToString()))
                 {
-                    isHZ = true;
                     numHZ = numHZ + 2;
                 }
-                else if(reg2.IsMatch(aa.ToString()))
+                else if(regexDigit.IsMatch(aa.ToString()))
                 {
-                    isNum = true;
                     numZiMu = numZiMu + 1;
                 }
             }
-            n = (numZiMu + numHZ);
-            return n;
+            return numZiMu + numHZ;
         }
 
 
@@ -354,7 +342,7 @@ namespace Common
                     }
                 }
             }
-            if (r.IsMatch(txtEdit.Text.ToString()))
+            if (r.IsMatch(txtEdit.Text))
             {
                 txtEdit.Visible = false;
             }
@@ -459,8 +447,8 @@ namespace Common
 
         protected override void WndProc(ref Message m)
         {
-            // 0x20A is WM_MOUSEWHEEL; it is swallowed, so the wheel never scrolls this list.
-            if (m.Msg == 0x20A)
+            // WM_MOUSEWHEEL is swallowed, so the wheel never scrolls this list.
+            if (m.Msg == FileIO.WM_MOUSEWHEEL)
             {
             }
             else
