@@ -23,20 +23,20 @@ namespace Common
         {
             Rectangle newRect = new Rectangle(0, 0, this.Width + 1, this.Height);
           
-            SolidBrush brush0 = new SolidBrush(Color.FromArgb(128, Color.White));
-            e.Graphics.FillRectangle(brush0, 1, 2, this.Width, this.Height);
+            SolidBrush trackBrush = new SolidBrush(Color.FromArgb(128, Color.White));
+            e.Graphics.FillRectangle(trackBrush, 1, 2, this.Width, this.Height);
             // Fill width is (Width + 1) scaled by Value / Maximum, minus 4, and 8 is added back
             // when drawing. For example, Width 99, Value 50 and Maximum 100 give 46, so the fill
             // is drawn 54 wide.
             newRect.Width = (int)(newRect.Width * ((double)Value / Maximum)) -4;
 
             //画进度条 
-            SolidBrush brush1 = new SolidBrush(Color.FromArgb(128, Color.Green));
+            SolidBrush fillBrush = new SolidBrush(Color.FromArgb(128, Color.Green));
 
             System.Diagnostics.Debug.WriteLine(newRect.Width.ToString());
-            e.Graphics.FillRectangle(brush1, 1, 2, newRect.Width+8, newRect.Height);
-            brush0.Dispose();
-            brush1.Dispose();
+            e.Graphics.FillRectangle(fillBrush, 1, 2, newRect.Width+8, newRect.Height);
+            trackBrush.Dispose();
+            fillBrush.Dispose();
 
             base.OnPaint(e);
         }
