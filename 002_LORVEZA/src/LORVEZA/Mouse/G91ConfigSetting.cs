@@ -319,8 +319,8 @@ namespace LORVEZA.Mouse
                 filepath = sfd.FileName;
                 filename = Path.GetFileName(filepath);
                 oldfilename = Path.GetFileNameWithoutExtension(filepath);
-                // The export name is limited to a width of 20 as measured by IsHanZi.
-                if (IsHanZi(oldfilename) <= 20)
+                // The export name is limited to a width of 20 as measured by NameWeight.
+                if (NameWeight(oldfilename) <= 20)
                 {
                     File.Copy(newfilepath, filepath, true);
                     MyShowMessage = new G91Message("导出成功!", 1);
@@ -337,44 +337,37 @@ namespace LORVEZA.Mouse
         }
         #endregion
 
-        #region 客户端--IsHanZi
+        #region 客户端--NameWeight
 
-        //客户端--IsHanZi
-        public int IsHanZi(string STR)
+        //客户端--NameWeight
+        public int NameWeight(string STR)
         {
             // Measures display width: an ASCII letter or digit counts 1, and any character above
             // U+00FF counts 2. Everything else, such as '_' or a space, counts 0. For example,
             // "配置_12" gives 2 + 2 + 0 + 1 + 1 = 6.
-            int charCount = 0;
             Regex regE = new Regex("^[^\x00-\xff]"); //匹配全角字符 
             Regex regEH = new Regex("^[a-zA-Z]");//匹配应为字符
             Regex regN = new Regex("^[0-9]"); //匹配数字
-            bool isCh = false, isE = false, isN = false;
             int EH = 0, CH = 0;
-            string tempStr = STR;
-            for (int i = 0; i < tempStr.Length; i++)
+            for (int i = 0; i < STR.Length; i++)
             {
-                char ch = tempStr[i];
+                char ch = STR[i];
                 // Letters are tested before the wide-character pattern, so ASCII letters always
                 // count as 1.
                 if (regEH.IsMatch(ch.ToString()))
                 {
-                    isE = true;
                     EH++;
                 }
                 else if (regE.IsMatch(ch.ToString()))
                 {
-                    isCh = true;
                     CH += 2;
                 }
                 else if (regN.IsMatch(ch.ToString()))
                 {
-                    isN = true;
                     EH++;
                 }
             }
-            charCount = EH + CH;
-            return charCount;
+            return EH + CH;
         }
         #endregion
 

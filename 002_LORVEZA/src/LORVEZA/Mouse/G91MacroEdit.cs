@@ -85,7 +85,7 @@ namespace LORVEZA.Mouse
 
 		public List<NewMouseEntity> MyMouseEntitList = new System.Collections.Generic.List<NewMouseEntity>();
 
-		private int num = 0;
+		private int readItemNumber = 0;
 
 		private System.ComponentModel.IContainer components = null;
 
@@ -193,10 +193,10 @@ namespace LORVEZA.Mouse
 
 		public void FindMacroSize()
 		{
-			byte[] array = new byte[65];
-			array[0] = 0;
-			array[1] = 5;
-			DeviceInfo._findHidBll._myHid.SendToDevice64(array, false, 1);
+			byte[] buff = new byte[65];
+			buff[0] = 0;
+			buff[1] = 5;
+			DeviceInfo._findHidBll._myHid.SendToDevice64(buff, false, 1);
 		}
 
 		/// <summary>
@@ -207,19 +207,19 @@ namespace LORVEZA.Mouse
 		{
 			try
 			{
-				foreach (MacroNameStruct current in MacroNameList.myMouseMacroName)
+				foreach (MacroNameStruct nameRecord in MacroNameList.myMouseMacroName)
 				{
 					Common.ListBoxItem listBoxItem = new Common.ListBoxItem();
-					listBoxItem.MacroID = current.MacroID;
-					listBoxItem.Title = current.Name;
-					this.MacroName = current.Name;
+					listBoxItem.MacroID = nameRecord.MacroID;
+					listBoxItem.Title = nameRecord.Name;
+					this.MacroName = nameRecord.Name;
 					this.listMacroName.Items.Add(listBoxItem);
 				}
 				if (MacroNameList.myMouseMacroName.Count > 0)
 				{
-					Common.ListBoxItem listBoxItem2 = this.listMacroName.Items[0] as Common.ListBoxItem;
-					this.MacroID = Convert.ToInt16(listBoxItem2.MacroID);
-					this.MacroName = listBoxItem2.Title;
+					Common.ListBoxItem firstItem = this.listMacroName.Items[0] as Common.ListBoxItem;
+					this.MacroID = Convert.ToInt16(firstItem.MacroID);
+					this.MacroName = firstItem.Title;
 					this.GetMacroInfo();
 					this.MacroNameListEnabledButton(true);
 				}
@@ -288,32 +288,32 @@ namespace LORVEZA.Mouse
 				if (this.MacroID != listBoxItem.MacroID)
 				{
 					this.listMacroData.Items.Clear();
-					byte[] array = new byte[65];
-					array[1] = 7;
-					array[2] = 1;
-					array[3] = (byte)listBoxItem.MacroID;
+					byte[] buff = new byte[65];
+					buff[1] = 7;
+					buff[2] = 1;
+					buff[3] = (byte)listBoxItem.MacroID;
 					this.MacroName = listBoxItem.Title;
 					this.MacroID = listBoxItem.MacroID;
 					MacroNameList.myMouseMacroData.Clear();
-					DeviceInfo._findHidBll._myHid.SendToDevice64(array);
+					DeviceInfo._findHidBll._myHid.SendToDevice64(buff);
 				}
 			}
 			else
 			{
-				Common.ListBoxItem listBoxItem2 = this.listMacroName.SelectedItem as Common.ListBoxItem;
-				if (listBoxItem2 == null)
+				Common.ListBoxItem listBoxItem = this.listMacroName.SelectedItem as Common.ListBoxItem;
+				if (listBoxItem == null)
 				{
 					return;
 				}
 				this.listMacroData.Items.Clear();
-				byte[] array2 = new byte[65];
-				array2[1] = 7;
-				array2[2] = 1;
-				array2[3] = (byte)listBoxItem2.MacroID;
-				this.MacroName = listBoxItem2.Title;
-				this.MacroID = listBoxItem2.MacroID;
+				byte[] buff = new byte[65];
+				buff[1] = 7;
+				buff[2] = 1;
+				buff[3] = (byte)listBoxItem.MacroID;
+				this.MacroName = listBoxItem.Title;
+				this.MacroID = listBoxItem.MacroID;
 				MacroNameList.myMouseMacroData.Clear();
-				DeviceInfo._findHidBll._myHid.SendToDevice64(array2);
+				DeviceInfo._findHidBll._myHid.SendToDevice64(buff);
 			}
 		}
 
@@ -388,13 +388,13 @@ namespace LORVEZA.Mouse
 
 		private bool DelMacro(int ID)
 		{
-			byte[] array = new byte[65];
-			array[1] = 3;
-			array[2] = (byte)ID;
+			byte[] buff = new byte[65];
+			buff[1] = 3;
+			buff[2] = (byte)ID;
 			// The config file entry is removed before the device command is sent, and whatever the
 			// send returns is reported.
 			this.MyXml.DelMacro(DeviceInfo.m_sCurConfigFile, ID);
-			return DeviceInfo._findHidBll._myHid.SendToDevice64(array);
+			return DeviceInfo._findHidBll._myHid.SendToDevice64(buff);
 		}
 
 		/// <summary>
@@ -403,63 +403,62 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		public void DefaulBottonFonution(int MacroID)
 		{
-			foreach (NewMouseEntity current in this.MyMouseEntitList)
+			foreach (NewMouseEntity entity in this.MyMouseEntitList)
 			{
-				string text = current.USBText;
-				switch (text)
+				switch (entity.USBText)
 				{
 				case "Left":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 208;
+						entity.USBID = 208;
 					}
 					break;
 				case "Right":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 209;
+						entity.USBID = 209;
 					}
 					break;
 				case "Mid":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 210;
+						entity.USBID = 210;
 					}
 					break;
 				case "K5":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 212;
+						entity.USBID = 212;
 					}
 					break;
 				case "K4":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 211;
+						entity.USBID = 211;
 					}
 					break;
 				case "DPI-":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 219;
+						entity.USBID = 219;
 					}
 					break;
 				case "DPI+":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 218;
+						entity.USBID = 218;
 					}
 					break;
 				case "Up":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 213;
+						entity.USBID = 213;
 					}
 					break;
 				case "Down":
-					if (this.DefaultID(current.USBID, current.USBHookID, MacroID))
+					if (this.DefaultID(entity.USBID, entity.USBHookID, MacroID))
 					{
-						current.USBID = 214;
+						entity.USBID = 214;
 					}
 					break;
 				}
@@ -474,34 +473,34 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		public void SendOutBuffDefaul()
 		{
-			byte[] array = new byte[65];
-			array[1] = 21;
-			array[2] = 2;
-			array[3] = 165;
-			array[4] = (byte)this.myADSetting.DPIOne;
-			array[5] = (byte)this.myADSetting.DPITwo;
-			array[6] = (byte)this.myADSetting.DPIThree;
-			array[7] = (byte)this.myADSetting.DPIFour;
-			array[8] = (byte)this.myADSetting.CurrentDPILv;
-			array[9] = (byte)this.myADSetting.ReportRate;
-			array[10] = 165;
-			array[11] = (byte)this.myADSetting.LightLEDZA;
-			array[12] = (byte)this.myADSetting.LightLEDZB;
-			array[13] = (byte)this.myADSetting.LightLogo;
-			array[14] = 165;
-			array[15] = 36;
+			byte[] buff = new byte[65];
+			buff[1] = 21;
+			buff[2] = 2;
+			buff[3] = 165;
+			buff[4] = (byte)this.myADSetting.DPIOne;
+			buff[5] = (byte)this.myADSetting.DPITwo;
+			buff[6] = (byte)this.myADSetting.DPIThree;
+			buff[7] = (byte)this.myADSetting.DPIFour;
+			buff[8] = (byte)this.myADSetting.CurrentDPILv;
+			buff[9] = (byte)this.myADSetting.ReportRate;
+			buff[10] = 165;
+			buff[11] = (byte)this.myADSetting.LightLEDZA;
+			buff[12] = (byte)this.myADSetting.LightLEDZB;
+			buff[13] = (byte)this.myADSetting.LightLogo;
+			buff[14] = 165;
+			buff[15] = 36;
 			// Each button takes four bytes starting at 16, so the 65-byte packet holds at most 12
 			// buttons. Example: 9 buttons fill bytes 16 to 51.
-			int num = 16;
-			foreach (NewMouseEntity current in this.MyMouseEntitList)
+			int buttonMap = 16;
+			foreach (NewMouseEntity entity in this.MyMouseEntitList)
 			{
-				array[num] = current.USBID;
-				array[num + 1] = current.byte1;
-				array[num + 2] = current.byte2;
-				array[num + 3] = current.byte3;
-				num += 4;
+				buff[buttonMap] = entity.USBID;
+				buff[buttonMap + 1] = entity.byte1;
+				buff[buttonMap + 2] = entity.byte2;
+				buff[buttonMap + 3] = entity.byte3;
+				buttonMap += 4;
 			}
-			DeviceInfo._findHidBll._myHid.SendToDevice64(array);
+			DeviceInfo._findHidBll._myHid.SendToDevice64(buff);
 			this.MyXml.ModifyConfig(DeviceInfo.m_sCurConfigFile, this.MyMouseEntitList, this.myADSetting, this.myLEDentity);
 		}
 
@@ -512,8 +511,7 @@ namespace LORVEZA.Mouse
 		public bool DefaultID(int UsingID, int UsingDataOne, int MacroID)
 		{
 			bool result = false;
-			int num = UsingID;
-			if (num == 255 && UsingDataOne == MacroID)
+			if (UsingID == 255 && UsingDataOne == MacroID)
 			{
 				result = true;
 			}
@@ -600,30 +598,30 @@ namespace LORVEZA.Mouse
 			if (this.listMacroData.SelectedIndex + 1 < this.listMacroData.Items.Count)
 			{
 				int selectedIndex = this.listMacroData.SelectedIndex;
-				int selectedIndex2 = this.listMacroData.SelectedIndex + 1;
-				Common.ListBoxItem value = this.listMacroData.Items[selectedIndex2] as Common.ListBoxItem;
-				this.listMacroData.Items[selectedIndex2] = this.listMacroData.Items[selectedIndex];
-				this.listMacroData.Items[selectedIndex] = value;
-				this.listMacroData.SelectedItem = this.listMacroData.Items[selectedIndex2];
+				int nextIndex = this.listMacroData.SelectedIndex + 1;
+				Common.ListBoxItem nextItem = this.listMacroData.Items[nextIndex] as Common.ListBoxItem;
+				this.listMacroData.Items[nextIndex] = this.listMacroData.Items[selectedIndex];
+				this.listMacroData.Items[selectedIndex] = nextItem;
+				this.listMacroData.SelectedItem = this.listMacroData.Items[nextIndex];
 				(this.listMacroData.Items[selectedIndex] as Common.ListBoxItem).Num = (Convert.ToInt16((this.listMacroData.Items[selectedIndex] as Common.ListBoxItem).Num) - 1).ToString();
-				(this.listMacroData.Items[selectedIndex2] as Common.ListBoxItem).Num = (Convert.ToInt16((this.listMacroData.Items[selectedIndex2] as Common.ListBoxItem).Num) + 1).ToString();
+				(this.listMacroData.Items[nextIndex] as Common.ListBoxItem).Num = (Convert.ToInt16((this.listMacroData.Items[nextIndex] as Common.ListBoxItem).Num) + 1).ToString();
 				this.dSkinScrollBar.Value = this.listMacroData.SelectedIndex;
 				this.listMacroData.Invalidate();
 			}
 		}
 
-		private void btnMouseUp_MouseUp(object sender, MouseEventArgs e)
+		private void btnMoveUp_MouseUp(object sender, MouseEventArgs e)
 		{
 			if (this.listMacroData.SelectedIndex > 0)
 			{
-				int selectedIndex = this.listMacroData.SelectedIndex - 1;
-				int selectedIndex2 = this.listMacroData.SelectedIndex;
-				Common.ListBoxItem value = this.listMacroData.Items[selectedIndex] as Common.ListBoxItem;
-				this.listMacroData.Items[selectedIndex] = this.listMacroData.Items[selectedIndex2];
-				this.listMacroData.Items[selectedIndex2] = value;
-				(this.listMacroData.Items[selectedIndex] as Common.ListBoxItem).Num = (Convert.ToInt16((this.listMacroData.Items[selectedIndex] as Common.ListBoxItem).Num) - 1).ToString();
-				(this.listMacroData.Items[selectedIndex2] as Common.ListBoxItem).Num = (Convert.ToInt16((this.listMacroData.Items[selectedIndex2] as Common.ListBoxItem).Num) + 1).ToString();
-				this.listMacroData.SelectedItem = this.listMacroData.Items[selectedIndex];
+				int previousIndex = this.listMacroData.SelectedIndex - 1;
+				int selectedIndex = this.listMacroData.SelectedIndex;
+				Common.ListBoxItem previousItem = this.listMacroData.Items[previousIndex] as Common.ListBoxItem;
+				this.listMacroData.Items[previousIndex] = this.listMacroData.Items[selectedIndex];
+				this.listMacroData.Items[selectedIndex] = previousItem;
+				(this.listMacroData.Items[previousIndex] as Common.ListBoxItem).Num = (Convert.ToInt16((this.listMacroData.Items[previousIndex] as Common.ListBoxItem).Num) - 1).ToString();
+				(this.listMacroData.Items[selectedIndex] as Common.ListBoxItem).Num = (Convert.ToInt16((this.listMacroData.Items[selectedIndex] as Common.ListBoxItem).Num) + 1).ToString();
+				this.listMacroData.SelectedItem = this.listMacroData.Items[previousIndex];
 				this.dSkinScrollBar.Value = this.listMacroData.SelectedIndex;
 				this.listMacroData.Invalidate();
 			}
@@ -715,14 +713,12 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		public void AddComboxItem()
 		{
-			object[] array = new object[100];
+			object[] delays = new object[100];
 			for (int i = 1; i <= 100; i++)
 			{
-				object obj = new object();
-				obj = i * 10 + "ms";
-				array[i - 1] = obj;
+				delays[i - 1] = i * 10 + "ms";
 			}
-			this.myComboBoxtime.Items.AddRange(array);
+			this.myComboBoxtime.Items.AddRange(delays);
 			this.myComboBoxtime.SelectedIndex = 0;
 			if (this.listMacroName.Items.Count > 0)
 			{
@@ -839,11 +835,11 @@ namespace LORVEZA.Mouse
 		{
 			if (this.listMacroData.Items.Count > 0)
 			{
-				foreach (Common.ListBoxItem listBoxItem2 in this.listMacroData.Items)
+				foreach (Common.ListBoxItem listBoxItem in this.listMacroData.Items)
 				{
-					if (listBoxItem2.Time == 0)
+					if (listBoxItem.Time == 0)
 					{
-						listBoxItem2.Time = this.CalcDelay();
+						listBoxItem.Time = this.CalcDelay();
 					}
 				}
 				this.listMacroData.Invalidate();
@@ -870,30 +866,30 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		private void NewMacroNo()
 		{
-			bool flag = true;
+			bool isContiguous = true;
 			try
 			{
 				if (this.listMacroName.Items.Count > 0)
 				{
-					ArrayList arrayList = new ArrayList();
+					ArrayList ids = new ArrayList();
 					foreach (Common.ListBoxItem listBoxItem in this.listMacroName.Items)
 					{
-						arrayList.Add(listBoxItem.MacroID);
+						ids.Add(listBoxItem.MacroID);
 					}
-					arrayList.Sort();
-					int num = Convert.ToInt32(arrayList[0]);
-					while (num <= arrayList.Count)
+					ids.Sort();
+					int id = Convert.ToInt32(ids[0]);
+					while (id <= ids.Count)
 					{
-						if (num == Convert.ToInt32(arrayList[num - 1]))
+						if (id == Convert.ToInt32(ids[id - 1]))
 						{
-							this.MacroID = num;
+							this.MacroID = id;
 						}
 						else
 						{
-							flag = false;
+							isContiguous = false;
 							break;
 						}
-						num++;
+						id++;
 					}
 				}
 				else
@@ -907,7 +903,7 @@ namespace LORVEZA.Mouse
 				// any taken ID.
 				this.MacroID = 0;
 			}
-			if (flag)
+			if (isContiguous)
 			{
 				this.MacroID++;
 				this.DgMacroID();
@@ -927,33 +923,33 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		private void CopyMacroNo()
 		{
-			bool flag = true;
+			bool isContiguous = true;
 			if (this.listMacroName.Items.Count > 0)
 			{
 				try
 				{
-					ArrayList arrayList = new ArrayList();
+					ArrayList ids = new ArrayList();
 					foreach (Common.ListBoxItem listBoxItem in this.listMacroName.Items)
 					{
 						if (listBoxItem.MacroID != 0)
 						{
-							arrayList.Add(listBoxItem.MacroID);
+							ids.Add(listBoxItem.MacroID);
 						}
 					}
-					arrayList.Sort();
-					int num = Convert.ToInt32(arrayList[0]);
-					while (num <= arrayList.Count)
+					ids.Sort();
+					int id = Convert.ToInt32(ids[0]);
+					while (id <= ids.Count)
 					{
-						if (num == Convert.ToInt32(arrayList[num - 1]))
+						if (id == Convert.ToInt32(ids[id - 1]))
 						{
-							this.MacroID = num;
+							this.MacroID = id;
 						}
 						else
 						{
-							flag = false;
+							isContiguous = false;
 							break;
 						}
-						num++;
+						id++;
 					}
 				}
 				catch (Exception)
@@ -965,7 +961,7 @@ namespace LORVEZA.Mouse
 			{
 				this.MacroID = 0;
 			}
-			if (flag)
+			if (isContiguous)
 			{
 				this.MacroID++;
 				this.DgMacroID();
@@ -992,16 +988,16 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		public void DgMacroID()
 		{
-			bool flag = false;
+			bool isTaken = false;
 			foreach (Common.ListBoxItem listBoxItem in this.listMacroName.Items)
 			{
 				if (listBoxItem.MacroID == this.MacroID)
 				{
-					flag = true;
+					isTaken = true;
 					break;
 				}
 			}
-			if (flag)
+			if (isTaken)
 			{
 				this.MacroID++;
 				this.DgMacroID();
@@ -1011,21 +1007,21 @@ namespace LORVEZA.Mouse
 		private void CreateMacroNo()
 		{
 			this.MacroName = "脚本_" + this.MacroID;
-			Common.ListBoxItem value = new Common.ListBoxItem
+			Common.ListBoxItem item = new Common.ListBoxItem
 			{
 				Title = this.MacroName,
 				MacroID = this.MacroID,
 				Num = this.MacroID.ToString()
 			};
-			this.listMacroName.Items.Add(value);
-			this.listMacroName.SelectedItem = value;
+			this.listMacroName.Items.Add(item);
+			this.listMacroName.SelectedItem = item;
 			this.listMacroName.Invalidate();
 		}
 
 		private void InsertMacroNo()
 		{
 			this.MacroName = "脚本_" + this.MacroID;
-			Common.ListBoxItem value = new Common.ListBoxItem
+			Common.ListBoxItem item = new Common.ListBoxItem
 			{
 				Title = this.MacroName,
 				MacroID = this.MacroID,
@@ -1035,46 +1031,46 @@ namespace LORVEZA.Mouse
 			{
 				// The insert position is the ID minus one, which keeps the names in ID order. If
 				// that index is out of range the entry goes just before the last one.
-				this.listMacroName.Items.Insert(this.MacroID - 1, value);
+				this.listMacroName.Items.Insert(this.MacroID - 1, item);
 			}
 			catch (Exception)
 			{
-				this.listMacroName.Items.Insert(this.listMacroName.Items.Count - 1, value);
+				this.listMacroName.Items.Insert(this.listMacroName.Items.Count - 1, item);
 			}
-			this.listMacroName.SelectedItem = value;
+			this.listMacroName.SelectedItem = item;
 			this.listMacroName.Invalidate();
 		}
 
 		private void CreateMacroNo(string MacroName)
 		{
 			MacroName = MacroName + "(" + this.MacroID + ")";
-			Common.ListBoxItem value = new Common.ListBoxItem
+			Common.ListBoxItem item = new Common.ListBoxItem
 			{
 				Title = MacroName,
 				MacroID = this.MacroID
 			};
-			this.listMacroName.Items.Add(value);
-			this.listMacroName.SelectedItem = value;
+			this.listMacroName.Items.Add(item);
+			this.listMacroName.SelectedItem = item;
 			this.listMacroName.Invalidate();
 		}
 
 		private void InsertMacroNo(string MacroName)
 		{
 			MacroName = MacroName + "(" + this.MacroID + ")";
-			Common.ListBoxItem value = new Common.ListBoxItem
+			Common.ListBoxItem item = new Common.ListBoxItem
 			{
 				Title = MacroName,
 				MacroID = this.MacroID
 			};
 			try
 			{
-				this.listMacroName.Items.Insert(this.MacroID - 1, value);
+				this.listMacroName.Items.Insert(this.MacroID - 1, item);
 			}
 			catch (Exception)
 			{
-				this.listMacroName.Items.Insert(this.listMacroName.Items.Count - 1, value);
+				this.listMacroName.Items.Insert(this.listMacroName.Items.Count - 1, item);
 			}
-			this.listMacroName.SelectedItem = value;
+			this.listMacroName.SelectedItem = item;
 			this.listMacroName.Invalidate();
 		}
 
@@ -1157,28 +1153,28 @@ namespace LORVEZA.Mouse
 		{
 			this.listMacroData.Items.Clear();
 			MacroNameList.myMouseMacroData.Clear();
-			byte[] array = new byte[65];
-			array[1] = 7;
-			array[2] = 1;
-			array[3] = (byte)this.MacroID;
-			DeviceInfo._findHidBll._myHid.SendToDevice64(array, false, 1);
+			byte[] buff = new byte[65];
+			buff[1] = 7;
+			buff[2] = 1;
+			buff[3] = (byte)this.MacroID;
+			DeviceInfo._findHidBll._myHid.SendToDevice64(buff, false, 1);
 		}
 
 		public void GetMacroNameList()
 		{
 			MacroNameList.myMouseMacroName.Clear();
-			byte[] array = new byte[65];
-			array[1] = 7;
-			array[2] = 2;
-			DeviceInfo._findHidBll._myHid.SendToDevice64(array, false, 1);
+			byte[] buff = new byte[65];
+			buff[1] = 7;
+			buff[2] = 2;
+			DeviceInfo._findHidBll._myHid.SendToDevice64(buff, false, 1);
 		}
 
 		public bool DeleteMacro()
 		{
-			byte[] array = new byte[65];
-			array[1] = 3;
-			array[2] = System.Convert.ToByte(this.MacroID);
-			return DeviceInfo._findHidBll._myHid.SendToDevice64(array);
+			byte[] buff = new byte[65];
+			buff[1] = 3;
+			buff[2] = System.Convert.ToByte(this.MacroID);
+			return DeviceInfo._findHidBll._myHid.SendToDevice64(buff);
 		}
 
 		/// <summary>
@@ -1188,29 +1184,29 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		public void PackPower()
 		{
-			byte[] array = new byte[65];
+			byte[] buff = new byte[65];
 			// The length is taken before the name bytes are prepended. Example: 50 entry bytes
 			// give 86, sent as [4]=0, [5]=86.
-			int num = this.ListBoxItemPackList.Count + 36;
+			int length = this.ListBoxItemPackList.Count + 36;
 			this.offset = 0;
-			array[0] = (byte)this.offset;
-			array[1] = 1;
-			array[2] = (byte)this.CmdType;
-			array[3] = (byte)this.MacroID;
-			array[4] = (byte)(num >> 8);
-			array[5] = (byte)num;
+			buff[0] = (byte)this.offset;
+			buff[1] = 1;
+			buff[2] = (byte)this.CmdType;
+			buff[3] = (byte)this.MacroID;
+			buff[4] = (byte)(length >> 8);
+			buff[5] = (byte)length;
 			DeviceInfo._findHidBll._myHid.LastAccessMouse = 0;
 			DeviceInfo._findHidBll._myHid.isDelMacroID = false;
 			// After these inserts the list is laid out as 0, the name bytes, then the entry bytes.
 			// This is the order DownMacro streams.
-			byte[] array2 = DeviceInfo._findHidBll._myHid.Changecode(this.MacroName);
-			for (int i = 0; i < array2.Length; i++)
+			byte[] nameBytes = DeviceInfo._findHidBll._myHid.Changecode(this.MacroName);
+			for (int i = 0; i < nameBytes.Length; i++)
 			{
-				this.ListBoxItemPackList.Insert(i, array2[i]);
+				this.ListBoxItemPackList.Insert(i, nameBytes[i]);
 			}
 			this.ListBoxItemPackList.Insert(0, 0);
-			DeviceInfo._findHidBll._myHid.SendToDevice64(array, false, 1);
-			this.MacroCmdSave.Add(array);
+			DeviceInfo._findHidBll._myHid.SendToDevice64(buff, false, 1);
+			this.MacroCmdSave.Add(buff);
 		}
 
 		public void StringOut(byte[] buff)
@@ -1262,15 +1258,15 @@ namespace LORVEZA.Mouse
 					{
 						if (!DeviceInfo._findHidBll._myHid.isDelMacroID)
 						{
-							int num = 0;
+							int address = 0;
 							// Sends one chunk of the packed list per call: [1]=2, [2]=macro ID,
 							// [3..4]=big-endian address, [5]=byte count (at most 59), then the
 							// bytes from index 6. Example: a 130-byte list goes out as 59, 59 and
 							// 12 bytes, with offset at 0, 59, 118 and then 130.
-							byte[] array = new byte[65];
-							array[0] = 0;
-							array[1] = 2;
-							array[2] = System.Convert.ToByte(ID);
+							byte[] buff = new byte[65];
+							buff[0] = 0;
+							buff[1] = 2;
+							buff[2] = System.Convert.ToByte(ID);
 							if (this.offset == 0)
 							{
 								this.rec_addr = DeviceInfo._findHidBll._myHid.DataAccessMouse;
@@ -1281,30 +1277,30 @@ namespace LORVEZA.Mouse
 							}
 							if (this.offset + 59 > this.ListBoxItemPackList.Count)
 							{
-								array[5] = (byte)(this.ListBoxItemPackList.Count - this.offset);
+								buff[5] = (byte)(this.ListBoxItemPackList.Count - this.offset);
 							}
 							else
 							{
-								array[5] = 59;
+								buff[5] = 59;
 							}
-							for (int i = 0; i < (int)array[5]; i++)
+							for (int i = 0; i < buff[5]; i++)
 							{
-								array[6 + i] = (byte)System.Convert.ToInt16(this.ListBoxItemPackList[i + this.offset]);
+								buff[6 + i] = (byte)System.Convert.ToInt16(this.ListBoxItemPackList[i + this.offset]);
 							}
-							num = DeviceInfo._findHidBll._myHid.DataAccessMouse + this.offset;
-							array[3] = (byte)(num >> 8);
-							array[4] = (byte)num;
+							address = DeviceInfo._findHidBll._myHid.DataAccessMouse + this.offset;
+							buff[3] = (byte)(address >> 8);
+							buff[4] = (byte)address;
 							// A chunk goes out only when its computed address matches rec_addr.
 							// That is DataAccessMouse for the first chunk and LastAccessMouse
 							// after it. On a mismatch the transfer ends and the name list is read
 							// again.
-							if (num == this.rec_addr)
+							if (address == this.rec_addr)
 							{
-								DeviceInfo._findHidBll._myHid.SendToDevice64(array);
+								DeviceInfo._findHidBll._myHid.SendToDevice64(buff);
 								// Once offset reaches the end of the list, the count is 0 and this
 								// empty chunk is the last one sent. Only this branch reports
 								// success and updates the config.
-								if (array[5] == 0)
+								if (buff[5] == 0)
 								{
 									DeviceInfo._findHidBll._myHid.End = true;
 									if (this.IsShow)
@@ -1354,7 +1350,7 @@ namespace LORVEZA.Mouse
 								this.btnStart.Enabled = DeviceInfo._findHidBll._myHid.End;
 								DeviceInfo._findHidBll.GetMacroName();
 							}
-							this.offset += array[5];
+							this.offset += buff[5];
 						}
 					}
 				}
@@ -1396,17 +1392,17 @@ namespace LORVEZA.Mouse
 				{
 					// Key entries hold a virtual-key code, which is converted to the device's key
 					// index here. Mouse entries hold the button number as is.
-					int value = DeviceInfo._findHidBll.ToIndex(listBoxItem.KeyValue);
+					int keyIndex = DeviceInfo._findHidBll.ToIndex(listBoxItem.KeyValue);
 					this.ListBoxItemPackList.Add(listBoxItem.EventType);
-					this.ListBoxItemPackList.Add(value);
+					this.ListBoxItemPackList.Add(keyIndex);
 					int time = listBoxItem.Time;
 					// Delays are split big-endian. Example: 300 ms becomes 1 and 44. Any bits
 					// above 16 are lost in the byte casts.
-					int value2 = (byte)(time >> 8);
-					int value3 = (byte)time;
+					int delayHigh = (byte)(time >> 8);
+					int delayLow = (byte)time;
 					this.ListBoxItemPackList.Add(1);
-					this.ListBoxItemPackList.Add(value2);
-					this.ListBoxItemPackList.Add(value3);
+					this.ListBoxItemPackList.Add(delayHigh);
+					this.ListBoxItemPackList.Add(delayLow);
 					break;
 				}
 				case 4:
@@ -1414,24 +1410,24 @@ namespace LORVEZA.Mouse
 				{
 					this.ListBoxItemPackList.Add(listBoxItem.EventType);
 					this.ListBoxItemPackList.Add(listBoxItem.KeyValue);
-					int time2 = listBoxItem.Time;
-					int value4 = (byte)(time2 >> 8);
-					int value5 = (byte)time2;
+					int time = listBoxItem.Time;
+					int delayHigh = (byte)(time >> 8);
+					int delayLow = (byte)time;
 					this.ListBoxItemPackList.Add(1);
-					this.ListBoxItemPackList.Add(value4);
-					this.ListBoxItemPackList.Add(value5);
+					this.ListBoxItemPackList.Add(delayHigh);
+					this.ListBoxItemPackList.Add(delayLow);
 					break;
 				}
 				case 8:
 				case 9:
 				{
 					this.ListBoxItemPackList.Add(listBoxItem.EventType);
-					int time3 = listBoxItem.Time;
-					int value6 = (byte)(time3 >> 8);
-					int value7 = (byte)time3;
+					int time = listBoxItem.Time;
+					int delayHigh = (byte)(time >> 8);
+					int delayLow = (byte)time;
 					this.ListBoxItemPackList.Add(1);
-					this.ListBoxItemPackList.Add(value6);
-					this.ListBoxItemPackList.Add(value7);
+					this.ListBoxItemPackList.Add(delayHigh);
+					this.ListBoxItemPackList.Add(delayLow);
 					break;
 				}
 				}
@@ -1443,7 +1439,7 @@ namespace LORVEZA.Mouse
 			try
 			{
 				int Index = 0;
-				this.num = 0;
+				this.readItemNumber = 0;
 				this.listMacroData.Items.Clear();
 				this.dSkinScrollBar.ScrollBarLenght = 20;
 				if (MacroNameList.myMouseMacroData.Count > 0)
@@ -1458,23 +1454,23 @@ namespace LORVEZA.Mouse
 						// by one.
 						while (Index < MacroNameList.myMouseMacroData.Count)
 						{
-							int num = Convert.ToInt16(MacroNameList.myMouseMacroData[Index]);
-							switch (num)
+							int eventType = Convert.ToInt16(MacroNameList.myMouseMacroData[Index]);
+							switch (eventType)
 							{
 							case 2:
-								this.ShowItem0xff(num, ref Index);
+								this.ShowItem0xff(eventType, ref Index);
 								Index += 5;
 								break;
 							case 3:
-								this.ShowItem0xff(num, ref Index);
+								this.ShowItem0xff(eventType, ref Index);
 								Index += 5;
 								break;
 							case 4:
-								this.ShowItem0xff(num, ref Index);
+								this.ShowItem0xff(eventType, ref Index);
 								Index += 5;
 								break;
 							case 5:
-								this.ShowItem0xff(num, ref Index);
+								this.ShowItem0xff(eventType, ref Index);
 								Index += 5;
 								break;
 							case 8:
@@ -1518,58 +1514,58 @@ namespace LORVEZA.Mouse
 		/// Builds one display entry from the record at I. Key codes come back through Dekey before
 		/// the name lookup, the reverse of the ToIndex step used when packing.
 		/// </summary>
-		public void ShowItem0xff(int title, ref int I)
+		public void ShowItem0xff(int eventType, ref int I)
 		{
-			this.num++;
-			int value = 0;
-			int num = 0;
-			int num2 = 0;
+			this.readItemNumber++;
+			int code = 0;
+			int delayHigh = 0;
+			int delayLow = 0;
 			int time = 0;
 			Common.ListBoxItem listBoxItem = new Common.ListBoxItem();
-			switch (title)
+			switch (eventType)
 			{
 			case 2:
 			{
-				num = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 3]);
-				num2 = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 4]);
+				delayHigh = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 3]);
+				delayLow = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 4]);
 				// Delay is stored high byte first. Example: bytes 1 and 44 give 256 + 44 = 300 ms.
-				time = (num << 8) + num2;
+				time = (delayHigh << 8) + delayLow;
 				listBoxItem.Time = time;
-				value = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
+				code = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
 				listBoxItem.ItemImage = LORVEZA.Properties.Resources.hsz09;
-				listBoxItem.Num = this.num.ToString();
-				listBoxItem.Title = this.MyXml.ValueToKey(FindHIDBLL.Dekey(System.Convert.ToByte(value)));
-				listBoxItem.EventType = (int)System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
-				listBoxItem.KeyValue = System.Convert.ToByte(FindHIDBLL.Dekey(value));
+				listBoxItem.Num = this.readItemNumber.ToString();
+				listBoxItem.Title = this.MyXml.ValueToKey(FindHIDBLL.Dekey(System.Convert.ToByte(code)));
+				listBoxItem.EventType = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
+				listBoxItem.KeyValue = System.Convert.ToByte(FindHIDBLL.Dekey(code));
 				break;
 			}
 			case 3:
 			{
-				num = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 3]);
-				num2 = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 4]);
-				time = (num << 8) + num2;
+				delayHigh = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 3]);
+				delayLow = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 4]);
+				time = (delayHigh << 8) + delayLow;
 				listBoxItem.Time = time;
 				listBoxItem.ItemImage = LORVEZA.Properties.Resources.hsz10;
-				value = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
-				listBoxItem.Num = this.num.ToString();
-				listBoxItem.Title = this.MyXml.ValueToKey(FindHIDBLL.Dekey(System.Convert.ToByte(value)));
-				listBoxItem.EventType = (int)System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
-				listBoxItem.KeyValue = System.Convert.ToByte(FindHIDBLL.Dekey(value));
+				code = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
+				listBoxItem.Num = this.readItemNumber.ToString();
+				listBoxItem.Title = this.MyXml.ValueToKey(FindHIDBLL.Dekey(System.Convert.ToByte(code)));
+				listBoxItem.EventType = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
+				listBoxItem.KeyValue = System.Convert.ToByte(FindHIDBLL.Dekey(code));
 				break;
 			}
 			case 4:
 			{
-				num = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 3]);
-				num2 = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 4]);
-				time = (num << 8) + num2;
+				delayHigh = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 3]);
+				delayLow = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 4]);
+				time = (delayHigh << 8) + delayLow;
 				listBoxItem.Time = time;
-				value = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
-				listBoxItem.Num = this.num.ToString();
-				listBoxItem.EventType = (int)System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
-				listBoxItem.KeyValue = System.Convert.ToByte(value);
+				code = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
+				listBoxItem.Num = this.readItemNumber.ToString();
+				listBoxItem.EventType = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
+				listBoxItem.KeyValue = System.Convert.ToByte(code);
 				listBoxItem.ItemImage = LORVEZA.Properties.Resources.hsz09;
 				// Only button values 1, 2, 3, 5 and 6 get a title. Other values leave Title unset.
-				switch (value)
+				switch (code)
 				{
 				case 1:
 					listBoxItem.Title = "左键";
@@ -1591,16 +1587,16 @@ namespace LORVEZA.Mouse
 			}
 			case 5:
 			{
-				num = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 3]);
-				num2 = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 4]);
-				time = (num << 8) + num2;
+				delayHigh = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 3]);
+				delayLow = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 4]);
+				time = (delayHigh << 8) + delayLow;
 				listBoxItem.Time = time;
-				value = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
-				listBoxItem.Num = this.num.ToString();
-				listBoxItem.EventType = (int)System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
-				listBoxItem.KeyValue = System.Convert.ToByte(value);
+				code = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
+				listBoxItem.Num = this.readItemNumber.ToString();
+				listBoxItem.EventType = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
+				listBoxItem.KeyValue = System.Convert.ToByte(code);
 				listBoxItem.ItemImage = LORVEZA.Properties.Resources.hsz10;
-				switch (value)
+				switch (code)
 				{
 				case 1:
 					listBoxItem.Title = "左键";
@@ -1621,32 +1617,32 @@ namespace LORVEZA.Mouse
 				break;
 			}
 			case 8:
-				listBoxItem.Num = this.num.ToString();
-				listBoxItem.EventType = title;
-				num = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
-				num2 = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 2]);
-				time = (num << 8) + num2;
+				listBoxItem.Num = this.readItemNumber.ToString();
+				listBoxItem.EventType = eventType;
+				delayHigh = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
+				delayLow = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 2]);
+				time = (delayHigh << 8) + delayLow;
 				listBoxItem.Time = time;
-				listBoxItem.KeyValue = System.Convert.ToByte(value);
+				listBoxItem.KeyValue = System.Convert.ToByte(code);
 				listBoxItem.Title = "向上滚动";
 				listBoxItem.ItemImage = LORVEZA.Properties.Resources.hsz10;
 				break;
 			case 9:
-				listBoxItem.Num = this.num.ToString();
-				listBoxItem.EventType = title;
-				num = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
-				num2 = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 2]);
-				time = (num << 8) + num2;
+				listBoxItem.Num = this.readItemNumber.ToString();
+				listBoxItem.EventType = eventType;
+				delayHigh = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
+				delayLow = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 2]);
+				time = (delayHigh << 8) + delayLow;
 				listBoxItem.Time = time;
-				listBoxItem.KeyValue = System.Convert.ToByte(value);
+				listBoxItem.KeyValue = System.Convert.ToByte(code);
 				listBoxItem.Title = "向下滚动";
 				listBoxItem.ItemImage = LORVEZA.Properties.Resources.hsz09;
 				break;
 			default:
-				value = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
-				listBoxItem.Num = this.num.ToString();
-				listBoxItem.Title = this.MyXml.ValueToKey(FindHIDBLL.Dekey(System.Convert.ToByte(value)));
-				listBoxItem.EventType = (int)System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
+				code = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I + 1]);
+				listBoxItem.Num = this.readItemNumber.ToString();
+				listBoxItem.Title = this.MyXml.ValueToKey(FindHIDBLL.Dekey(System.Convert.ToByte(code)));
+				listBoxItem.EventType = System.Convert.ToInt16(MacroNameList.myMouseMacroData[I]);
 				break;
 			}
 			this.listMacroData.Items.Add(listBoxItem);
@@ -1701,16 +1697,16 @@ namespace LORVEZA.Mouse
 							}
 							else
 							{
-								int num = 0;
+								int scrollValue = 0;
 								if (this.listMacroData.SelectedIndex - 3 > 0)
 								{
-									num = this.listMacroData.SelectedIndex - 3;
+									scrollValue = this.listMacroData.SelectedIndex - 3;
 								}
 								else
 								{
-									num = 0;
+									scrollValue = 0;
 								}
-								this.dSkinScrollBar.Value = num;
+								this.dSkinScrollBar.Value = scrollValue;
 								this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 								this.MacroNoPaixun();
 								this.InsertIndex++;
@@ -1754,16 +1750,16 @@ namespace LORVEZA.Mouse
 						}
 						else
 						{
-							int num = 0;
+							int scrollValue = 0;
 							if (this.listMacroData.SelectedIndex - 3 > 0)
 							{
-								num = this.listMacroData.SelectedIndex - 3;
+								scrollValue = this.listMacroData.SelectedIndex - 3;
 							}
 							else
 							{
-								num = 0;
+								scrollValue = 0;
 							}
-							this.dSkinScrollBar.Value = num;
+							this.dSkinScrollBar.Value = scrollValue;
 							this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 							this.MacroNoPaixun();
 							this.InsertIndex++;
@@ -1807,16 +1803,16 @@ namespace LORVEZA.Mouse
 					}
 					else
 					{
-						int num = 0;
+						int scrollValue = 0;
 						if (this.listMacroData.SelectedIndex - 3 > 0)
 						{
-							num = this.listMacroData.SelectedIndex - 3;
+							scrollValue = this.listMacroData.SelectedIndex - 3;
 						}
 						else
 						{
-							num = 0;
+							scrollValue = 0;
 						}
-						this.dSkinScrollBar.Value = num;
+						this.dSkinScrollBar.Value = scrollValue;
 						this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 						this.MacroNoPaixun();
 						this.InsertIndex++;
@@ -1865,16 +1861,16 @@ namespace LORVEZA.Mouse
 					}
 					else
 					{
-						int num = 0;
+						int scrollValue = 0;
 						if (this.listMacroData.SelectedIndex - 3 > 0)
 						{
-							num = this.listMacroData.SelectedIndex - 3;
+							scrollValue = this.listMacroData.SelectedIndex - 3;
 						}
 						else
 						{
-							num = 0;
+							scrollValue = 0;
 						}
-						this.dSkinScrollBar.Value = num;
+						this.dSkinScrollBar.Value = scrollValue;
 						this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 						this.MacroNoPaixun();
 						this.InsertIndex++;
@@ -1909,16 +1905,16 @@ namespace LORVEZA.Mouse
 					}
 					else
 					{
-						int num = 0;
+						int scrollValue = 0;
 						if (this.listMacroData.SelectedIndex - 3 > 0)
 						{
-							num = this.listMacroData.SelectedIndex - 3;
+							scrollValue = this.listMacroData.SelectedIndex - 3;
 						}
 						else
 						{
-							num = 0;
+							scrollValue = 0;
 						}
-						this.dSkinScrollBar.Value = num;
+						this.dSkinScrollBar.Value = scrollValue;
 						this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 						this.MacroNoPaixun();
 						this.InsertIndex++;
@@ -1967,7 +1963,7 @@ namespace LORVEZA.Mouse
 
 		private void KeyBoardDonw(int wParam, CommonClass.KeyMSG m)
 		{
-			if (wParam == 256 || wParam == 260)
+			if (wParam == FileIO.WM_KEYDOWN || wParam == 260)
 			{
 				// The first down of a key adds its code to AscDoublieEnabeld. Repeated downs while
 				// the key is held are then dropped, so a held key records one down.
@@ -2013,16 +2009,16 @@ namespace LORVEZA.Mouse
 							listBoxItem.Time = 0;
 							this.TempCurrentDelay = System.DateTime.Now;
 						}
-						int num = 0;
+						int scrollValue = 0;
 						if (this.listMacroData.SelectedIndex - 3 > 0)
 						{
-							num = this.listMacroData.SelectedIndex - 3;
+							scrollValue = this.listMacroData.SelectedIndex - 3;
 						}
 						else
 						{
-							num = 0;
+							scrollValue = 0;
 						}
-						this.dSkinScrollBar.Value = num;
+						this.dSkinScrollBar.Value = scrollValue;
 						this.listMacroData.Items.Insert(this.InsertIndex + 1, listBoxItem);
 						this.listMacroData.SelectedItem = listBoxItem;
 						this.MacroNoPaixun();
@@ -2035,7 +2031,7 @@ namespace LORVEZA.Mouse
 
 		private void KeyBoardUp(int wParam, CommonClass.KeyMSG m)
 		{
-			if (wParam == 257 || wParam == 261)
+			if (wParam == FileIO.WM_KEYUP || wParam == 261)
 			{
 				// Releasing the key clears its code, so the next press records again.
 				this.AscDoublieEnabeld.Remove(this.AscDoublieEnabeld.Find((int var) => var == m.vkCode));
@@ -2078,16 +2074,16 @@ namespace LORVEZA.Mouse
 				{
 					(this.listMacroData.SelectedItem as Common.ListBoxItem).Time = this.CalcDelay();
 					listBoxItem.Time = 0;
-					int value2 = 0;
+					int scrollValue = 0;
 					if (this.listMacroData.SelectedIndex - 3 > 0)
 					{
-						value2 = this.listMacroData.SelectedIndex - 3;
+						scrollValue = this.listMacroData.SelectedIndex - 3;
 					}
 					else
 					{
-						value2 = 0;
+						scrollValue = 0;
 					}
-					this.dSkinScrollBar.Value = value2;
+					this.dSkinScrollBar.Value = scrollValue;
 					if (this.dSkinScrollBar.ScrollBarLenght > 20)
 					{
 						this.dSkinScrollBar.ScrollBarLenght--;
@@ -2108,25 +2104,25 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		private int CalcDelay()
 		{
-			int num = 0;
+			int delay = 0;
 			if (!this.MyCheckDelay.Checked)
 			{
 				// Removes the two-character "ms" suffix added in AddComboxItem. Example: "250ms"
 				// becomes 250.
-				num = System.Convert.ToInt32(this.myComboBoxtime.Text.Substring(0, this.myComboBoxtime.Text.Length - 2));
+				delay = System.Convert.ToInt32(this.myComboBoxtime.Text.Substring(0, this.myComboBoxtime.Text.Length - 2));
 			}
 			else
 			{
 				// Ticks are 100 ns, so dividing by 10000 gives ms. Example: 12,345,000 ticks is
 				// 1234 ms.
-				num = (int)((System.DateTime.Now.Ticks - this.TempCurrentDelay.Ticks) / 10000L);
+				delay = (int)((System.DateTime.Now.Ticks - this.TempCurrentDelay.Ticks) / 10000L);
 			}
-			if (num == 0)
+			if (delay == 0)
 			{
-				num = 10;
+				delay = 10;
 			}
 			this.TempCurrentDelay = System.DateTime.Now;
-			return num;
+			return delay;
 		}
 
 		private int EnabledASCode(int Code)
@@ -2215,14 +2211,12 @@ namespace LORVEZA.Mouse
 
 		/// <summary>
 		/// Writes "MacroName:&lt;name&gt;$" followed by each packed byte and "$". Names may have a
-		/// weight of at most 15, as measured by IsHanZi.
+		/// weight of at most 15, as measured by NameWeight.
 		/// </summary>
 		private void btnOut_MouseUp(object sender, MouseEventArgs e)
 		{
 			string fileName = string.Empty;
-			string fileName2 = string.Empty;
-			string value = string.Empty;
-			string value2 = string.Empty;
+			string name = string.Empty;
 			Common.ListBoxItem listBoxItem = this.listMacroName.SelectedItem as Common.ListBoxItem;
 			if (listBoxItem != null)
 			{
@@ -2232,24 +2226,23 @@ namespace LORVEZA.Mouse
 				if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					fileName = saveFileDialog.FileName;
-					fileName2 = System.IO.Path.GetFileName(fileName);
-					value = System.IO.Path.GetFileNameWithoutExtension(fileName);
-					if (this.IsHanZi(value) <= 15)
+					name = System.IO.Path.GetFileNameWithoutExtension(fileName);
+					if (this.NameWeight(name) <= 15)
 					{
-						string text = string.Empty;
-						string text2 = string.Empty;
+						string entries = string.Empty;
+						string content = string.Empty;
 						this.MacroItemToBuff();
-						foreach (object current in this.ListBoxItemPackList)
+						foreach (object entry in this.ListBoxItemPackList)
 						{
-							text = text + current + "$";
+							entries = entries + entry + "$";
 						}
-						text2 = "MacroName:" + value + "$" + text.Trim();
+						content = "MacroName:" + name + "$" + entries.Trim();
 						// The old file is deleted so that AppendAllText writes the content fresh.
 						if (System.IO.File.Exists(fileName))
 						{
 							System.IO.File.Delete(fileName);
 						}
-						System.IO.File.AppendAllText(fileName, text2, System.Text.Encoding.UTF8);
+						System.IO.File.AppendAllText(fileName, content, System.Text.Encoding.UTF8);
 					}
 					else
 					{
@@ -2264,39 +2257,30 @@ namespace LORVEZA.Mouse
 		/// Letters and digits count 1 and characters above U+00FF count 2. Anything else counts 0.
 		/// Example: "宏A1" weighs 4.
 		/// </summary>
-		public int IsHanZi(string STR)
+		public int NameWeight(string STR)
 		{
-			int result = 0;
-			Regex regex = new Regex("^[^\0-ÿ]");
-			Regex regex2 = new Regex("^[a-zA-Z]");
-			Regex regex3 = new Regex("^[0-9]");
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
-			int num = 0;
-			int num2 = 0;
-			string text = STR;
-			for (int i = 0; i < text.Length; i++)
+			Regex regexDoubleType = new Regex("^[^\0-ÿ]");
+			Regex regexLetter = new Regex("^[a-zA-Z]");
+			Regex regexDigit = new Regex("^[0-9]");
+			int number = 0;
+			int wideNumber = 0;
+			for (int i = 0; i < STR.Length; i++)
 			{
-				char c = text[i];
-				if (regex2.IsMatch(c.ToString()))
+				char c = STR[i];
+				if (regexLetter.IsMatch(c.ToString()))
 				{
-					flag2 = true;
-					num++;
+					number++;
 				}
-				else if (regex.IsMatch(c.ToString()))
+				else if (regexDoubleType.IsMatch(c.ToString()))
 				{
-					flag = true;
-					num2 += 2;
+					wideNumber += 2;
 				}
-				else if (regex3.IsMatch(c.ToString()))
+				else if (regexDigit.IsMatch(c.ToString()))
 				{
-					flag3 = true;
-					num++;
+					number++;
 				}
 			}
-			result = num + num2;
-			return result;
+			return number + wideNumber;
 		}
 
 		/// <summary>
@@ -2308,30 +2292,24 @@ namespace LORVEZA.Mouse
 			if (this.IsMacroCountMax())
 			{
 				this.IsShow = false;
-				string fileName = string.Empty;
-				string fileName2 = string.Empty;
-				string str = string.Empty;
-				string text = string.Empty;
-				string text2 = string.Empty;
+				string path = string.Empty;
 				System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
 				openFileDialog.Filter = "(*.ini)|*.ini";
 				openFileDialog.RestoreDirectory = true;
 				if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					text2 = openFileDialog.FileName;
-					str = System.IO.Path.GetFileName(text2);
-					fileName2 = System.IO.Path.GetFileNameWithoutExtension(text2);
+					path = openFileDialog.FileName;
 					MacroNameList.myMouseMacroData.Clear();
-					string text3 = System.IO.File.ReadAllText(text2);
-					if (!string.IsNullOrEmpty(text3))
+					string content = System.IO.File.ReadAllText(path);
+					if (!string.IsNullOrEmpty(content))
 					{
-						ArrayList arrayList = new ArrayList(text3.Trim().Split('$'));
-						if (arrayList.Count > 0 && arrayList[0].ToString().Contains("MacroName"))
+						ArrayList fields = new ArrayList(content.Trim().Split('$'));
+						if (fields.Count > 0 && fields[0].ToString().Contains("MacroName"))
 						{
-							this.MacroName = arrayList[0].ToString().Split(':')[1];
-							if (this.IsHanZi(this.MacroName) <= 15)
+							this.MacroName = fields[0].ToString().Split(':')[1];
+							if (this.NameWeight(this.MacroName) <= 15)
 							{
-								this.CompMacroName(this.MacroName, arrayList);
+								this.CompMacroName(this.MacroName, fields);
 							}
 							else
 							{
@@ -2355,15 +2333,15 @@ namespace LORVEZA.Mouse
 		/// </summary>
 		private void CompMacroName(string MacroTitle, ArrayList list)
 		{
-			bool flag = true;
+			bool isNew = true;
 			foreach (Common.ListBoxItem listBoxItem in this.listMacroName.Items)
 			{
 				if (listBoxItem.Title == MacroTitle)
 				{
-					flag = false;
+					isNew = false;
 				}
 			}
-			if (flag)
+			if (isNew)
 			{
 				try
 				{
@@ -2594,7 +2572,7 @@ namespace LORVEZA.Mouse
 			this.btnMoveUp.Text = "上移";
 			this.btnMoveUp.ToolTipText = null;
 			this.btnMoveUp.value = 0;
-			this.btnMoveUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnMouseUp_MouseUp);
+			this.btnMoveUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnMoveUp_MouseUp);
 			this.myComboBoxtime.BackColor = System.Drawing.Color.Transparent;
 			this.myComboBoxtime.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
 			this.myComboBoxtime.DropDownHeight = 90;
