@@ -102,7 +102,7 @@ namespace MG400BLL
 
             public bool PreFilterMessage(ref Message m)
             {
-                if (m.Msg != 256 && m.Msg != 257 && m.Msg != 260 && m.Msg != 261) return false;
+                if (m.Msg != FileIO.WM_KEYDOWN && m.Msg != FileIO.WM_KEYUP && m.Msg != 260 && m.Msg != 261) return false;
                 long lParam = m.LParam.ToInt64();
                 bool extended = (lParam & 0x1000000) != 0;
                 CommonClass.KeyMSG msg = new CommonClass.KeyMSG();
@@ -112,7 +112,7 @@ namespace MG400BLL
                 else if (msg.vkCode == 0x11) msg.vkCode = extended ? 0xA3 : 0xA2;
                 else if (msg.vkCode == 0x12) msg.vkCode = extended ? 0xA5 : 0xA4;
                 msg.scanCode = (int)((lParam >> 16) & 0xFF);
-                msg.flags = (extended ? 1 : 0) | (m.Msg == 257 || m.Msg == 261 ? 0x80 : 0);
+                msg.flags = (extended ? 1 : 0) | (m.Msg == FileIO.WM_KEYUP || m.Msg == 261 ? 0x80 : 0);
                 msg.time = Environment.TickCount;
                 IntPtr p = Marshal.AllocHGlobal(Marshal.SizeOf(msg));
                 try
