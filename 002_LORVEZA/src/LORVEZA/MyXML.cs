@@ -67,24 +67,24 @@ namespace LORVEZA
         /// <summary>
         /// 配置文档路径XML
         /// </summary>
-        public String DataBaseFileDir = Application.StartupPath.ToString() + "\\DataFile\\XMLFile\\DataBase.xml";
+        public String DataBaseFileDir = Application.StartupPath + "\\DataFile\\XMLFile\\DataBase.xml";
         //用户文件夹
         public String UserDataBaseFileDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\G91ProDriver\\XMLFile\\DataBase.xml";
         //配置文档路径文件夹
-        public String XMLFolderDir = Application.StartupPath.ToString() + "\\DataFile\\XMLFile";
+        public String XMLFolderDir = Application.StartupPath + "\\DataFile\\XMLFile";
         //用户文件夹
         public String UserXMLFolderDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\G91ProDriver\\XMLFile";
         //语言文档路径文件夹
-        public String LanFolderDir = Application.StartupPath.ToString() + "\\DataFile\\LanguageFile";
+        public String LanFolderDir = Application.StartupPath + "\\DataFile\\LanguageFile";
         //用户
         public String UserLanFolderDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\G91ProDriver\\LanguageFile";
         //更新信息
-        public String UpdateFolderDir = Application.StartupPath.ToString() + "\\DataFile\\UpdateFile";
+        public String UpdateFolderDir = Application.StartupPath + "\\DataFile\\UpdateFile";
         //用户
         public String UserUpdateFolderDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\G91ProDriver\\UpdateFile";
 
         //帮助文件
-        public String HelpFileFolderDir = Application.StartupPath.ToString() + "\\DataFile\\HelpFile";
+        public String HelpFileFolderDir = Application.StartupPath + "\\DataFile\\HelpFile";
         //用户文件夹
         public String UserHelpFileFolderDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\G91ProDriver\\HelpFile";
         #endregion
@@ -452,29 +452,29 @@ namespace LORVEZA
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(ConfigFileDir);
-            XmlNode myLigt = xmlDoc.SelectSingleNode("//MyLight");
+            XmlNode myLight = xmlDoc.SelectSingleNode("//MyLight");
             string s = string.Empty;
             // Without a MyLight element, the file is left as it is.
-            if (myLigt != null)
+            if (myLight != null)
             {
                 for (int i = 0; i < Ledentity.ColorBuff.Length; i++)
                 {
                     s += Ledentity.ColorBuff[i] + " ";
                 }
                 // 修改节点
-                for (int i = 0; i < myLigt.ChildNodes.Count; i++)
+                for (int i = 0; i < myLight.ChildNodes.Count; i++)
                 {
-                    if (myLigt.Attributes["MyLightMode"] != null)
+                    if (myLight.Attributes["MyLightMode"] != null)
                     {
-                        myLigt.Attributes["MyLightMode"].Value = Ledentity.Mode.ToString();
-                        myLigt.Attributes["MyLightIndex"].Value = Ledentity.ModeIndex.ToString();
-                        myLigt.Attributes["ColorIndex"].Value = Ledentity.ColorIndex.ToString();
-                        myLigt.Attributes["MyLightBreather"].Value = Ledentity.LightBreather.ToString();
-                        myLigt.Attributes["BreatherFrame"].Value = Ledentity.BreatherFrame.ToString();
-                        myLigt.Attributes["ColorCycleFrame"].Value = Ledentity.ColorCycleFrame.ToString();
-                        myLigt.Attributes["customerFrame"].Value = Ledentity.ColorCycleFrame.ToString();
-                        myLigt.Attributes["CustomizeColorIndex"].Value = Ledentity.CustomizeColorIndex.ToString();
-                        myLigt.InnerText = s.Trim();
+                        myLight.Attributes["MyLightMode"].Value = Ledentity.Mode.ToString();
+                        myLight.Attributes["MyLightIndex"].Value = Ledentity.ModeIndex.ToString();
+                        myLight.Attributes["ColorIndex"].Value = Ledentity.ColorIndex.ToString();
+                        myLight.Attributes["MyLightBreather"].Value = Ledentity.LightBreather.ToString();
+                        myLight.Attributes["BreatherFrame"].Value = Ledentity.BreatherFrame.ToString();
+                        myLight.Attributes["ColorCycleFrame"].Value = Ledentity.ColorCycleFrame.ToString();
+                        myLight.Attributes["customerFrame"].Value = Ledentity.ColorCycleFrame.ToString();
+                        myLight.Attributes["CustomizeColorIndex"].Value = Ledentity.CustomizeColorIndex.ToString();
+                        myLight.InnerText = s.Trim();
                     }
                 }
                 xmlDoc.Save(ConfigFileDir);
@@ -493,41 +493,41 @@ namespace LORVEZA
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(ConfigFileDir);
             // 选择LXML的根节点
-            XmlNode myLigt = xmlDoc.SelectSingleNode("//MySetUp");
+            XmlNode mySetUp = xmlDoc.SelectSingleNode("//MySetUp");
             XmlNode myLEDLight = xmlDoc.SelectSingleNode("//MyLight");
             try
             {
-                if (myLigt != null)
+                if (mySetUp != null)
                 {
                     string DPIData = myAdvenced.DPIOne + " " + myAdvenced.DPITwo + " " +
                                 myAdvenced.DPIThree + " " + myAdvenced.DPIFour + " " + myAdvenced.DPIFive + " " + myAdvenced.DPISix + " " + myAdvenced.DPISeven;
                     // Each of these five elements must exist under MySetUp. A missing one throws,
                     // the catch swallows it, and the file is not saved.
-                    myLigt.SelectSingleNode("DPIData").InnerText = DPIData;
-                    myLigt.SelectSingleNode("DPILevel").InnerText = myAdvenced.CurrentDPILv.ToString();
-                    myLigt.SelectSingleNode("RPLevel").InnerText = myAdvenced.ReportRate.ToString();
-                    myLigt.SelectSingleNode("WheelLines").InnerText = myAdvenced.WheelSpeed.ToString();
-                    myLigt.SelectSingleNode("DoubleClkSpeed").InnerText = myAdvenced.DoubleClick.ToString();
+                    mySetUp.SelectSingleNode("DPIData").InnerText = DPIData;
+                    mySetUp.SelectSingleNode("DPILevel").InnerText = myAdvenced.CurrentDPILv.ToString();
+                    mySetUp.SelectSingleNode("RPLevel").InnerText = myAdvenced.ReportRate.ToString();
+                    mySetUp.SelectSingleNode("WheelLines").InnerText = myAdvenced.WheelSpeed.ToString();
+                    mySetUp.SelectSingleNode("DoubleClkSpeed").InnerText = myAdvenced.DoubleClick.ToString();
                     
                     // Child i is matched with myMouseList[i] by position. This holds only while
                     // the KeyData elements come first in MySetUp, as WriteConfigDetail writes
                     // them, and the list is in the same order.
-                    for (int i = 0; i < myLigt.ChildNodes.Count; i++)
+                    for (int i = 0; i < mySetUp.ChildNodes.Count; i++)
                     {
-                        if (myLigt.ChildNodes[i].Attributes["MouseIndex"] != null)
+                        if (mySetUp.ChildNodes[i].Attributes["MouseIndex"] != null)
                         {
                             // A MouseIndex that differs at a position leaves that entry unchanged.
                             // An index past the end of the list throws, the catch below swallows
                             // it, and nothing is saved.
-                            if (myLigt.ChildNodes[i].Attributes["MouseIndex"].Value == myMouseList[i].MouseIndex.ToString())
+                            if (mySetUp.ChildNodes[i].Attributes["MouseIndex"].Value == myMouseList[i].MouseIndex.ToString())
                             {
-                                myLigt.ChildNodes[i].Attributes["UsingID"].Value = myMouseList[i].USBID.ToString();
-                                myLigt.ChildNodes[i].Attributes["UsingDataOne"].Value = myMouseList[i].byte1.ToString();
-                                myLigt.ChildNodes[i].Attributes["UsingDataTwo"].Value = myMouseList[i].byte2.ToString();
-                                myLigt.ChildNodes[i].Attributes["UsingDataThree"].Value = myMouseList[i].byte3.ToString();
-                                myLigt.ChildNodes[i].Attributes["UsingDataFour"].Value = myMouseList[i].byte4.ToString();
-                                myLigt.ChildNodes[i].Attributes["MouseKeyName"].Value = myMouseList[i].USBText.ToString();
-                                myLigt.ChildNodes[i].InnerText = myMouseList[i].USBName;
+                                mySetUp.ChildNodes[i].Attributes["UsingID"].Value = myMouseList[i].USBID.ToString();
+                                mySetUp.ChildNodes[i].Attributes["UsingDataOne"].Value = myMouseList[i].byte1.ToString();
+                                mySetUp.ChildNodes[i].Attributes["UsingDataTwo"].Value = myMouseList[i].byte2.ToString();
+                                mySetUp.ChildNodes[i].Attributes["UsingDataThree"].Value = myMouseList[i].byte3.ToString();
+                                mySetUp.ChildNodes[i].Attributes["UsingDataFour"].Value = myMouseList[i].byte4.ToString();
+                                mySetUp.ChildNodes[i].Attributes["MouseKeyName"].Value = myMouseList[i].USBText.ToString();
+                                mySetUp.ChildNodes[i].InnerText = myMouseList[i].USBName;
                             }
                         }
                     }
@@ -594,13 +594,13 @@ namespace LORVEZA
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(ConfigFileDir);
-            XmlNode myLigt = xmlDoc.SelectSingleNode("//MySetUp");
-            if (myLigt != null)
+            XmlNode mySetUp = xmlDoc.SelectSingleNode("//MySetUp");
+            if (mySetUp != null)
             {
                 // Both elements must exist under MySetUp. A missing one throws
                 // NullReferenceException before Save.
-                myLigt.SelectSingleNode("LightLogo").InnerText = myAdvenced.LightLogo.ToString();
-                myLigt.SelectSingleNode("LightZB").InnerText = myAdvenced.LightLEDZB.ToString();
+                mySetUp.SelectSingleNode("LightLogo").InnerText = myAdvenced.LightLogo.ToString();
+                mySetUp.SelectSingleNode("LightZB").InnerText = myAdvenced.LightLEDZB.ToString();
                 xmlDoc.Save(ConfigFileDir);
             }
         }
@@ -614,14 +614,14 @@ namespace LORVEZA
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(ConfigFileDir);
             // 选择LXML的根节点
-            XmlNode myLigt = xmlDoc.SelectSingleNode("//MySetUp");
-            if (myLigt != null)
+            XmlNode mySetUp = xmlDoc.SelectSingleNode("//MySetUp");
+            if (mySetUp != null)
             {
                 // All three elements must exist under MySetUp, or NullReferenceException is thrown
                 // before Save.
-                myLigt.SelectSingleNode("RPLevel").InnerText = myAdvenced.ReportRate.ToString();
-                myLigt.SelectSingleNode("WheelLines").InnerText = myAdvenced.WheelSpeed.ToString();
-                myLigt.SelectSingleNode("DoubleClkSpeed").InnerText = myAdvenced.DoubleClick.ToString();                
+                mySetUp.SelectSingleNode("RPLevel").InnerText = myAdvenced.ReportRate.ToString();
+                mySetUp.SelectSingleNode("WheelLines").InnerText = myAdvenced.WheelSpeed.ToString();
+                mySetUp.SelectSingleNode("DoubleClkSpeed").InnerText = myAdvenced.DoubleClick.ToString();                
                 xmlDoc.Save(ConfigFileDir);
             }
         }
@@ -644,8 +644,8 @@ namespace LORVEZA
                 XmlNode xmlRoot = xmlDoc.SelectSingleNode(type);
                 if (xmlRoot != null)
                 {
-                    XmlNode myLigt = xmlRoot.SelectSingleNode("//MySetUp");
-                    if (myLigt != null)
+                    XmlNode mySetUp = xmlRoot.SelectSingleNode("//MySetUp");
+                    if (mySetUp != null)
                         return true;
                     else
                         return false;
@@ -677,7 +677,7 @@ namespace LORVEZA
                 {
                     foreach (XmlNode node in profileNode)
                     {
-                        if (node.Attributes["MacroID"].Value.ToString() == MacroID.ToString())
+                        if (node.Attributes["MacroID"].Value == MacroID.ToString())
                         {
                             profileNode.RemoveChild(node);
                         }
@@ -763,7 +763,6 @@ namespace LORVEZA
 
         public List<string> GetLanguageList()
         {
-            MyXML myXML = new MyXML();
 
             // liCurrentLan is static, so every instance shares it and each call empties it first.
             liCurrentLan.Clear();
@@ -890,7 +889,6 @@ namespace LORVEZA
                 file.CopyTo(dPath + "\\" + file.Name, true);
             }
 
-            DirectoryInfo dDir = new DirectoryInfo(dPath);
 
             DirectoryInfo[] directoryArray = sDir.GetDirectories();
 
@@ -945,13 +943,13 @@ namespace LORVEZA
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(Path);
             // 选择根节点
-            XmlNode myLigt = xmlDoc.SelectSingleNode("Macro");
-            if (myLigt != null)
+            XmlNode macroNode = xmlDoc.SelectSingleNode("Macro");
+            if (macroNode != null)
             {
-                String macroName = myLigt.SelectSingleNode("MacroName").InnerText;
-                String macroData = myLigt.SelectSingleNode("MacroData").InnerText;
-                String macroID = myLigt.SelectSingleNode("MacroID").InnerText;
-                String macroType = myLigt.SelectSingleNode("MacroType").InnerText;
+                String macroName = macroNode.SelectSingleNode("MacroName").InnerText;
+                String macroData = macroNode.SelectSingleNode("MacroData").InnerText;
+                String macroID = macroNode.SelectSingleNode("MacroID").InnerText;
+                String macroType = macroNode.SelectSingleNode("MacroType").InnerText;
                 macroAll.Add(macroName);
                 macroAll.Add(macroData);
                 macroAll.Add(macroID);
@@ -993,7 +991,7 @@ namespace LORVEZA
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(Profile);
             // 选择LXML的根节点
-            XmlNode myLigt = xmlDoc.SelectSingleNode("//MySetUp");
+            XmlNode mySetUp = xmlDoc.SelectSingleNode("//MySetUp");
             XmlNode myLED = xmlDoc.SelectSingleNode("//MyLight");
             XmlNode myMacro = xmlDoc.SelectSingleNode("//MyMacros");
 
@@ -1003,49 +1001,49 @@ namespace LORVEZA
             myAdvencedSetting = new AdvencedSetting();
 
 
-            if (myLigt != null)
+            if (mySetUp != null)
             {
                 // MySetUp holds two kinds of children. KeyData elements have a MouseIndex
                 // attribute and become key mappings in document order. The settings elements have
                 // none and are matched by name.
-                for (int i = 0; i < myLigt.ChildNodes.Count; i++)
+                for (int i = 0; i < mySetUp.ChildNodes.Count; i++)
                 {
                     NewMouseEntity Co = new NewMouseEntity();
-                    if (myLigt.ChildNodes[i].Attributes["MouseIndex"] != null)
+                    if (mySetUp.ChildNodes[i].Attributes["MouseIndex"] != null)
                     {                        
                         // Convert.ToByte throws on non-numeric text or values outside 0–255. One
                         // bad entry stops the load with the earlier entries already in the list.
-                        Co.MouseIndex = Convert.ToByte(myLigt.ChildNodes[i].Attributes["MouseIndex"].Value);
-                        Co.USBText = myLigt.ChildNodes[i].Attributes["MouseKeyName"].Value;
-                        Co.USBID = Convert.ToByte(myLigt.ChildNodes[i].Attributes["UsingID"].Value);
-                        Co.byte1 = Convert.ToByte(myLigt.ChildNodes[i].Attributes["UsingDataOne"].Value);
-                        Co.byte2 = Convert.ToByte(myLigt.ChildNodes[i].Attributes["UsingDataTwo"].Value);
-                        Co.byte3 = Convert.ToByte(myLigt.ChildNodes[i].Attributes["UsingDataThree"].Value);
-                        Co.byte4 = Convert.ToByte(myLigt.ChildNodes[i].Attributes["UsingDataFour"].Value);
-                        Co.USBName = myLigt.ChildNodes[i].InnerText;
+                        Co.MouseIndex = Convert.ToByte(mySetUp.ChildNodes[i].Attributes["MouseIndex"].Value);
+                        Co.USBText = mySetUp.ChildNodes[i].Attributes["MouseKeyName"].Value;
+                        Co.USBID = Convert.ToByte(mySetUp.ChildNodes[i].Attributes["UsingID"].Value);
+                        Co.byte1 = Convert.ToByte(mySetUp.ChildNodes[i].Attributes["UsingDataOne"].Value);
+                        Co.byte2 = Convert.ToByte(mySetUp.ChildNodes[i].Attributes["UsingDataTwo"].Value);
+                        Co.byte3 = Convert.ToByte(mySetUp.ChildNodes[i].Attributes["UsingDataThree"].Value);
+                        Co.byte4 = Convert.ToByte(mySetUp.ChildNodes[i].Attributes["UsingDataFour"].Value);
+                        Co.USBName = mySetUp.ChildNodes[i].InnerText;
                         myMouseEntityList.Add(Co);
                     }
                     else
                     {
-                        switch (myLigt.ChildNodes[i].Name)
+                        switch (mySetUp.ChildNodes[i].Name)
                         {                            
                             case "WheelLines":
-                                myAdvencedSetting.WheelSpeed = Convert.ToInt32(myLigt.ChildNodes[i].InnerText);
+                                myAdvencedSetting.WheelSpeed = Convert.ToInt32(mySetUp.ChildNodes[i].InnerText);
                                 break;
                             case "DoubleClkSpeed":
-                                myAdvencedSetting.DoubleClick = Convert.ToInt32(myLigt.ChildNodes[i].InnerText);                            
+                                myAdvencedSetting.DoubleClick = Convert.ToInt32(mySetUp.ChildNodes[i].InnerText);                            
                                 break;
                             case "DPILevel":
-                                myAdvencedSetting.CurrentDPILv = Convert.ToInt32(myLigt.ChildNodes[i].InnerText);
+                                myAdvencedSetting.CurrentDPILv = Convert.ToInt32(mySetUp.ChildNodes[i].InnerText);
                                 break;
                             case "RPLevel":                            
-                                myAdvencedSetting.ReportRate = Convert.ToInt32(myLigt.ChildNodes[i].InnerText);
+                                myAdvencedSetting.ReportRate = Convert.ToInt32(mySetUp.ChildNodes[i].InnerText);
                                 break;
                             case "DPIData":
                                 // Seven levels separated by single spaces, as InitConfigArray
                                 // writes them, such as "400 800 1600 3200 6400 8000 12000". Fewer
                                 // than seven throws IndexOutOfRangeException.
-                                string[] DPIdata = myLigt.ChildNodes[i].InnerText.Split(' ');
+                                string[] DPIdata = mySetUp.ChildNodes[i].InnerText.Split(' ');
                                 myAdvencedSetting.DPIOne = Convert.ToInt32(DPIdata[0]);
                                 myAdvencedSetting.DPITwo = Convert.ToInt32(DPIdata[1]);
                                 myAdvencedSetting.DPIThree = Convert.ToInt32(DPIdata[2]);
@@ -1064,7 +1062,7 @@ namespace LORVEZA
                 {
                     // Only these five labels set Mode. Any other text leaves the Mode already in
                     // MyLEDentity.
-                    switch (myLED.Attributes["MyLightMode"].Value.ToString())
+                    switch (myLED.Attributes["MyLightMode"].Value)
                     {
                         case "关闭":
                             MyLEDentity.Mode = Common.LEDentity.LightMode.关闭;
@@ -1102,10 +1100,9 @@ namespace LORVEZA
                 // order.
                 foreach(XmlNode node in myMacro)
                 {
-                    foreach(XmlNode node1 in node)
+                    foreach(XmlNode macroNode in node)
                     {
-                        string MarcoID=node.Attributes["MacroID"].Value;
-                        String[] str = node1.InnerText.Split(' ');
+                        String[] str = macroNode.InnerText.Split(' ');
                         MacroCmdSave.Add(str);
                     }
                 }
@@ -1117,7 +1114,7 @@ namespace LORVEZA
 
         public bool IsMacro(String Profile,int MacroID)
         {
-            bool b = true;
+            bool isFree = true;
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(Profile);
             // 选择LXML的根节点
@@ -1130,11 +1127,11 @@ namespace LORVEZA
                     // A match means the ID is taken, so true means no macro uses this MacroID.
                     if (node.Attributes["MacroID"].Value == MacroID.ToString())
                     {
-                        b = false;
+                        isFree = false;
                     }                   
                 }
             }
-            return b;
+            return isFree;
         }
 
         public ArrayList GetAll(DirectoryInfo dir)
@@ -1239,7 +1236,6 @@ namespace LORVEZA
                 HttpWebResponse httpWebResponse = (HttpWebResponse)_httpWebRequest.GetResponse();
                 using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), System.Text.Encoding.GetEncoding(strEncoding)))
                 {
-                    long length = httpWebResponse.ContentLength;
 
                     return streamReader.ReadToEnd();
                 }
@@ -1366,11 +1362,11 @@ namespace LORVEZA
                 // Entries go in a fixed order that CheckNewSoftVersion reads by index: 0 URL, 1
                 // driver name, 2 driver version, 3 IsHit. The list is not cleared here, so a
                 // second call appends after the first four.
-                driverInfroList.Add((xmlDriver.SelectSingleNode("//HttpURLAddress")).Attributes["URL"].Value);
+                driverInfroList.Add(xmlDriver.SelectSingleNode("//HttpURLAddress").Attributes["URL"].Value);
                 root = xmlDriver.SelectSingleNode("//DriverLocalInfro");
-                driverInfroList.Add((root).Attributes["DriverName"].Value);
-                driverInfroList.Add((root).Attributes["DriverVersion"].Value);
-                driverInfroList.Add((root).Attributes["IsHit"].Value);
+                driverInfroList.Add(root.Attributes["DriverName"].Value);
+                driverInfroList.Add(root.Attributes["DriverVersion"].Value);
+                driverInfroList.Add(root.Attributes["IsHit"].Value);
                 return xmlDriver.InnerXml;
             }
            
@@ -1382,7 +1378,7 @@ namespace LORVEZA
 
         public bool CheckNews(System.Windows.Forms.Control obj)
         {
-            Common.Entity.TaskEntity ServerDriver;
+            Common.Entity.TaskEntity serverTask;
             string str_taskinfro;
             string nowpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\G91ProDriver\\XMLFile";
             string dif_imgPath = string.Empty;
@@ -1400,17 +1396,17 @@ namespace LORVEZA
             }
 
             string taskid = string.Empty;
-            XmlDocument xmlDriver = new XmlDocument();
-            xmlDriver.Load(str);
-            XmlNode root = xmlDriver.SelectSingleNode("//NewsTaskList");
+            XmlDocument taskDoc = new XmlDocument();
+            taskDoc.Load(str);
+            XmlNode root = taskDoc.SelectSingleNode("//NewsTaskList");
 
             // Only the TaskID of the last child survives the loop. That is the ID of the last
             // message already stored.
-            foreach (XmlNode drivers in root.ChildNodes)
+            foreach (XmlNode task in root.ChildNodes)
             {
-                taskid = drivers.Attributes["TaskID"].Value;
+                taskid = task.Attributes["TaskID"].Value;
             }
-                string url = (xmlDriver.SelectSingleNode("//HttpURLAddress")).Attributes["URL"].Value;
+                string url = taskDoc.SelectSingleNode("//HttpURLAddress").Attributes["URL"].Value;
                 if (!CheckUrlIsExists(url))
                 {
                     return false;
@@ -1425,95 +1421,95 @@ namespace LORVEZA
                         return false;
                     else
                     {
-                        xmlDriver = new XmlDocument();
-                        xmlDriver.XmlResolver = null;
-                        xmlDriver.LoadXml(str_taskinfro);
+                        taskDoc = new XmlDocument();
+                        taskDoc.XmlResolver = null;
+                        taskDoc.LoadXml(str_taskinfro);
                         XmlNamespaceManager nsmgr = new XmlNamespaceManager(new XmlDocument().NameTable);
                         nsmgr.AddNamespace("v", "http://schemas.datacontract.org/2004/07/CommonEntity");
 
-                        ServerDriver = new Common.Entity.TaskEntity();
-                        ServerDriver.TaskID = int.Parse(xmlDriver.SelectSingleNode("//v:TaskID", nsmgr).InnerText);
-                        ServerDriver.title = xmlDriver.SelectSingleNode("//v:title", nsmgr).InnerText;
-                        ServerDriver.content = xmlDriver.SelectSingleNode("//v:content", nsmgr).InnerText;
-                        ServerDriver.linkUrl = xmlDriver.SelectSingleNode("//v:linkUrl", nsmgr).InnerText;
-                        ServerDriver.Base64Img = xmlDriver.SelectSingleNode("//v:Base64Img", nsmgr).InnerText;
-                        if (!string.IsNullOrEmpty(ServerDriver.Base64Img))
+                        serverTask = new Common.Entity.TaskEntity();
+                        serverTask.TaskID = int.Parse(taskDoc.SelectSingleNode("//v:TaskID", nsmgr).InnerText);
+                        serverTask.title = taskDoc.SelectSingleNode("//v:title", nsmgr).InnerText;
+                        serverTask.content = taskDoc.SelectSingleNode("//v:content", nsmgr).InnerText;
+                        serverTask.linkUrl = taskDoc.SelectSingleNode("//v:linkUrl", nsmgr).InnerText;
+                        serverTask.Base64Img = taskDoc.SelectSingleNode("//v:Base64Img", nsmgr).InnerText;
+                        if (!string.IsNullOrEmpty(serverTask.Base64Img))
                         {
-                            byte[] arr = Convert.FromBase64String(ServerDriver.Base64Img);
-                            MemoryStream ms1 = new MemoryStream(arr);
-                            ServerDriver.img = Image.FromStream(ms1);
+                            byte[] imageBytes = Convert.FromBase64String(serverTask.Base64Img);
+                            MemoryStream imageStream = new MemoryStream(imageBytes);
+                            serverTask.img = Image.FromStream(imageStream);
                         }
-                        ServerDriver.TaskType = xmlDriver.SelectSingleNode("//v:TaskType", nsmgr).InnerText;
-                        ServerDriver.creatTime = xmlDriver.SelectSingleNode("//v:creatTime", nsmgr).InnerText;
-                        ServerDriver.MactchDriver = xmlDriver.SelectSingleNode("//v:MactchDriver", nsmgr).InnerText;
+                        serverTask.TaskType = taskDoc.SelectSingleNode("//v:TaskType", nsmgr).InnerText;
+                        serverTask.creatTime = taskDoc.SelectSingleNode("//v:creatTime", nsmgr).InnerText;
+                        serverTask.MactchDriver = taskDoc.SelectSingleNode("//v:MactchDriver", nsmgr).InnerText;
                         // A message is stored only if its ID differs from the stored one and it
                         // targets all drivers or this driver by name. taskid must hold a number:
                         // with no child under NewsTaskList it stays empty and int.Parse throws
                         // FormatException.
-                        if (int.Parse(taskid) != ServerDriver.TaskID && (ServerDriver.MactchDriver == "全部" || ServerDriver.MactchDriver == "G91ProDriver"))
+                        if (int.Parse(taskid) != serverTask.TaskID && (serverTask.MactchDriver == "全部" || serverTask.MactchDriver == "G91ProDriver"))
                         {
                             // 将新的消息加入到数据库里面
-                            xmlDriver = new XmlDocument();
+                            taskDoc = new XmlDocument();
 
-                            xmlDriver.Load(str);
-                            root = xmlDriver.SelectSingleNode("//NewsTaskList");
+                            taskDoc.Load(str);
+                            root = taskDoc.SelectSingleNode("//NewsTaskList");
 
                             // Every child of NewsTaskList takes the new ID, so the next check
                             // compares against it and the same message is not stored twice.
-                            foreach (XmlNode drivers in root.ChildNodes)
+                            foreach (XmlNode task in root.ChildNodes)
                             {
-                                drivers.Attributes["TaskID"].Value = ServerDriver.TaskID.ToString();
+                                task.Attributes["TaskID"].Value = serverTask.TaskID.ToString();
                             }
-                            XmlElement rootnew = xmlDriver.CreateElement("NewsHistory");
-                            XmlElement xmlData2 = xmlDriver.CreateElement("MessageID");
-                            xmlData2.InnerText = ServerDriver.TaskID.ToString();
+                            XmlElement rootnew = taskDoc.CreateElement("NewsHistory");
+                            XmlElement xmlData2 = taskDoc.CreateElement("MessageID");
+                            xmlData2.InnerText = serverTask.TaskID.ToString();
                             rootnew.AppendChild(xmlData2);
 
-                            xmlData2 = xmlDriver.CreateElement("MessageType");
-                            xmlData2.InnerText = ServerDriver.TaskType.ToString();
+                            xmlData2 = taskDoc.CreateElement("MessageType");
+                            xmlData2.InnerText = serverTask.TaskType;
                             rootnew.AppendChild(xmlData2);
 
-                            xmlData2 = xmlDriver.CreateElement("MessageTitle");
-                            xmlData2.InnerText = ServerDriver.title.ToString();
+                            xmlData2 = taskDoc.CreateElement("MessageTitle");
+                            xmlData2.InnerText = serverTask.title;
                             rootnew.AppendChild(xmlData2);
 
-                            xmlData2 = xmlDriver.CreateElement("ReceviceTime");
+                            xmlData2 = taskDoc.CreateElement("ReceviceTime");
                             xmlData2.InnerText = System.DateTime.Now.ToString();
                             rootnew.AppendChild(xmlData2);
 
-                            xmlData2 = xmlDriver.CreateElement("MessageContent");
-                            xmlData2.InnerText = ServerDriver.content.ToString();
+                            xmlData2 = taskDoc.CreateElement("MessageContent");
+                            xmlData2.InnerText = serverTask.content;
                             rootnew.AppendChild(xmlData2);
 
-                            xmlData2 = xmlDriver.CreateElement("MessageUrl");
-                            xmlData2.InnerText = ServerDriver.linkUrl.ToString();
+                            xmlData2 = taskDoc.CreateElement("MessageUrl");
+                            xmlData2.InnerText = serverTask.linkUrl;
                             rootnew.AppendChild(xmlData2);
 
 
-                            xmlData2 = xmlDriver.CreateElement("MessageBase64Img");
-                            if (ServerDriver.img != null)
+                            xmlData2 = taskDoc.CreateElement("MessageBase64Img");
+                            if (serverTask.img != null)
                             {
                                 if (!Directory.Exists(dif_imgPath))
                                     Directory.CreateDirectory(dif_imgPath);
                                 // Ticks counts in 100-nanosecond steps, so each saved image gets
                                 // its own file name in the image folder.
-                                string a = dif_imgPath + System.DateTime.Now.Ticks + ".png";
+                                string imageFile = dif_imgPath + System.DateTime.Now.Ticks + ".png";
 
-                                ServerDriver.img.Save(a);
-                                xmlData2.InnerText = a;
+                                serverTask.img.Save(imageFile);
+                                xmlData2.InnerText = imageFile;
                             }
                             rootnew.AppendChild(xmlData2);
 
-                            root = xmlDriver.SelectSingleNode("//NewsHistoryList");
+                            root = taskDoc.SelectSingleNode("//NewsHistoryList");
                             root.AppendChild(rootnew);
 
-                            xmlDriver.Save(str);
+                            taskDoc.Save(str);
                             // Invoke runs the delegate on the thread that owns obj and blocks
                             // until it returns. obj needs a created window handle, or Invoke
                             // throws InvalidOperationException.
                             obj.Invoke(new MethodInvoker(delegate()
                             {
-                                if (ServerDriver.TaskType == "1")
+                                if (serverTask.TaskType == "1")
                                 {
 
                                 }
@@ -2146,28 +2142,28 @@ namespace LORVEZA
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(ConfigFileDir);
             // 选择LXML的根节点
-            XmlNode myLigt = xmlDoc.SelectSingleNode("//MySetUp");
+            XmlNode mySetUp = xmlDoc.SelectSingleNode("//MySetUp");
             XmlNode myLEDLight = xmlDoc.SelectSingleNode("//MyLight");
             XmlElement ConfigXml = xmlDoc.CreateElement("Config");
            
-            if (myLigt != null)
+            if (mySetUp != null)
             {
-                for (int i = 0; i < myLigt.ChildNodes.Count; i++)
+                for (int i = 0; i < mySetUp.ChildNodes.Count; i++)
                 {
-                    if (myLigt.ChildNodes[i].Attributes["MouseKeyName"] != null)
+                    if (mySetUp.ChildNodes[i].Attributes["MouseKeyName"] != null)
                     {
                         // The entry is found by its current MouseKeyName and then renamed to
                         // Co.USBText. Later lookups must use the new text, and every entry with
                         // the old name is updated.
-                        if (myLigt.ChildNodes[i].Attributes["MouseKeyName"].Value == index.ToString())
+                        if (mySetUp.ChildNodes[i].Attributes["MouseKeyName"].Value == index.ToString())
                         {
-                            myLigt.ChildNodes[i].Attributes["UsingID"].Value = Co.USBID.ToString();
-                            myLigt.ChildNodes[i].Attributes["UsingDataOne"].Value = Co.byte1.ToString();
-                            myLigt.ChildNodes[i].Attributes["UsingDataTwo"].Value = Co.byte2.ToString();
-                            myLigt.ChildNodes[i].Attributes["UsingDataThree"].Value = Co.byte3.ToString();
-                            myLigt.ChildNodes[i].Attributes["UsingDataFour"].Value = Co.byte4.ToString();
-                            myLigt.ChildNodes[i].Attributes["MouseKeyName"].Value = Co.USBText.ToString();
-                            myLigt.ChildNodes[i].InnerText = Name;
+                            mySetUp.ChildNodes[i].Attributes["UsingID"].Value = Co.USBID.ToString();
+                            mySetUp.ChildNodes[i].Attributes["UsingDataOne"].Value = Co.byte1.ToString();
+                            mySetUp.ChildNodes[i].Attributes["UsingDataTwo"].Value = Co.byte2.ToString();
+                            mySetUp.ChildNodes[i].Attributes["UsingDataThree"].Value = Co.byte3.ToString();
+                            mySetUp.ChildNodes[i].Attributes["UsingDataFour"].Value = Co.byte4.ToString();
+                            mySetUp.ChildNodes[i].Attributes["MouseKeyName"].Value = Co.USBText.ToString();
+                            mySetUp.ChildNodes[i].InnerText = Name;
                         }
                     }
                 }                
@@ -2182,10 +2178,10 @@ namespace LORVEZA
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(ConfigFileDir);
             // 选择LXML的根节点
-            XmlNode myLigt = xmlDoc.SelectSingleNode("//MyDrawing");
+            XmlNode myDrawing = xmlDoc.SelectSingleNode("//MyDrawing");
             // With no MyDrawing element yet, one Color entry per box is added under the document
             // root: the box name as text, R, G and B as attributes.
-            if (myLigt == null)
+            if (myDrawing == null)
             {               
                 XmlElement ConfigXml = xmlDoc.CreateElement("MyDrawing");
                 foreach (ROGColorPicBox co in boxList)
@@ -2203,7 +2199,7 @@ namespace LORVEZA
             {
                 // Only entries whose text matches a box name are updated. Boxes with no entry are
                 // not added in this branch.
-                foreach (XmlNode data in myLigt)
+                foreach (XmlNode data in myDrawing)
                 {
                     foreach (ROGColorPicBox co in boxList)
                     {
@@ -2224,10 +2220,10 @@ namespace LORVEZA
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(ConfigFileDir);
-            XmlNode myLigt = xmlDoc.SelectSingleNode("//MyDrawing");
-            if (myLigt != null)
+            XmlNode myDrawing = xmlDoc.SelectSingleNode("//MyDrawing");
+            if (myDrawing != null)
             {
-                foreach (XmlNode data in myLigt)
+                foreach (XmlNode data in myDrawing)
                 {
                     // Children without an R attribute, such as text or comment nodes, are skipped.
                     if (data.Attributes["R"] != null)
@@ -2239,9 +2235,9 @@ namespace LORVEZA
                                 // Color.FromArgb throws ArgumentException when a stored component
                                 // is outside 0–255. Boxes with no matching entry keep their
                                 // current color.
-                                int R = Convert.ToInt16(data.Attributes["R"].Value.ToString());
-                                int G = Convert.ToInt16(data.Attributes["G"].Value.ToString());
-                                int B = Convert.ToInt16(data.Attributes["B"].Value.ToString());
+                                int R = Convert.ToInt16(data.Attributes["R"].Value);
+                                int G = Convert.ToInt16(data.Attributes["G"].Value);
+                                int B = Convert.ToInt16(data.Attributes["B"].Value);
                                 button.UserColor = Color.FromArgb(R, G, B);
                             }
                         }
