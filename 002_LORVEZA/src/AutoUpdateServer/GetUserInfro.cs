@@ -60,16 +60,15 @@ namespace AutoUpdateServer
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(Application.StartupPath + "//DataFile//UpdateFile//TaskNews.xml");
-                string url_8090 = doc.SelectSingleNode("//GetIpUrl1").Attributes["value"].Value.ToString();
-                string url_80 = doc.SelectSingleNode("//GetIpUrl2").Attributes["value"].Value.ToString();
-                postUrl = doc.SelectSingleNode("//postIP1").Attributes["value"].Value.ToString();
+                string url_8090 = doc.SelectSingleNode("//GetIpUrl1").Attributes["value"].Value;
+                string url_80 = doc.SelectSingleNode("//GetIpUrl2").Attributes["value"].Value;
+                postUrl = doc.SelectSingleNode("//postIP1").Attributes["value"].Value;
 
 
                 string cur_url = url_8090;  //假设先检查这个网址有效性
                 string backup_url = url_80;
                 byte backup_type = 0;  //1:Byte.Type = 1   2: Byte.Type = 2  
                 string cur_url_dataStr = string.Empty;  //web获取到的网页数据
-                string backup_url_dataStr = string.Empty;
 
                 if (CheckUrlIsExists(cur_url))
                 {
@@ -131,9 +130,9 @@ namespace AutoUpdateServer
                 entity.macAddress = getLocalMac();
                 entity.driverName = "G91ProDriver";
                 entity.systemVersion = GetSystem().ToString();
-                pc = (ProvinceCode)Enum.Parse(typeof(ProvinceCode), provinceStr.ToString());
+                pc = (ProvinceCode)Enum.Parse(typeof(ProvinceCode), provinceStr);
                 entity.provinceCode = ((int)pc).ToString();
-                cc = (CityCode)Enum.Parse(typeof(CityCode), cityStr.ToString());
+                cc = (CityCode)Enum.Parse(typeof(CityCode), cityStr);
                 entity.cityCode = ((int)cc).ToString();
             }
             catch (Exception)
@@ -149,12 +148,11 @@ namespace AutoUpdateServer
             //构建xml数据包
             string paramter = BuildXml(entity);
             string url = postUrl;
-            string html = string.Empty;  //Linq提交后返回的数据
             if (!CheckUrlIsExists(url))
             {
                 return;
             }
-            html = OpenReadWithHttp(url, paramter, "utf-8");
+            OpenReadWithHttp(url, paramter, "utf-8");
         }
 
         //在检测到新版本下载更新包之后重新生成要通知服务器的xml参数
@@ -247,7 +245,6 @@ namespace AutoUpdateServer
                 HttpWebResponse response = (HttpWebResponse)myrequest.GetResponse();
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(strEncoding)))
                 {
-                    long tt = response.ContentLength;
                     return reader.ReadToEnd();
                 }
             }
@@ -365,15 +362,14 @@ namespace AutoUpdateServer
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(Application.StartupPath + "//DataFile//UpdateFile//TaskNews.xml");
-                string url_8090 = doc.SelectSingleNode("//GetIpUrl1").Attributes["value"].Value.ToString();
-                string url_80 = doc.SelectSingleNode("//GetIpUrl2").Attributes["value"].Value.ToString();
-                postUrl = doc.SelectSingleNode("//postIP1").Attributes["value"].Value.ToString();
+                string url_8090 = doc.SelectSingleNode("//GetIpUrl1").Attributes["value"].Value;
+                string url_80 = doc.SelectSingleNode("//GetIpUrl2").Attributes["value"].Value;
+                postUrl = doc.SelectSingleNode("//postIP1").Attributes["value"].Value;
 
                 string cur_url = url_8090;  //假设先检查这个网址有效性
                 string backup_url = url_80;
                 byte backup_type = 0;  //1:Byte.Type = 1   2: Byte.Type = 2  
                 string cur_url_dataStr = string.Empty;  //web获取到的网页数据
-                string backup_url_dataStr = string.Empty;
 
                 if (CheckUrlIsExists(cur_url))
                 {
@@ -435,9 +431,9 @@ namespace AutoUpdateServer
                 entity.macAddress = getLocalMac();
                 entity.driverName = "G91ProDriver";
                 entity.systemVersion = GetSystem().ToString();
-                pc = (ProvinceCode)Enum.Parse(typeof(ProvinceCode), provinceStr.ToString());
+                pc = (ProvinceCode)Enum.Parse(typeof(ProvinceCode), provinceStr);
                 entity.provinceCode = ((int)pc).ToString();
-                cc = (CityCode)Enum.Parse(typeof(CityCode), cityStr.ToString());
+                cc = (CityCode)Enum.Parse(typeof(CityCode), cityStr);
                 entity.cityCode = ((int)cc).ToString();
                 entity.DriverVersion = "1.0.0";
             }
@@ -454,12 +450,11 @@ namespace AutoUpdateServer
             //构建xml数据包
             string paramter = BuildXml(entity);
             string url = postUrl;
-            string html = string.Empty;  //Linq提交后返回的数据
             if (!CheckUrlIsExists(url))
             {
                 return;
             }
-            html = OpenReadWithHttp(url, paramter, "utf-8");
+            OpenReadWithHttp(url, paramter, "utf-8");
         }
 
         /// <summary>

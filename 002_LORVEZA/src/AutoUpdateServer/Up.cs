@@ -99,7 +99,6 @@ namespace AutoUpdateServer
                 HttpWebResponse response = (HttpWebResponse)httpWebRequest.GetResponse();
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(strEncoding)))
                 {
-                    long tt = response.ContentLength;
                     return reader.ReadToEnd();
                 }
             }
@@ -162,8 +161,8 @@ namespace AutoUpdateServer
             if (!string.IsNullOrEmpty(entity.Base64Img))
             {
                 var image = Convert.FromBase64String(entity.Base64Img);
-                var bitmap = new MemoryStream(image);
-                entity.img = Image.FromStream(bitmap);
+                var stream = new MemoryStream(image);
+                entity.img = Image.FromStream(stream);
             }
             entity.TaskType = doc.SelectSingleNode("//v:TaskType", manager).InnerText;
             entity.creatTime = doc.SelectSingleNode("//v:creatTime", manager).InnerText;
@@ -188,11 +187,11 @@ namespace AutoUpdateServer
                 historyElement.AppendChild(messageid);
 
                 XmlElement messtype = doc.CreateElement("MessageType");
-                messtype.InnerText = entity.TaskType.ToString();
+                messtype.InnerText = entity.TaskType;
                 historyElement.AppendChild(messtype);
 
                 XmlElement messTitle = doc.CreateElement("MessageTitle");
-                messTitle.InnerText = entity.title.ToString();
+                messTitle.InnerText = entity.title;
                 historyElement.AppendChild(messTitle);
 
                 XmlElement messReceviceTime = doc.CreateElement("ReceviceTime");
@@ -200,11 +199,11 @@ namespace AutoUpdateServer
                 historyElement.AppendChild(messReceviceTime);
 
                 XmlElement messageContent = doc.CreateElement("MessageContent");
-                messageContent.InnerText = entity.content.ToString();
+                messageContent.InnerText = entity.content;
                 historyElement.AppendChild(messageContent);
 
                 XmlElement messageUrl = doc.CreateElement("MessageUrl");
-                messageUrl.InnerText = entity.linkUrl.ToString();
+                messageUrl.InnerText = entity.linkUrl;
                 historyElement.AppendChild(messageUrl);
 
                 XmlElement messageImageBase64Str = doc.CreateElement("MessageBase64Img");

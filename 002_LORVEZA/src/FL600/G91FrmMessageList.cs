@@ -150,16 +150,16 @@ namespace FL600
             // The value of MyXML.IsHighSystemVersion picks the file. When true, it is the per-user
             // application-data copy. Otherwise, it is the DataFile folder beside the program.
             string taskPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\G91ProDriver";
-            string taskPath2 = string.Empty;
+            string taskFile = string.Empty;
             MyXML myXML = new MyXML();
             if (myXML.IsHighSystemVersion())
-                taskPath2 = taskPath + "\\UpdateFile\\TaskNews.xml";
+                taskFile = taskPath + "\\UpdateFile\\TaskNews.xml";
             else
-                taskPath2 = AppDomain.CurrentDomain.BaseDirectory + "\\DataFile\\UpdateFile\\TaskNews.xml";
+                taskFile = AppDomain.CurrentDomain.BaseDirectory + "\\DataFile\\UpdateFile\\TaskNews.xml";
             XmlDocument taskDoc = new XmlDocument();
             // With no resolver, DTDs and external entities in the file are not fetched.
             taskDoc.XmlResolver = null;
-            taskDoc.Load(taskPath2);
+            taskDoc.Load(taskFile);
             //检查
             XmlNode root = taskDoc.SelectSingleNode("//NewsHistoryList");
             // Every child of NewsHistoryList must contain all of the elements read below. A
@@ -167,13 +167,13 @@ namespace FL600
             foreach (XmlNode xn in root.ChildNodes)
             {
                 MessageEntity mEntity = new MessageEntity();
-                mEntity.MessageID = xn.SelectSingleNode("MessageID").InnerText.ToString();
-                mEntity.MessageType = xn.SelectSingleNode("MessageType").InnerText.ToString();
-                mEntity.MessageTitle = xn.SelectSingleNode("MessageTitle").InnerText.ToString();
-                mEntity.MessageContent = xn.SelectSingleNode("MessageContent").InnerText.ToString();
-                mEntity.ReceviceTime = xn.SelectSingleNode("ReceviceTime").InnerText.ToString();
-                mEntity.MessageUrl = xn.SelectSingleNode("MessageUrl").InnerText.ToString();
-                mEntity.MessageType = xn.SelectSingleNode("MessageType").InnerText.ToString();
+                mEntity.MessageID = xn.SelectSingleNode("MessageID").InnerText;
+                mEntity.MessageType = xn.SelectSingleNode("MessageType").InnerText;
+                mEntity.MessageTitle = xn.SelectSingleNode("MessageTitle").InnerText;
+                mEntity.MessageContent = xn.SelectSingleNode("MessageContent").InnerText;
+                mEntity.ReceviceTime = xn.SelectSingleNode("ReceviceTime").InnerText;
+                mEntity.MessageUrl = xn.SelectSingleNode("MessageUrl").InnerText;
+                mEntity.MessageType = xn.SelectSingleNode("MessageType").InnerText;
                 mEntity.MessageBase64Img = xn.SelectSingleNode("MessageBase64Img").InnerText;
                 // Inserting at the front reverses file order, so the last entry in the file comes
                 // first.
@@ -296,11 +296,11 @@ namespace FL600
                     // This method runs on the thread started in btnupdate_MouseClick, so the
                     // dialogs below are shown from that thread.
                     List<string> nowSoft = userinfro.LoadNowDriverInfro();
-                    if (nowSoft.Count > 0 && !string.IsNullOrEmpty(nowSoft[nowSoft.Count - 1].ToString()))
+                    if (nowSoft.Count > 0 && !string.IsNullOrEmpty(nowSoft[nowSoft.Count - 1]))
                     {//自动更新已开启的情况下去检查是否有新的版本;
                         // The second-to-last entry is the auto-update switch. Any value other than
                         // "1" ends the check silently.
-                        if (nowSoft[nowSoft.Count - 2].ToString() == "1")
+                        if (nowSoft[nowSoft.Count - 2] == "1")
                         {
                             object o = userinfro.CheckNewSoftVersion();
 

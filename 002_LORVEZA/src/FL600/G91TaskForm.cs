@@ -159,7 +159,7 @@ namespace FL600
             }
             System.Diagnostics.Process.Start(linkUri.AbsoluteUri); 
 
-            string s =  BuildClickXml();
+            string clickXml =  BuildClickXml();
             // A missing settings file or a failed report ends the click here; the link is open.
             try
             {
@@ -176,7 +176,7 @@ namespace FL600
                 }
                 // TaskNews.xml must contain a postIP2 element with a value attribute, or this line
                 // throws and nothing is reported.
-                string postIp2 = doc.SelectSingleNode("//postIP2").Attributes["value"].Value.ToString(); 
+                string postIp2 = doc.SelectSingleNode("//postIP2").Attributes["value"].Value; 
 
                 // The click report is posted only when the HEAD probe says the address answers.
                 if (!this.CheckUrlIsExists(postIp2))
@@ -185,7 +185,7 @@ namespace FL600
                 }
                 else
                 {
-                   string HtmlCode2 = this.OpenReadWithHttp(postIp2, s, "utf-8");
+                   this.OpenReadWithHttp(postIp2, clickXml, "utf-8");
 
                 }
             }
@@ -284,8 +284,6 @@ namespace FL600
 
             using (StreamReader sr = new StreamReader(responce.GetResponseStream(), Encoding.GetEncoding(strEncoding)))
             {
-
-                long responseLength = responce.ContentLength;
 
                 return sr.ReadToEnd();
 
