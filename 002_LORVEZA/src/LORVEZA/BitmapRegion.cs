@@ -25,7 +25,7 @@ namespace LORVEZA
                 form.Width = control.Width;
                 form.Height = control.Height;
                 form.FormBorderStyle = FormBorderStyle.None;
-                form.BackgroundImage = (Image)bitmap;
+                form.BackgroundImage = bitmap;
                 // Forms clip by alpha: pixels with alpha 100 or less are cut out.
                 GraphicsPath noneTransparentRegion = GetNoneTransparentRegion(bitmap, 100);
                 form.Region = new Region(noneTransparentRegion);
@@ -35,7 +35,7 @@ namespace LORVEZA
                 Button button = (Button)control;
                 button.Text = "";
                 button.Cursor = Cursors.Hand;
-                button.BackgroundImage = (Image)bitmap;
+                button.BackgroundImage = bitmap;
                 // Buttons and picture boxes clip by color instead. The top-left pixel's color
                 // counts as background, so that corner must be background.
                 GraphicsPath path = CalculateControlGraphicsPath(bitmap);
@@ -46,7 +46,7 @@ namespace LORVEZA
                 PictureBox box = (PictureBox)control;
                 box.Text = "";
                 box.Cursor = Cursors.Hand;
-                box.Image = (Image)bitmap;
+                box.Image = bitmap;
                 GraphicsPath graphicsPath = CalculateControlGraphicsPath(bitmap);
                 box.Region = new Region(graphicsPath);
             }
@@ -66,8 +66,7 @@ namespace LORVEZA
                     if (bitmap.GetPixel(j, i) != color)
                     {
                         startX = j;
-                        int x = j;
-                        x = startX;
+                        int x = startX;
                         while (x < bitmap.Width)
                         {
                             transparent = bitmap.GetPixel(x, i);

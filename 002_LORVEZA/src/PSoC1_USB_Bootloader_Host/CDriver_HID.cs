@@ -83,8 +83,7 @@ namespace PSoC1_USB_Bootloader_Host
         public override bool DisconnectFromUSBDevice()
         {
             // Returns CloseHandle's result, so a second call on the same handle reports false.
-            bool ret = HID_API.CloseHandle(hidHandle);
-            return ret;
+            return HID_API.CloseHandle(hidHandle);
         }
         #endregion
         #region override WriteData

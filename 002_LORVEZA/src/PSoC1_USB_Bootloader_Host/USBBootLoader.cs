@@ -36,7 +36,6 @@ namespace PSoC1_USB_Bootloader_Host
         */
         public int UpdateFirmware(string filePath, string devicePath)
         {
-            sendData object1 = new sendData();
             int hr = 0;
             Object[] values;
             List<byte[]> m_dataList = new List<byte[]>();
@@ -126,8 +125,6 @@ namespace PSoC1_USB_Bootloader_Host
             values = new Object[] { true };
             NotifyStepCompleted(Steps.DISCONNECTFROMUSB, values);
 
-            object1.hr = hr;
-
             System.Diagnostics.Debug.WriteLine("完成");
             return hr;
         }
@@ -211,15 +208,13 @@ namespace PSoC1_USB_Bootloader_Host
         //Connect to bootloader
         protected bool ConnectToUSBDevice(string Path)
         {
-            bool result = m_Transport.ConnectToUSBDevice(Path);
-            return result;
+            return m_Transport.ConnectToUSBDevice(Path);
         }
 
         //Disconnect
         protected bool DisconnectFromUSBDevice()
         {
-            bool result = m_Transport.DisconnectFromUSBDevice();
-            return result;
+            return m_Transport.DisconnectFromUSBDevice();
         }
 
         //Function to program to device
@@ -274,7 +269,7 @@ namespace PSoC1_USB_Bootloader_Host
             // Sums bytes 0-45 modulo 256. For example, bytes adding up to 300 give 44.
             int result = 0;
             for (byte i = 0; i < 46; i++)
-                result += (int)data[i];
+                result += data[i];
             result = (result) % 256;
             return (byte)result;
         }
