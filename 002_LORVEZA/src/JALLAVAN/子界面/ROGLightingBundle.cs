@@ -197,13 +197,13 @@ namespace JALLAVAN.子界面
 		public void LightSwitch(byte[] InputBuff)
 		{
 			this.DisposeThread();
-			int index = (int)InputBuff[7];
+			int index = InputBuff[7];
 			ROGColorPicBox box = this.ColorList[index];
 			byte lightMode = InputBuff[3];
 			switch (lightMode)
 			{
 			case 0:
-				this.Alawlas(box);
+				this.AlwaysColor(box);
 				break;
 			case 1:
 				this.BrightColor(box);
@@ -501,12 +501,12 @@ namespace JALLAVAN.子界面
 			// and bytes 21-41 hold seven RGB triples. InItResetBuff builds the same layout, so the
 			// two must change together.
 			byte[] LEDbuff = new byte[65];
-			this.LEDentity.BreatherFrame = (int)breather;
-			this.LEDentity.ColorCycleFrame = (int)colorCycle;
+			this.LEDentity.BreatherFrame = breather;
+			this.LEDentity.ColorCycleFrame = colorCycle;
 			// customerFrame is given the colour-cycle value, not a separate setting.
-			this.LEDentity.customerFrame = (int)colorCycle;
+			this.LEDentity.customerFrame = colorCycle;
 			this.LEDentity.ColorIndex = this.Index;
-			this.LEDentity.LightBreather = (int)breatherValue;
+			this.LEDentity.LightBreather = breatherValue;
 			LEDbuff[1] = 21;
 			LEDbuff[2] = 2;
 			LEDbuff[3] = 165;
@@ -609,7 +609,7 @@ namespace JALLAVAN.子界面
 				this.BrightColor(sender);
 				break;
 			case LEDentity.LightMode.常亮:
-				this.Alawlas(sender);
+				this.AlwaysColor(sender);
 				break;
 			case LEDentity.LightMode.用户自定义:
 				this.UserColor(count, sender);
@@ -650,7 +650,7 @@ namespace JALLAVAN.子界面
 		/// Single-selection pick: clears every slot's highlight, selects this one and makes its Tag
 		/// the new Index.
 		/// </summary>
-		public void Alawlas(object sender)
+		public void AlwaysColor(object sender)
 		{
 			ROGColorPicBox box = sender as ROGColorPicBox;
 			this.ROGColorPicker.BackColor = box.UserColor;
@@ -665,7 +665,7 @@ namespace JALLAVAN.子界面
 		}
 
 		/// <summary>
-		/// Same as Alawlas, then restarts the breathing preview.
+		/// Same as AlwaysColor, then restarts the breathing preview.
 		/// </summary>
 		public void BrightColor(object sender)
 		{
@@ -710,8 +710,7 @@ namespace JALLAVAN.子界面
 				this.labB.Text = this.picColor.BackColor.B.ToString();
 				box.Invalidate();
 				this.Index = Convert.ToInt32(box.Tag);
-				int num = this.Index;
-				switch (num)
+				switch (this.Index)
 				{
 				case 0:
 					this.LEDentity.CustomizeColorIndex |= 1;
@@ -911,7 +910,7 @@ namespace JALLAVAN.子界面
 					for (int l = 0; l < 7; l++)
 					{
 						int bitCheck = 1 << l;
-						int temp = bitCheck & (int)this.LEDentity.CustomizeColorIndex;
+						int temp = bitCheck & this.LEDentity.CustomizeColorIndex;
 						if (temp != 0)
 						{
 							this.Index = l;
@@ -957,7 +956,7 @@ namespace JALLAVAN.子界面
 				this.ColorPicEnabled(false);
 				// Overwrites all seven slot colours with the fixed palette before the preview
 				// starts.
-				this.QICaiColor();
+				this.SetQiCaiColors();
 				this.HxLMH();
 				this.TempoNa();
 				this.QICaiBrightThread = new Thread(new ThreadStart(this.QiCaiColor));
@@ -1144,7 +1143,7 @@ namespace JALLAVAN.子界面
 				break;
 			case LEDentity.LightMode.常亮:
 				// The selected slot took the colour and stays the one selected.
-				this.Alawlas(this.ColorList[this.Index]);
+				this.AlwaysColor(this.ColorList[this.Index]);
 				break;
 			}
 		}
@@ -1441,7 +1440,7 @@ namespace JALLAVAN.子界面
 			}
 		}
 
-		public void QICaiColor()
+		public void SetQiCaiColors()
 		{
 			// Seven RGB triples, one per slot. The length must be 21 because the loop reads three
 			// bytes for each of the seven slots.
@@ -1472,7 +1471,7 @@ namespace JALLAVAN.子界面
 			int RGBTempo = 0;
 			for (int i = 0; i < this.ColorList.Count; i++)
 			{
-				this.ColorList[i].UserColor = Color.FromArgb((int)colorBuff[RGBTempo], (int)colorBuff[RGBTempo + 1], (int)colorBuff[RGBTempo + 2]);
+				this.ColorList[i].UserColor = Color.FromArgb(colorBuff[RGBTempo], colorBuff[RGBTempo + 1], colorBuff[RGBTempo + 2]);
 				this.ColorList[i].Invalidate();
 				RGBTempo += 3;
 			}
@@ -1486,7 +1485,7 @@ namespace JALLAVAN.子界面
 		/// </summary>
 		public void QiCaiColor()
 		{
-			int flag = 0;
+			int phase = 0;
 			this.R = 0;
 			this.G = 0;
 			this.B = 0;
@@ -1494,7 +1493,7 @@ namespace JALLAVAN.子界面
 			{
 				while (this.IsPlay)
 				{
-					switch (flag)
+					switch (phase)
 					{
 					case 0:
 						if (this.R < 254 && this.G == 0 && this.B == 0)
@@ -1503,7 +1502,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 254 && this.G == 0 && this.B == 0)
 						{
-							flag = 1;
+							phase = 1;
 						}
 						break;
 					case 1:
@@ -1513,7 +1512,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 254 && this.G == 0 && this.B == 254)
 						{
-							flag = 2;
+							phase = 2;
 						}
 						break;
 					case 2:
@@ -1523,7 +1522,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 0 && this.G == 0 && this.B == 254)
 						{
-							flag = 3;
+							phase = 3;
 						}
 						break;
 					case 3:
@@ -1533,7 +1532,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 0 && this.G == 254 && this.B == 254)
 						{
-							flag = 4;
+							phase = 4;
 						}
 						break;
 					case 4:
@@ -1543,7 +1542,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 0 && this.G == 254 && this.B == 0)
 						{
-							flag = 5;
+							phase = 5;
 						}
 						break;
 					case 5:
@@ -1553,7 +1552,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 254 && this.G == 254 && this.B == 0)
 						{
-							flag = 6;
+							phase = 6;
 						}
 						break;
 					case 6:
@@ -1563,7 +1562,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 254 && this.G == 254 && this.B == 254)
 						{
-							flag = 7;
+							phase = 7;
 						}
 						break;
 					case 7:
@@ -1577,7 +1576,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 254 && this.G == 0 && this.B == 0)
 						{
-							flag = 1;
+							phase = 1;
 						}
 						break;
 					}
@@ -1601,28 +1600,28 @@ namespace JALLAVAN.子界面
 		{
 			try
 			{
-				int cout = 0;
-				bool myflag = false;
-				ArrayList array = new ArrayList();
+				int ColorCount = 0;
+				bool isChange = false;
+				ArrayList colors = new ArrayList();
 				for (int i = 0; i < this.ColorList.Count; i++)
 				{
 					if (this.ColorList[i].CurrentColor)
 					{
-						array.Add(this.ColorList[i].UserColor);
+						colors.Add(this.ColorList[i].UserColor);
 					}
 				}
-				// The list holds only the selected slots. With none selected, array[0] throws, the
+				// The list holds only the selected slots. With none selected, colors[0] throws, the
 				// catch swallows it, and the thread ends.
-				this.R = Convert.ToInt32(((Color)array[cout]).R);
-				this.G = Convert.ToInt32(((Color)array[cout]).G);
-				this.B = Convert.ToInt32(((Color)array[cout]).B);
+				this.R = Convert.ToInt32(((Color)colors[ColorCount]).R);
+				this.G = Convert.ToInt32(((Color)colors[ColorCount]).G);
+				this.B = Convert.ToInt32(((Color)colors[ColorCount]).B);
 				while (this.IsPlay)
 				{
-					if (myflag)
+					if (isChange)
 					{
-						this.ResR = Convert.ToInt32(((Color)array[cout]).R);
-						this.ResG = Convert.ToInt32(((Color)array[cout]).G);
-						this.ResB = Convert.ToInt32(((Color)array[cout]).B);
+						this.ResR = Convert.ToInt32(((Color)colors[ColorCount]).R);
+						this.ResG = Convert.ToInt32(((Color)colors[ColorCount]).G);
+						this.ResB = Convert.ToInt32(((Color)colors[ColorCount]).B);
 						if (this.R < this.ResR)
 						{
 							this.R++;
@@ -1637,7 +1636,7 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R >= this.ResR && this.G >= this.ResG && this.B >= this.ResB)
 						{
-							myflag = false;
+							isChange = false;
 						}
 					}
 					else
@@ -1656,14 +1655,14 @@ namespace JALLAVAN.子界面
 						}
 						if (this.R == 0 && this.G == 0 && this.B == 0)
 						{
-							myflag = true;
-							if (cout + 1 < array.Count)
+							isChange = true;
+							if (ColorCount + 1 < colors.Count)
 							{
-								cout++;
+								ColorCount++;
 							}
 							else
 							{
-								cout = 0;
+								ColorCount = 0;
 							}
 							// Skips the sleep on the step that reaches black, so the fade-up
 							// starts at once.

@@ -321,16 +321,16 @@ namespace LORVEZA.子界面
             ResetBuff[40] = 255;
             ResetBuff[41] = 255;
             // The seven default colours (bytes 21-41) are also kept as RGB triples in RGBReset.
-            byte[] _array = new byte[21];
-            Array.Copy(ResetBuff, 21, _array, 0, 21);
+            byte[] defaultColors = new byte[21];
+            Array.Copy(ResetBuff, 21, defaultColors, 0, 21);
             RGBReset.Clear();
             int k = 0;
-            while (k < _array.Length)
+            while (k < defaultColors.Length)
             {
                 RGB _RGB;
-                _RGB.R = _array[k];
-                _RGB.G = _array[k + 1];
-                _RGB.B = _array[k + 2];
+                _RGB.R = defaultColors[k];
+                _RGB.G = defaultColors[k + 1];
+                _RGB.B = defaultColors[k + 2];
                 RGBReset.Add(_RGB);
                 k = k + 3;
             }
@@ -348,19 +348,20 @@ namespace LORVEZA.子界面
         public void SettLight()
         {
             int count = 21;
-            byte tempTemp = 0, tempCustomerTemp = 0, Frame = 0;
+            byte breatherFrame = 0, customerFrame = 0, lightBreather = 0;
             // Speed index 0/1/2 gives 40/30/15. When the combo shows only "N/A", index 0 yields
             // 40.
-            if (mycolorTempo.SelectedIndex == 0) tempTemp = 40;
-            if (mycolorTempo.SelectedIndex == 1) tempTemp = 30;
-            if (mycolorTempo.SelectedIndex == 2) tempTemp = 15;
-            if (mycolorTempo.SelectedIndex == 0) tempCustomerTemp = 40;
-            if (mycolorTempo.SelectedIndex == 1) tempCustomerTemp = 30;
-            if (mycolorTempo.SelectedIndex == 2) tempCustomerTemp = 15;
-            // The bar's range is 1-3 (see designer), so Frame is always one of 255, 150 or 50.
-            if (myBrightnessBar.Value == 3) Frame = 255;
-            if (myBrightnessBar.Value == 2) Frame = 150;
-            if (myBrightnessBar.Value == 1) Frame = 50;
+            if (mycolorTempo.SelectedIndex == 0) breatherFrame = 40;
+            if (mycolorTempo.SelectedIndex == 1) breatherFrame = 30;
+            if (mycolorTempo.SelectedIndex == 2) breatherFrame = 15;
+            if (mycolorTempo.SelectedIndex == 0) customerFrame = 40;
+            if (mycolorTempo.SelectedIndex == 1) customerFrame = 30;
+            if (mycolorTempo.SelectedIndex == 2) customerFrame = 15;
+            // The bar's range is 1-3 (see designer), so lightBreather is always one of 255, 150 or
+            // 50.
+            if (myBrightnessBar.Value == 3) lightBreather = 255;
+            if (myBrightnessBar.Value == 2) lightBreather = 150;
+            if (myBrightnessBar.Value == 1) lightBreather = 50;
             // Combo index to device mode: 0 -> 0, 1 -> 1, 2 -> 4, 3 -> 2, 4 -> 3. ControlInit and
             // the reset button depend on these numbers.
             if (myEffect.SelectedIndex == 0)
@@ -374,37 +375,37 @@ namespace LORVEZA.子界面
             if (myEffect.SelectedIndex == 4)
                 LEDentity.ModeIndex = 3;
 
-            byte[] _array = new byte[65];
-            LEDentity.BreatherFrame = (int)tempTemp;
-            LEDentity.ColorCycleFrame = (int)tempCustomerTemp;
-            LEDentity.customerFrame = (int)tempCustomerTemp;
+            byte[] buff = new byte[65];
+            LEDentity.BreatherFrame = breatherFrame;
+            LEDentity.ColorCycleFrame = customerFrame;
+            LEDentity.customerFrame = customerFrame;
             LEDentity.ColorIndex = Index;
-            LEDentity.LightBreather = Frame;
+            LEDentity.LightBreather = lightBreather;
             // Mode 2 is the rainbow item; its cycle-frame byte is sent as 255 rather than a speed
             // value.
             if (LEDentity.ModeIndex == 2)
                 LEDentity.ColorCycleFrame = 255;
 
-            _array[1] = 0x15;
-            _array[2] = 0x02;
-            _array[3] = 0xA5;
-            _array[4] = (byte)(MyAdvencedSetting.DPIOne);
-            _array[5] = (byte)(MyAdvencedSetting.DPITwo);
-            _array[6] = (byte)(MyAdvencedSetting.DPIThree);
-            _array[7] = (byte)(MyAdvencedSetting.DPIFour);
-            _array[8] = (byte)(MyAdvencedSetting.DPIFive);
-            _array[9] = (byte)(MyAdvencedSetting.DPISix);
-            _array[10] = (byte)(MyAdvencedSetting.DPISeven);
-            _array[11] = (byte)(MyAdvencedSetting.CurrentDPILv);
-            _array[12] = (byte)(MyAdvencedSetting.ReportRate);
-            _array[13] = 0xA5;
-            _array[14] = (byte)LEDentity.ModeIndex;
-            _array[15] = (byte)LEDentity.BreatherFrame;
-            _array[16] = (byte)LEDentity.ColorCycleFrame;
-            _array[17] = (byte)LEDentity.customerFrame;
-            _array[18] = (byte)LEDentity.ColorIndex;
-            _array[19] = (byte)LEDentity.LightBreather;
-            _array[20] = (byte)LEDentity.CustomizeColorIndex;
+            buff[1] = 0x15;
+            buff[2] = 0x02;
+            buff[3] = 0xA5;
+            buff[4] = (byte)(MyAdvencedSetting.DPIOne);
+            buff[5] = (byte)(MyAdvencedSetting.DPITwo);
+            buff[6] = (byte)(MyAdvencedSetting.DPIThree);
+            buff[7] = (byte)(MyAdvencedSetting.DPIFour);
+            buff[8] = (byte)(MyAdvencedSetting.DPIFive);
+            buff[9] = (byte)(MyAdvencedSetting.DPISix);
+            buff[10] = (byte)(MyAdvencedSetting.DPISeven);
+            buff[11] = (byte)(MyAdvencedSetting.CurrentDPILv);
+            buff[12] = (byte)(MyAdvencedSetting.ReportRate);
+            buff[13] = 0xA5;
+            buff[14] = (byte)LEDentity.ModeIndex;
+            buff[15] = (byte)LEDentity.BreatherFrame;
+            buff[16] = (byte)LEDentity.ColorCycleFrame;
+            buff[17] = (byte)LEDentity.customerFrame;
+            buff[18] = (byte)LEDentity.ColorIndex;
+            buff[19] = (byte)LEDentity.LightBreather;
+            buff[20] = (byte)LEDentity.CustomizeColorIndex;
             // Only the first seven swatches are sent. Swatch i fills packet bytes 21+3i .. 23+3i
             // and ColorBuff 3i .. 3i+2; for example swatch 2 fills bytes 27-29 and ColorBuff 6-8.
             for (int i = 0; i < ColorList.Count; i++)
@@ -412,9 +413,9 @@ namespace LORVEZA.子界面
                 if (i < 7)
                 {
                     ROGColorPicBox pb = ColorList[i];
-                    _array[count] = pb.UserColor.R;
-                    _array[count + 1] = pb.UserColor.G;
-                    _array[count + 2] = pb.UserColor.B;
+                    buff[count] = pb.UserColor.R;
+                    buff[count + 1] = pb.UserColor.G;
+                    buff[count + 2] = pb.UserColor.B;
                     LEDentity.ColorBuff[count - 21] = pb.UserColor.R;
                     LEDentity.ColorBuff[count - 21 + 1] = pb.UserColor.G;
                     LEDentity.ColorBuff[count - 21 + 2] = pb.UserColor.B;
@@ -423,7 +424,7 @@ namespace LORVEZA.子界面
             }
             // The device is written before the config file, so the file is saved even if the send
             // reports failure.
-            DeviceInfo._findHidBll._myHid.SendToDevice64(_array);
+            DeviceInfo._findHidBll._myHid.SendToDevice64(buff);
             myxml.ModifyLED(DeviceInfo.m_sCurConfigFile, LEDentity);
             myxml.UpdateColor(DeviceInfo.m_sCurConfigFile, this.DefaultColor);
             // What the mouse and the profile now hold is what closing the window keeps.
@@ -471,9 +472,9 @@ namespace LORVEZA.子界面
                             labR.Text = ColorList[i].UserColor.R.ToString();
                             labG.Text = ColorList[i].UserColor.G.ToString();
                             labB.Text = ColorList[i].UserColor.B.ToString();
-                            trackR.Value = (int)ColorList[i].UserColor.R;
-                            trackG.Value = (int)ColorList[i].UserColor.G;
-                            trackB.Value = (int)ColorList[i].UserColor.B;
+                            trackR.Value = ColorList[i].UserColor.R;
+                            trackG.Value = ColorList[i].UserColor.G;
+                            trackB.Value = ColorList[i].UserColor.B;
                             ColorList[i].Invalidate();
                         }
                         else
@@ -497,9 +498,9 @@ namespace LORVEZA.子界面
                             labR.Text = ColorList[i].UserColor.R.ToString();
                             labG.Text = ColorList[i].UserColor.G.ToString();
                             labB.Text = ColorList[i].UserColor.B.ToString();
-                            trackR.Value = (int)ColorList[i].UserColor.R;
-                            trackG.Value = (int)ColorList[i].UserColor.G;
-                            trackB.Value = (int)ColorList[i].UserColor.B;
+                            trackR.Value = ColorList[i].UserColor.R;
+                            trackG.Value = ColorList[i].UserColor.G;
+                            trackB.Value = ColorList[i].UserColor.B;
                             ColorList[i].Invalidate();
                         }
                         else
@@ -542,9 +543,9 @@ namespace LORVEZA.子界面
                                 labR.Text = ColorList[0].UserColor.R.ToString();
                                 labG.Text = ColorList[0].UserColor.G.ToString();
                                 labB.Text = ColorList[0].UserColor.B.ToString();
-                                trackR.Value = (int)ColorList[i].UserColor.R;
-                                trackG.Value = (int)ColorList[i].UserColor.G;
-                                trackB.Value = (int)ColorList[i].UserColor.B;
+                                trackR.Value = ColorList[i].UserColor.R;
+                                trackG.Value = ColorList[i].UserColor.G;
+                                trackB.Value = ColorList[i].UserColor.B;
                             }
                         }
                     }
@@ -577,7 +578,7 @@ namespace LORVEZA.子界面
                     ColorPicEnabled(false);
                     // Overwrites the seven swatches with a fixed colour table before the animation
                     // starts.
-                    QICaiColor();
+                    SetQiCaiColors();
                     QICaiBrightThread = new Thread(QiCaiColor);
                     QICaiBrightThread.IsBackground = true;
                     QICaiBrightThread.Start();
@@ -609,7 +610,7 @@ namespace LORVEZA.子界面
         /// <summary>
         /// 七彩色
         /// </summary>
-        public void QICaiColor()
+        public void SetQiCaiColors()
         {
             // Seven RGB triples (21 bytes), one per swatch; ColorList must not hold more than
             // seven entries.
@@ -711,48 +712,48 @@ namespace LORVEZA.子界面
         /// </summary>
         public void QiCaiColor()
         {
-            int k = 0;
+            int phase = 0;
             R = 0; G = 0; B = 0;
             try
             {
                 while (IsPlay)
                 {
-                    switch (k)
+                    switch (phase)
                     {
                         case 0://红色
                             if (R < 254 && G == 0 && B == 0) R = R + 2;
-                            if (R == 254 && G == 0 && B == 0) k = 1;
+                            if (R == 254 && G == 0 && B == 0) phase = 1;
                             break;
                         case 1://紫色
                             if (R == 254 && G == 0 && B < 254) B = B + 2;
-                            if (R == 254 && G == 0 && B == 254) k = 2;
+                            if (R == 254 && G == 0 && B == 254) phase = 2;
                             break;
                         case 2://蓝色
                             if (R > 0 && G == 0 && B == 254) R = R - 2;
-                            if (R == 0 && G == 0 && B == 254) k = 3;
+                            if (R == 0 && G == 0 && B == 254) phase = 3;
                             break;
                         case 3:
                             if (R == 0 && G < 254 && B == 254) G = G + 2;
-                            if (R == 0 && G == 254 && B == 254) k = 4;//绿色
+                            if (R == 0 && G == 254 && B == 254) phase = 4;//绿色
                             break;
                         case 4:
                             if (R == 0 && G == 254 && B > 0) B = B - 2;
-                            if (R == 0 && G == 254 && B == 0) k = 5;//黄色
+                            if (R == 0 && G == 254 && B == 0) phase = 5;//黄色
                             break;
                         case 5:
                             if (R < 254) R = R + 2;
-                            if (R == 254 && G == 254 && B == 0) k = 6;//白色
+                            if (R == 254 && G == 254 && B == 0) phase = 6;//白色
                             break;
                         case 6:
                             if (B < 254) B = B + 2;
-                            if (R == 254 && G == 254 && B == 254) k = 7;
+                            if (R == 254 && G == 254 && B == 254) phase = 7;
                             break;
                         // Ends at (254, 0, 0), so the cycle resumes at phase 1 and does not repeat
                         // the ramp from black.
                         case 7:
                             if (G > 0) G = G - 2;
                             if (B > 0) B = B - 2;
-                            if (R == 254 && G == 0 && B == 0) k = 1;//红色
+                            if (R == 254 && G == 0 && B == 0) phase = 1;//红色
                             break;
                         default:
                             break;
@@ -774,26 +775,26 @@ namespace LORVEZA.子界面
             {
                 int ColorCount = 0;
                 bool isChange = false;
-                ArrayList array = new ArrayList();
+                ArrayList colors = new ArrayList();
                 for (int i = 0; i < ColorList.Count; i++)
                 {
                     if (ColorList[i].CurrentColor)
                     {
-                        array.Add(ColorList[i].UserColor);
+                        colors.Add(ColorList[i].UserColor);
                     }
                 }
-                // Needs at least one swatch with CurrentColor set; with none, array[0] throws and
+                // Needs at least one swatch with CurrentColor set; with none, colors[0] throws and
                 // the thread ends in the catch.
-                R = Convert.ToInt32(((Color)array[ColorCount]).R);
-                G = Convert.ToInt32(((Color)array[ColorCount]).G);
-                B = Convert.ToInt32(((Color)array[ColorCount]).B);
+                R = Convert.ToInt32(((Color)colors[ColorCount]).R);
+                G = Convert.ToInt32(((Color)colors[ColorCount]).G);
+                B = Convert.ToInt32(((Color)colors[ColorCount]).B);
                 while (IsPlay)
                 {
                     if (isChange)
                     {
-                        ResR = Convert.ToInt32(((Color)array[ColorCount]).R);
-                        ResG = Convert.ToInt32(((Color)array[ColorCount]).G);
-                        ResB = Convert.ToInt32(((Color)array[ColorCount]).B);
+                        ResR = Convert.ToInt32(((Color)colors[ColorCount]).R);
+                        ResG = Convert.ToInt32(((Color)colors[ColorCount]).G);
+                        ResB = Convert.ToInt32(((Color)colors[ColorCount]).B);
                         if (R < ResR) R = R + 2;
                         if (G < ResG) G = G + 2;
                         if (B < ResB) B = B + 2;
@@ -812,7 +813,7 @@ namespace LORVEZA.子界面
                         if (R <= 0 && G <= 0 && B <= 0)
                         {
                             isChange = true;
-                            if (ColorCount + 1 >= array.Count)
+                            if (ColorCount + 1 >= colors.Count)
                             {
                                 ColorCount = 0;
                             }
@@ -908,7 +909,7 @@ namespace LORVEZA.子界面
                         BrightColor(sender);
                         break;
                     case LEDentity.LightMode.常亮:
-                        Alawlas(sender);
+                        AlwaysColor(sender);
                         break;
                     //自定义用户颜色
                     case LEDentity.LightMode.用户自定义:
@@ -917,9 +918,9 @@ namespace LORVEZA.子界面
                     default:
                         break;
                 }
-                trackR.Value = (int)ColorList[Index].UserColor.R;
-                trackG.Value = (int)ColorList[Index].UserColor.G;
-                trackB.Value = (int)ColorList[Index].UserColor.B;
+                trackR.Value = ColorList[Index].UserColor.R;
+                trackG.Value = ColorList[Index].UserColor.G;
+                trackB.Value = ColorList[Index].UserColor.B;
                 picColor.UserColor = ColorList[Index].UserColor;
             }
         }
@@ -1058,7 +1059,7 @@ namespace LORVEZA.子界面
         /// <summary>
         /// Steady mode: single selection, no animation thread.
         /// </summary>
-        public void Alawlas(object sender)
+        public void AlwaysColor(object sender)
         {
             ROGColorPicBox PicBox = sender as ROGColorPicBox;
             DefaultCurrentColor();
@@ -1100,8 +1101,8 @@ namespace LORVEZA.子界面
         private void trackR_Scroll(object sender, EventArgs e)
         {
             TrackBarEx_New TrackBar = sender as TrackBarEx_New;
-            int TrgCount = Convert.ToInt16(TrackBar.Tag);
-            switch (TrgCount)
+            int channel = Convert.ToInt16(TrackBar.Tag);
+            switch (channel)
             {
                 case 0:
                     labR.Text = TrackBar.Value.ToString();
@@ -1141,9 +1142,9 @@ namespace LORVEZA.子界面
                     labR.Text = MyColor.R.ToString();
                     labG.Text = MyColor.G.ToString();
                     labB.Text = MyColor.B.ToString();
-                    trackR.Value = (int)MyColor.R;
-                    trackG.Value = (int)MyColor.G;
-                    trackB.Value = (int)MyColor.B;
+                    trackR.Value = MyColor.R;
+                    trackG.Value = MyColor.G;
+                    trackB.Value = MyColor.B;
 
                     // DrawBorad 0 edits the selected effect swatch; 1 edits the preset chosen last
                     // in DrawRect.
