@@ -103,9 +103,9 @@ namespace LORVEZA.Mouse
             string currentConfig = Path.GetFileNameWithoutExtension(myxmlApp.ReadDataBaseName(DeviceInfo.m_sDataBaseFileDir));
             DirectoryInfo diOutput = new DirectoryInfo(DeviceInfo.m_sXmlFolderDir);
             ArrayList allFileNames = myxmlApp.GetAll(diOutput);
-            string[] array = (string[])allFileNames.ToArray(typeof(string));
-            Array.Sort(array, Factory.Comparer);
-            foreach (var item in array)
+            string[] fileNames = (string[])allFileNames.ToArray(typeof(string));
+            Array.Sort(fileNames, Factory.Comparer);
+            foreach (var item in fileNames)
             {
                 ListBoxItem myListBoxItem = new ListBoxItem();
                 myListBoxItem.Title = item;
@@ -506,7 +506,7 @@ namespace LORVEZA.Mouse
 
                 // The declared length is the macro's data bytes plus 5, big-endian in bytes 4–5.
                 // For example, 200 data bytes gives 205, which is 0x00, 0xCD.
-                int temp = myMacroList.Count + 5;
+                int length = myMacroList.Count + 5;
                 // Resetting offset makes DownMacro take the device's base address for the first
                 // chunk of this macro.
                 offset = 0;
@@ -516,8 +516,8 @@ namespace LORVEZA.Mouse
                 buff[1] = 1;
                 buff[2] = 1;
                 buff[3] = (byte)MacroID;
-                buff[4] = (byte)(temp >> 8);
-                buff[5] = (byte)(temp);
+                buff[4] = (byte)(length >> 8);
+                buff[5] = (byte)(length);
                 DeviceInfo._findHidBll._myHid.LastAccessMouse = 0;
                 DeviceInfo._findHidBll._myHid.isDelMacroID = false;
                 DeviceInfo._findHidBll._myHid.SendToDevice64(buff);
@@ -609,7 +609,7 @@ namespace LORVEZA.Mouse
                     // is set are ignored.
                     if (DeviceInfo._findHidBll._myHid.isDelMacroID)
                         return;
-                    int num;
+                    int address;
                     byte[] buffer = new byte[65];
                     buffer[0] = 0;
                     buffer[1] = 2;
@@ -640,14 +640,14 @@ namespace LORVEZA.Mouse
                     // The target address is the base DataAccessMouse plus the bytes already sent,
                     // stored big-endian in bytes 3–4. For example, base 256 plus offset 59 gives
                     // 315, which is 0x01, 0x3B.
-                    num = DeviceInfo._findHidBll._myHid.DataAccessMouse + offset;
-                    buffer[3] = (byte)(num >> 8);
-                    buffer[4] = (byte)num;
+                    address = DeviceInfo._findHidBll._myHid.DataAccessMouse + offset;
+                    buffer[3] = (byte)(address >> 8);
+                    buffer[4] = (byte)address;
                     // The first chunk is checked against the base address the device reported.
                     // Later chunks are checked against LastAccessMouse, so a chunk is sent only
                     // when the device's last access matches the expected address. Only a chunk
                     // that is sent moves offset on, so a reply at another address skips no data.
-                    if (num == rec_addr)
+                    if (address == rec_addr)
                     {
                         DeviceInfo._findHidBll._myHid.SendToDevice64(buffer);
                         offset += buffer[5];
