@@ -213,7 +213,7 @@ namespace LORVEZA
         {
             Guid hidGuid = Guid.Empty;
             Hid.HidD_GetHidGuid(ref hidGuid);
-            IntPtr set = DeviceManagement.SetupDiGetClassDevs(ref hidGuid, IntPtr.Zero, IntPtr.Zero, 18);
+            IntPtr set = DeviceManagement.SetupDiGetClassDevs(ref hidGuid, IntPtr.Zero, IntPtr.Zero, HID_API.DIGCF_PRESENT | HID_API.DIGCF_DEVICEINTERFACE);
             DeviceManagement.SP_DEVICE_INTERFACE_DATA data = new DeviceManagement.SP_DEVICE_INTERFACE_DATA();
             data.cbSize = Marshal.SizeOf(data);
             string found = null;
