@@ -9,8 +9,6 @@ using System.Xml.XPath;
 using System.Windows.Forms;
 using Common.Entity;
 using System.Management;
-using Common.Service;
-using ROG.Win32ApiHelper;
 namespace AutoUpdateServer
 {
     public class GetUserInfro

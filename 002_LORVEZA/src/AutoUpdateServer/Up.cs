@@ -9,8 +9,6 @@ using System.Xml;
 using Common.Entity;
 using System.Management;
 using System.Drawing;
-using ROG;
-using ROG.Win32ApiHelper;
 
 namespace AutoUpdateServer
 {

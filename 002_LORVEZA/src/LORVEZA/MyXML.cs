@@ -6,8 +6,6 @@ using System.Collections;
 using System.IO;
 using Common;
 using System.Drawing;
-using LORVEZA.Driver;
-using LORVEZA.Function;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Management;
