@@ -1688,40 +1688,40 @@ namespace JALLAVAN.子界面
 				this.R = this.ResR;
 				this.G = this.ResG;
 				this.B = this.ResB;
-				bool a = false;
+				bool isChange = false;
 				while (this.IsPlay)
 				{
-					if (this.R > 0 && !a)
+					if (this.R > 0 && !isChange)
 					{
 						this.R--;
 					}
-					if (this.G > 0 && !a)
+					if (this.G > 0 && !isChange)
 					{
 						this.G--;
 					}
-					if (this.B > 0 && !a)
+					if (this.B > 0 && !isChange)
 					{
 						this.B--;
 					}
-					if (this.R < this.ResR && a)
+					if (this.R < this.ResR && isChange)
 					{
 						this.R++;
 					}
-					if (this.G < this.ResG && a)
+					if (this.G < this.ResG && isChange)
 					{
 						this.G++;
 					}
-					if (this.B < this.ResB && a)
+					if (this.B < this.ResB && isChange)
 					{
 						this.B++;
 					}
 					if (this.R == 0 && this.G == 0 && this.B == 0)
 					{
-						a = true;
+						isChange = true;
 					}
 					if (this.R >= this.ResR && this.G >= this.ResG && this.B >= this.ResB)
 					{
-						a = false;
+						isChange = false;
 					}
 					Thread.Sleep(this.Tempo);
 				}
