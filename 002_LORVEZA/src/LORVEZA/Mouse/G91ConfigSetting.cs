@@ -681,7 +681,7 @@ namespace LORVEZA.Mouse
         {
             // The double-click value becomes DoubleClick × 70 + 200. For example, a setting of 4
             // gives 480.
-            FileIO.SystemParametersInfo(105, myxmlApp.myAdvencedSetting.WheelSpeed, ref myxmlApp.myAdvencedSetting.WheelSpeed, 3);
+            FileIO.SystemParametersInfo(105, myxmlApp.myAdvencedSetting.WheelSpeed, ref myxmlApp.myAdvencedSetting.WheelSpeed, SPIF_TELLALL);
             FileIO.SystemParametersInfo(105, myxmlApp.myAdvencedSetting.WheelSpeed, 0, SPIF_TELLALL);
             FileIO.SystemParametersInfo(0x0020, myxmlApp.myAdvencedSetting.DoubleClick * 70 + 200, 0, SPIF_TELLALL);
         }
